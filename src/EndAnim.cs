@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class EndAnim : MonoBehaviour {
+
+
+    private void OnDisable()
+    {
+      if(PassClickEvent.destroy)
+        {
+            PassClickEvent.destroy.SetActive(true);
+        }
+    }
+
+}

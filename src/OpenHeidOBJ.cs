@@ -1,0 +1,19 @@
+/*
+ * On every enable, shows openItem only when the PlayerPrefs int "valueKey"+theKey is non-zero. A
+ * missing key reads as 0 and hides it.
+ */
+using UnityEngine;
+
+public class OpenHeidOBJ : baseGuizi {
+	public int theKey;
+	public Transform openItem;
+
+	void OnEnable () {
+		base.OnEnable();
+		int vv=PlayerPrefs.GetInt("valueKey"+theKey, 0);
+		if(vv==0)
+			openItem.gameObject.SetActive(false);
+		else
+			openItem.gameObject.SetActive(true);
+	}
+}

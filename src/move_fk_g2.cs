@@ -1,0 +1,249 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+
+public class move_fk_g2 : baseGuizi {
+  int[,] btnList;
+  int[,] list;
+
+  Transform btnRoot;
+  Transform PosRoot;
+  bool isOver;
+  bool isInit;
+  public int noneNumb;
+  [Header("xCount --多少行  yCount---每行多少个")]
+  public int xCount;
+  [Header("xCount --多少行  yCount---每行多少个")]
+  public int yCount;
+
+  Vector3 oldPos;
+
+  bool canOP = true;
+  // Start is called before the first frame update
+  void Start() {
+    if (noneNumb == 0) {
+      noneNumb = 9;
+    }
+    if (xCount == 0) {
+      xCount = 3;
+    }
+    if (yCount == 0) {
+      yCount = 3;
+    }
+    btnList = new int[xCount, yCount];
+    int i = 0;
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        i++;
+        btnList[j, k] = i;
+
+      }
+    }
+    list = new int[xCount, yCount];
+    i = 0;
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        i++;
+        list[j, k] = i;
+
+      }
+    }
+    btnRoot = transform.Find("btnRoot");
+    PosRoot = transform.Find("posRoot");
+    oldPos = PosRoot.Find(noneNumb + "").localPosition;
+  }
+
+  private void OnEnable() {
+    base.OnEnable();
+  }
+
+  void init() {
+    PosRoot.Find(noneNumb + "").localPosition = oldPos;
+    ArrayList ar = new ArrayList();
+    for (int i = 0; i < xCount * yCount; i++) {
+      ar.Add(i + 1);
+    }
+    ar = RandomSort(ar);
+    int count = 0;
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+
+        list[j, k] = ((int)ar[count]);
+        count++;
+      }
+    }
+    count = 0;
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        count++;
+        btnRoot.Find(list[j, k] + "").localPosition = PosRoot.Find(count + "").localPosition;
+      }
+    }
+    isInit = true;
+    int index = getINdexNumb(noneNumb);
+    if (index == -1) {
+      return;
+    }
+    PosRoot.Find(noneNumb + "").localPosition = PosRoot.Find((index + 1) + "").localPosition;
+  }
+
+  int getINdexNumb(int numb) {
+    int i = 0;
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        if (list[j, k] == numb) {
+          print(i);
+          return i;
+        }
+
+        i++;
+      }
+    }
+    return -1;
+  }
+
+  bool isInList(int numb) {
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        if (list[j, k] == numb) {
+          return true;
+        }
+      }
+    }
+    return false;
+  }
+  int[] GetIndex(int numb) {
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        if (list[j, k] == numb) {
+          return new int[] { j, k };
+        }
+      }
+    }
+    print(123123123);
+    return null;
+  }
+
+  public void Click1(GameObject go) {
+    if (isOver || !canOP) {
+      return;
+    }
+    int numb = int.Parse(go.name);
+    int[] option = GetIndex(numb);
+    if (option == null) {
+      return;
+    }
+
+    if (option[1] - 1 >= 0 && list[option[0], option[1] - 1] == noneNumb) {
+
+      move1(go.transform, option, new int[] { option[0], option[1] - 1 });
+    }
+
+    else if (option[1] + 1 < yCount && list[option[0], option[1] + 1] == noneNumb) {
+
+      move1(go.transform, option, new int[] { option[0], option[1] + 1 });
+    }
+
+    else if (option[0] - 1 >= 0 && list[option[0] - 1, option[1]] == noneNumb) {
+      move1(go.transform, option, new int[] { option[0] - 1, option[1] });
+    }
+
+    else if (option[0] + 1 < xCount && list[option[0] + 1, option[1]] == noneNumb) {
+      move1(go.transform, option, new int[] { option[0] + 1, option[1] });
+    }
+
+
+  }
+
+  void move1(Transform tr, int[] star, int[] target) {
+    canOP = false;
+    audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
+    var oldPos = tr.localPosition;
+    tr.DOLocalMove(PosRoot.Find(list[target[0], target[1]] + "").localPosition, 0.3f).OnKill(() => {
+      canOP = true;
+    });
+
+    PosRoot.Find(list[target[0], target[1]] + "").localPosition = oldPos;
+    list[star[0], star[1]] = noneNumb;
+    list[target[0], target[1]] = int.Parse(tr.name);
+  }
+
+  void check() {
+    for (int j = 0; j < xCount; j++) {
+      for (int k = 0; k < yCount; k++) {
+        if (list[j, k] != btnList[j, k]) {
+
+          return;
+        }
+      }
+    }
+    onOpen();
+  }
+  int GetIndex(int key, ArrayList ar) {
+    for (int i = 0; i < ar.Count; i++) {
+      if (key == ((int)ar[i])) {
+        return i;
+      }
+    }
+    return -1;
+  }
+
+
+  public ArrayList RandomSort(ArrayList array) {
+    int count = array.Count;
+    List<int> randomList = new List<int>();
+    ArrayList newList = new ArrayList();
+    System.Random rd = new System.Random();
+    int i = 0;
+    while (randomList.Count < count) {
+      int index = rd.Next(0, count);
+
+      if (!randomList.Contains(index)) {
+        randomList.Add(index);
+        newList.Add(array[index]);
+        i++;
+      }
+    }
+
+    if (canPass(newList)) {
+      return newList;
+    }
+    else {
+      return RandomSort(newList);
+    }
+
+  }
+
+
+  int GetLessSelfCount(int index, ArrayList newlist) {
+    int curCount = (int)newlist[index];
+    if (curCount == noneNumb) {
+      return 0;
+    }
+    int i = 0;
+    for (int j = 0; j < index; j++) {
+      if ((int)newlist[j] < curCount && noneNumb != (int)newlist[j]) {
+        i++;
+      }
+    }
+    print("count====" + i);
+    return i;
+  }
+
+  bool canPass(ArrayList newlist) {
+    int count = 0;
+    for (int i = 0; i < newlist.Count; i++) {
+      count += GetLessSelfCount(i, newlist);
+    }
+    print("all====" + count);
+    if (count % 2 == 0) {
+      return true;
+    }
+    else {
+      return false;
+    }
+  }
+
+}

@@ -1,0 +1,231 @@
+using DG.Tweening;
+using LitJson;
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class putItem_op_youhua : baseGuizi
+{
+    private Transform click_btn;
+    private Transform itemRoot;
+
+    [Header("使用道具的名字")]
+    public string[] useItems;
+    [Header("使用道具后不销毁道具")]
+    public bool 不销毁道具;
+
+    private bool isOver = false;
+    public bool putFlyAnim;
+    public bool animPut;
+    public GameObject noNothingToPutOBJ;
+    [Header("如果是多次使用的道具，请设置这个值，和别的地方区分开")]
+    public string putItem_itemKey;
+    public bool IsButtonClick;
+
+    ArrayList useList = new ArrayList();
+
+    #region 胶水解 游戏内代码
+
+    public delegate void EventHandler();
+
+    [HideEvent("cantOperateEvent", "不可操作事件")]
+    public event EventHandler cantOPEvent;
+
+    // END：游戏内代码
+
+    #endregion
+
+
+    void Start()
+    {
+        itemRoot = transform.Find("itemRoot");
+        click_btn = transform.Find("click");
+        if (IsButtonClick == true)
+        {
+            if (click_btn.GetComponent<Button>() == null)
+            {
+                click_btn.gameObject.AddComponent<Button>();
+            }
+            NewEventInterface.AddOnEvent(click_btn, Click, "ButtononClick");
+        }
+        else
+        {
+            NewEventInterface.AddOnEvent(click_btn, Click);
+        }
+        for (int i = 0; i < useItems.Length; i++)
+        {
+            useList.Add(useItems[i]);
+
+
+            //还没归位
+            string key = GetPutItemSaveKey(useItems[i]);
+            if (useItems[i] != "" && SQLManager.GetInstance().GetPutItemState(key, LevelInGame, sceneInGame))
+            {
+                itemRoot.Find(useItems[i]).gameObject.SetActive(true);
+            }
+        }
+    }
+
+    string GetPutItemSaveKey(string key)
+    {
+        string rs = key;
+        if (putItem_itemKey == "")
+        {
+            if (saveOpenInfoKey != "")
+            {
+                rs += saveOpenInfoKey;
+            }
+        }
+        else
+        {
+            rs += putItem_itemKey;
+        }
+        return rs;
+    }
+
+    void Click(Transform tr)
+    {
+        if (isOver == true)
+        {
+            return;
+        }
+        if (tr == click_btn)
+        {
+            GameObject seleOBJ = gameSceneManager.instance.GetSelectOBJ();
+
+            if (seleOBJ != null && useList.Contains(seleOBJ.name))
+            {
+                if (GetCanOp() == false)
+                {
+                    if (cantOPEvent != null)
+                    {
+                        cantOPEvent();
+                    }
+                    return;
+                }
+                //判断是否已经放上去了
+                string key = GetPutItemSaveKey(seleOBJ.name);
+                if (SQLManager.GetInstance().GetPutItemState(key, LevelInGame, sceneInGame) == true)
+                {
+                    return;
+                }
+                audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
+
+                //飞的动画
+                if (putFlyAnim == true)
+                {
+                    Transform tttr = seleOBJ.transform.Find("daoju");
+                    Transform ItemClone = Instantiate(tttr, tttr.position, tttr.rotation, tttr.parent);
+                    ItemClone.SetParent(uiManager.instance.transform, true);
+                    timerManager.GetInstance().addTimer(0.5f, new Timer.TimerCallback(op11), itemRoot.Find(seleOBJ.name));
+                    ItemClone.DOMove(click_btn.position, 0.5f).OnKill(delegate
+                    {
+                        DestroyObject(ItemClone.gameObject);
+                    });
+                }
+                else
+                {
+                    itemRoot.Find(seleOBJ.name).gameObject.SetActive(true);
+                    if (animPut == true && itemRoot.Find(seleOBJ.name).GetComponent<Image>() != null)
+                    {
+
+                        itemRoot.Find(seleOBJ.name).GetComponent<Image>().DOFade(0, 0);
+                        itemRoot.Find(seleOBJ.name).DOScale(0, 0);
+                        itemRoot.Find(seleOBJ.name).DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                        itemRoot.Find(seleOBJ.name).GetComponent<Image>().DOFade(1, 0.3f);
+                    }
+
+                }
+                if (putFlyAnim == false)
+                {
+                    if (checkIsOk() == true)
+                    {
+                        if (animPut)
+                        {
+                            timerManager.GetInstance().addTimer(0.5f, over);
+                        }
+                        else
+                        {
+                            onOpen();
+                            isOver = true;
+                        }
+                    }
+                }
+                if (不销毁道具 == false)
+                {
+                    gameSceneManager.instance.useItem(seleOBJ.name, true);
+                }
+                SQLManager.GetInstance().ChangePutItemState(key, LevelInGame, sceneInGame, true);
+            }
+            else
+            {
+                if (clickEvent != null)
+                {
+                    clickEvent();
+                }
+                if (noNothingToPutOBJ != null)
+                {
+                    noNothingToPutOBJ.gameObject.SetActive(true);
+                }
+            }
+        }
+    }
+
+
+    void op11(int id, object tr1)
+    {
+        Transform tr = (Transform)tr1;
+        tr.gameObject.SetActive(true);
+        if (animPut == true && tr.GetComponent<Image>() != null)
+        {
+            tr.GetComponent<Image>().DOFade(0, 0);
+            tr.DOScale(0, 0);
+            tr.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+            tr.GetComponent<Image>().DOFade(1, 0.3f);
+        }
+        if (checkIsOk() == true)
+        {
+            if (animPut)
+            {
+                timerManager.GetInstance().addTimer(0.3f, over);
+            }
+            else
+            {
+                onOpen();
+                isOver = true;
+            }
+        }
+    }
+
+    void over(int ID, object obj)
+    {
+        onOpen();
+        isOver = true;
+    }
+
+    /// <summary>
+    /// 所有东西都放上去了吗？
+    /// </summary>
+    /// <returns></returns>
+    bool checkIsOk()
+    {
+        for (int i = 0; i < itemRoot.childCount; i++)
+        {
+            if (itemRoot.GetChild(i).gameObject.activeSelf == false)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// 检测到单击事件就发送一次
+    /// </summary>
+    [HideEvent("clickEvent", "点击事件")]
+    public event EventHandler clickEvent;
+    // END：游戏内代码
+
+
+}
