@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using UnityEngine.UI;
-using LinqTools;
 using DG.Tweening;
 public class DBug_getitem : MonoBehaviour {
 

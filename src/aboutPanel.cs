@@ -6,7 +6,6 @@
  */
 using UnityEngine;
 using UnityEngine.UI;
-using LinqTools;
 using DG.Tweening;
 public class aboutPanel : MonoBehaviour
 {

@@ -1,0 +1,33 @@
+// Stand-in for the Unity engine's UnityEngine.Events: UnityEvent and UnityAction.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+	public abstract class UnityEventBase
+	{
+		public abstract void RemoveAllListeners();
+	}
+
+	public class UnityEvent : UnityEventBase
+	{
+		readonly List<UnityAction> calls = new List<UnityAction>();
+		public void AddListener(UnityAction call) { calls.Add(call); }
+		public void RemoveListener(UnityAction call) { calls.Remove(call); }
+		public override void RemoveAllListeners() { calls.Clear(); }
+		public void Invoke() { foreach (UnityAction a in calls.ToArray()) a(); }
+	}
+
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+		public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
+		public override void RemoveAllListeners() { calls.Clear(); }
+		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in calls.ToArray()) a(arg0); }
+	}
+}

@@ -1,0 +1,145 @@
+// Stand-in for the Unity engine's UnityEngine.UI: graphics keep their text, sprite and colour
+// (nothing is drawn); a Button answers a pointer click by invoking onClick when interactable;
+// a Slider's value and an InputField's end of editing fire their events.
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public abstract class Graphic : UIBehaviour
+	{
+		public Color color { get; set; } = Color.white;
+		public Material material { get; set; }
+		public bool raycastTarget { get; set; } = true;
+		public RectTransform rectTransform { get { return transform as RectTransform; } }
+		public void SetNativeSize() { }
+	}
+
+	public abstract class MaskableGraphic : Graphic { }
+
+	public class Image : MaskableGraphic
+	{
+		public enum Type { Simple, Sliced, Tiled, Filled }
+		public Sprite sprite { get; set; }
+		public Type type { get; set; }
+		public float fillAmount { get; set; } = 1f;
+	}
+
+	public class Text : MaskableGraphic
+	{
+		string value = "";
+		public string text { get { return value; } set { this.value = value ?? ""; } }
+		public Font font { get; set; }
+		public int fontSize { get; set; } = 14;
+		// One line of fontSize + 2 per line of text.
+		public float preferredHeight { get { return (fontSize + 2) * (value.Split('\n').Length); } }
+	}
+
+	public class Selectable : UIBehaviour
+	{
+		public bool interactable { get; set; } = true;
+	}
+
+	public class Button : Selectable, IPointerClickHandler
+	{
+		public class ButtonClickedEvent : UnityEvent { }
+		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+		public void OnPointerClick(PointerEventData eventData)
+		{
+			if (interactable && isActiveAndEnabled) onClick.Invoke();
+		}
+	}
+
+	public class Slider : Selectable
+	{
+		public class SliderEvent : UnityEvent<float> { }
+		float current;
+		public float minValue { get; set; } = 0f;
+		public float maxValue { get; set; } = 1f;
+		public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+
+		public float value
+		{
+			get { return current; }
+			set
+			{
+				float v = Mathf.Clamp(value, minValue, maxValue);
+				if (v == current) return;
+				current = v;
+				onValueChanged.Invoke(v);
+			}
+		}
+	}
+
+	public class InputField : Selectable
+	{
+		public class SubmitEvent : UnityEvent<string> { }
+		public class OnChangeEvent : UnityEvent<string> { }
+		string value = "";
+		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+
+		public string text
+		{
+			get { return value; }
+			set
+			{
+				this.value = value ?? "";
+				onValueChanged.Invoke(this.value);
+			}
+		}
+
+		// Not a Unity name: the player finishes typing into the field.
+		public void EndEdit(string typed)
+		{
+			text = typed;
+			onEndEdit.Invoke(this.value);
+		}
+	}
+
+	public abstract class BaseMeshEffect : UIBehaviour { }
+	public class Shadow : BaseMeshEffect { }
+	public class Outline : Shadow { }
+}
+
+namespace UnityEngine
+{
+	public class CanvasGroup : Behaviour
+	{
+		public float alpha { get; set; } = 1f;
+		public bool interactable { get; set; } = true;
+		public bool blocksRaycasts { get; set; } = true;
+	}
+
+	public class Canvas : Behaviour
+	{
+		public Camera worldCamera { get; set; }
+	}
+
+	public class Camera : Behaviour
+	{
+		static Camera mainCamera;
+
+		public static Camera main
+		{
+			get
+			{
+				if (mainCamera == null) mainCamera = new GameObject("Main Camera").AddComponent<Camera>();
+				return mainCamera;
+			}
+		}
+
+		// Screen and world map one to one.
+		public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
+	}
+
+	public static class RectTransformUtility
+	{
+		public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+		{
+			localPoint = rect == null ? screenPoint : (Vector2)rect.InverseTransformPoint(screenPoint);
+			return true;
+		}
+	}
+}

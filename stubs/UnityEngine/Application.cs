@@ -1,0 +1,88 @@
+// Stand-in for the Unity engine's Application, Debug, Time, Input, Screen and their enums.
+// The host may set the language, platform, reachability, data folder and mouse state.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Japanese, French, German, Korean, Russian, Unknown }
+	public enum RuntimePlatform { Android, IPhonePlayer, OSXEditor, WindowsEditor, LinuxPlayer }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+	public static class Application
+	{
+		static string dataPath;
+		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static int targetFrameRate { get; set; } = -1;
+		public static bool isPlaying { get { return true; } }
+
+		// A folder under the user's local data unless the host points it elsewhere.
+		public static string persistentDataPath
+		{
+			get
+			{
+				if (dataPath == null)
+					dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "GameStandIn");
+				Directory.CreateDirectory(dataPath);
+				return dataPath;
+			}
+			set
+			{
+				dataPath = value;
+				PlayerPrefs.Reload();
+			}
+		}
+
+		// No browser here: the address is printed.
+		public static void OpenURL(string url)
+		{
+			LastOpenedURL = url;
+			Console.WriteLine("OpenURL: " + url);
+		}
+
+		// Not a Unity name: the last address OpenURL was given.
+		public static string LastOpenedURL { get; private set; }
+
+		public static event Action quitting;
+
+		public static void Quit()
+		{
+			Console.WriteLine("Application.Quit");
+			quitting?.Invoke();
+		}
+
+		public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogWarning(object message) { Console.WriteLine(message); }
+		public static void LogError(object message) { Console.Error.WriteLine(message); }
+	}
+
+	public static class Time
+	{
+		public static float deltaTime { get { return Runtime.FrameTime; } }
+		public static float fixedDeltaTime { get { return Runtime.FrameTime; } }
+		public static float time { get { return Runtime.time; } }
+		public static int frameCount { get { return Runtime.frameCount; } }
+	}
+
+	public static class Input
+	{
+		public static Vector3 mousePosition { get; set; }
+		internal static bool[] mouseDown = new bool[3], mouseUp = new bool[3], mouseHeld = new bool[3];
+		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
+		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
+		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
+	}
+
+	public static class Screen
+	{
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
+	}
+}

@@ -1,0 +1,56 @@
+// Stand-in for the Unity engine's legacy WWW: a real HTTP GET through HttpClient (which honours
+// http_proxy), waited on with `yield return www`.
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		readonly Task<byte[]> request;
+
+		public WWW(string url)
+		{
+			this.url = url;
+			request = Fetch(url);
+		}
+
+		async Task<byte[]> Fetch(string address)
+		{
+			using (HttpResponseMessage response = await client.GetAsync(address).ConfigureAwait(false))
+			{
+				if (!response.IsSuccessStatusCode) throw new HttpRequestException((int)response.StatusCode + " " + response.ReasonPhrase);
+				return await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+			}
+		}
+
+		public string url { get; private set; }
+		public bool isDone { get { return request.IsCompleted; } }
+		public override bool keepWaiting { get { return !request.IsCompleted; } }
+
+		public string error
+		{
+			get
+			{
+				if (!request.IsCompleted || request.Status == TaskStatus.RanToCompletion) return null;
+				Exception e = request.Exception?.GetBaseException();
+				return e == null ? "request cancelled" : e.Message;
+			}
+		}
+
+		public byte[] bytes { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : new byte[0]; } }
+		public string text { get { return new UTF8Encoding(false).GetString(bytes); } }
+		public void Dispose() { }
+	}
+
+	// Stand-in for the Unity engine's JsonUtility: public fields filled from the JSON object's members.
+	public static class JsonUtility
+	{
+		static readonly System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+		public static T FromJson<T>(string json) { return System.Text.Json.JsonSerializer.Deserialize<T>(json, options); }
+		public static string ToJson(object obj) { return System.Text.Json.JsonSerializer.Serialize(obj, obj.GetType(), options); }
+	}
+}
