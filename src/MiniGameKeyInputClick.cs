@@ -14,9 +14,8 @@ public class MiniGameKeyInputClick : MiniGameNodeClick
 
     public override async Task NodeClick(GameObject clickedGO)
     {
-        // Zero disables the cap; because the check uses <=, the text can end one key past
-        // maxCount.
-        if (maxCount == 0 || text.text.Length <= maxCount)
+        // Zero disables the cap.
+        if (maxCount == 0 || text.text.Length < maxCount)
         {
             // keys must follow the order of controller.Nodes, because the clicked node's position
             // picks its key.

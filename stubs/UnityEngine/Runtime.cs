@@ -2,11 +2,13 @@
 // the most-derived class (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable,
 // OnDestroy), coroutines, Invoke, end-of-frame destruction and scene loading. Serialized fields get
 // Unity's defaults when a component is made; a placeholder's null object fields get blank children.
+// As Unity's UnitySynchronizationContext, an await in a script resumes in the frame loop after Update.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -50,9 +52,12 @@ namespace UnityEngine
 		// Runs an engine-dispatched call as Unity does: an exception is logged and the frame goes on.
 		internal static void Call(Action action)
 		{
+			SynchronizationContext previous = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(UnitySynchronizationContext.Instance);
 			try { action(); }
 			catch (TargetInvocationException e) { Report(e.InnerException ?? e); }
 			catch (Exception e) { Report(e); }
+			finally { SynchronizationContext.SetSynchronizationContext(previous); }
 		}
 
 		static void Report(Exception e)
@@ -360,6 +365,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Running()) if (mb.started) Send(mb, "FixedUpdate");
 			foreach (Action a in fixedUpdaters.ToArray()) Call(a);
 			foreach (MonoBehaviour mb in Running()) if (mb.started) Send(mb, "Update");
+			UnitySynchronizationContext.Instance.Execute();
 			RunCoroutines();
 			RunInvokes();
 			foreach (Action a in frameUpdaters.ToArray()) Call(a);
@@ -398,10 +404,37 @@ namespace UnityEngine
 			pendingDestroy.Clear();
 			pendingScene = null;
 			pendingOperation = null;
+			UnitySynchronizationContext.Instance.Clear();
 			time = 0f;
 			frameCount = 0;
 			foreach (Action a in resetters.ToArray()) a();
 		}
+	}
+
+	// The context scripts run under: what an await posts runs on the main thread in the next frame.
+	internal sealed class UnitySynchronizationContext : SynchronizationContext
+	{
+		internal static readonly UnitySynchronizationContext Instance = new UnitySynchronizationContext();
+		readonly Queue<KeyValuePair<SendOrPostCallback, object>> queue = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+
+		public override void Post(SendOrPostCallback d, object state)
+		{
+			lock (queue) queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+		}
+
+		public override void Send(SendOrPostCallback d, object state) { d(state); }
+
+		public override SynchronizationContext CreateCopy() { return this; }
+
+		// Runs what was posted before this frame's turn; what those calls post waits for the next.
+		internal void Execute()
+		{
+			KeyValuePair<SendOrPostCallback, object>[] due;
+			lock (queue) { due = queue.ToArray(); queue.Clear(); }
+			foreach (var entry in due) Runtime.Call(() => entry.Key(entry.Value));
+		}
+
+		internal void Clear() { lock (queue) queue.Clear(); }
 	}
 
 	public class YieldInstruction { }
