@@ -43,7 +43,7 @@ public class DatePan : MonoBehaviour {
         timerManager.GetInstance().addTimer(1f, new Timer.TimerCallback((int timerID, object userData) => {
             PanelManager.GetInstance().clearAllPanel();
             Destroy(uiManager.instance.gameObject);
-            GameManager.instance.loadLevel(GameManager.instance.GetCurLevel());
+            GameManager.GetInstance().loadLevel(GameManager.GetInstance().GetCurLevel());
             click = false;
         }));
     }

@@ -70,8 +70,8 @@ public class GameManager : MonoBehaviour {
 			);
 		}
 
-		ADManager m = ADManager.Instance();
-		payManager = PayManager.Instance();
+		ADManager m = GetInstance<ADManager>.Instance();
+		payManager = GetInstance<PayManager>.Instance();
 		Application.targetFrameRate = 30;
 		DontDestroyOnLoad(this.gameObject);
 
@@ -164,8 +164,8 @@ public class GameManager : MonoBehaviour {
 	}
 	public void BuylevelUnlock()
 	{
-		if(seleLevelPanel.instance!=null)
-			seleLevelPanel.instance.Unlock();
+		if(LevelPanel.instance!=null)
+			LevelPanel.instance.Unlock();
 		PanelManager.GetInstance().closeWaiting();
 	}
 	static public void passLevel(int level)
@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviour {
 		{
 			return;
 		}
-		ADManager.Instance().showInter();
+		GetInstance<ADManager>.Instance().showInter();
 	}
 	IEnumerator requestNextAD()
 	{
@@ -502,7 +502,7 @@ public class GameManager : MonoBehaviour {
 		closeWaiting_();
 		GameObject waiting = Resources.Load("Prefabs/public/waiting") as GameObject;
 		waiting = Instantiate<GameObject>(waiting);
-		if(gameSceneManager.instance == null && seleLevelPanel.instance == null)
+		if(gameSceneManager.instance == null && LevelPanel.instance == null)
 		{
 			waiting.transform.SetParent(GameObject.Find("Canvas_scene").transform,false);
 		}
