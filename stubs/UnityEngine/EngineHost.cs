@@ -36,6 +36,36 @@ namespace UnityEngine
 			return handled;
 		}
 
+		// Places a scene object at path ("Canvas_ui/Root"), as the unshipped scene would hold it: a
+		// blank placeholder that grows what the code looks up, with the given scripts added.
+		public static GameObject Place(string path, params Type[] components)
+		{
+			string[] parts = path.Split('/');
+			GameObject root = null;
+			foreach (GameObject r in Runtime.Roots())
+				if (r.name == parts[0]) { root = r; break; }
+			if (root == null) root = new GameObject(parts[0]) { placeholder = true, prefabRoot = true };
+			GameObject go = parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts, 1, parts.Length - 1)).gameObject;
+			go.prefabRoot = true;
+			foreach (Type type in components) go.AddComponent(type);
+			return go;
+		}
+
+		// The object at path from the scene roots, without growing anything; null when missing.
+		public static GameObject Find(string path)
+		{
+			string[] parts = path.Split('/');
+			foreach (GameObject root in Runtime.Roots())
+			{
+				if (root.name != parts[0]) continue;
+				Transform t = root.transform;
+				for (int i = 1; i < parts.Length && t != null; i++)
+					t = t.children.Find(c => c.name == parts[i] && !c.destroyed);
+				if (t != null) return t.gameObject;
+			}
+			return null;
+		}
+
 		// The active objects under the scene roots, one per line, with the text each one shows.
 		public static IEnumerable<string> Tree()
 		{

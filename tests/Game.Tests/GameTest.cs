@@ -2,6 +2,7 @@
 // cleared before each test. The engine is one per process, so tests run one at a time.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,14 @@ public abstract class GameTest : IDisposable
 		Directory.CreateDirectory(DataPath);
 		Application.persistentDataPath = DataPath;
 		EngineHost.Reset();
+		// Singletons that outlive a scene keep a destroyed object after Reset, as they would in Unity.
+		foreach (Type t in new[] { typeof(GetInstance<ADManager>), typeof(GetInstance<PayManager>) })
+			t.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		PanelManager.isUiShow = false;
+		GameManager.cur_level = 4;
+		GameManager.cur_scene = 1;
+		// The game's servers are never called: a test that needs one starts a loopback listener.
+		GameManager.updataURL = GameManager.ADConfigURL = GameManager.MoreGameURL = "http://127.0.0.1:9/";
 	}
 
 	public virtual void Dispose()
