@@ -62,12 +62,15 @@ public class Job15MiniGameTests : GameTest
 		var check = controller.gameObject.AddComponent<CodeCheck>();
 		check.display = keys.text;
 		check.code = "312";
+		controller.gameObject.AddComponent<LevelClear>().level = 2;
 		controller.gameObject.SetActive(true);
 		EngineHost.Tick();
 
 		EngineHost.Click(controller.Nodes[2]);
 		EngineHost.Click(controller.Nodes[0]);
+		Assert.False(GameManager.GetPassLevel(2));
 		EngineHost.Click(controller.Nodes[1]);
+		Assert.True(GameManager.GetPassLevel(2));
 		EngineHost.Click(controller.Nodes[1]);
 
 		Assert.Equal("312", keys.text.text);
