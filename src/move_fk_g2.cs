@@ -168,6 +168,7 @@ public class move_fk_g2 : baseGuizi {
     PosRoot.Find(list[target[0], target[1]] + "").localPosition = oldPos;
     list[star[0], star[1]] = noneNumb;
     list[target[0], target[1]] = int.Parse(tr.name);
+    check();
   }
 
   void check() {
