@@ -47,7 +47,7 @@ public class ADManager : MonoBehaviour {
 		allADSDK.Add("GoogleAd","all");
 		allADSDK.Add("AppLovinAd","ios");
 
-		adList.Add(null);
+		adList.Add(gameObject.AddComponent<UnityAd>());
 	}
 
 	private bool isOkPltfm(string _sdkName)

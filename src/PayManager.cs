@@ -33,6 +33,8 @@ public class PayManager : MonoBehaviour
     void Start()
     {
         initproductInfo();
+        paybase = GetInstance<ZFB_WXPay>.Instance();
+        paybase.init();
     }
 
     void initproductInfo()

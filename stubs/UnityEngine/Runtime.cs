@@ -390,7 +390,9 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			foreach (GameObject root in roots.ToArray()) DestroyNow(root);
+			// An OnDestroy may make a new object (a singleton's GetInstance): destroy those too.
+			for (int pass = 0; pass < 10 && roots.Count > 0; pass++)
+				foreach (GameObject root in roots.ToArray()) DestroyNow(root);
 			roots.Clear();
 			behaviours.Clear();
 			coroutines.Clear();

@@ -1,0 +1,34 @@
+// Job 19: in a game scene the 240 s timer shows an interstitial unless ads were removed, and a
+// rewarded video gives a tip on every second view.
+using UnityEngine;
+using Xunit;
+
+public class Job19AdsTests : StoreTest
+{
+	[Fact]
+	public void TheTimerShowsAnInterstitialOnlyWithAdsAndEverySecondRewardedViewAddsATip()
+	{
+		Transform root = StartGame();
+		new GameObject("gameSceneManager").AddComponent<gameSceneManager>();
+		PlayerPrefs.SetInt("ads", 1);
+		EngineHost.Run(241);
+		Assert.True(NowShowADPanel.instance == null);
+
+		PlayerPrefs.DeleteKey("ads");
+		EngineHost.Run(240);
+		Assert.True(NowShowADPanel.instance != null);
+		EngineHost.Run(3);
+		Assert.True(NowShowADPanel.instance == null);
+
+		foreach (int tips in new[] { 2, 3 })
+		{
+			GameManager.GetInstance().showSDPanel();
+			adShowPanel panel = root.Find("ADPanel(Clone)").GetComponent<adShowPanel>();
+			EngineHost.Tick();
+			EngineHost.Click(panel.lookVedioBtn.gameObject);
+			EngineHost.Run(1);
+			Assert.Equal(tips, GameManager.GetInstance().getTipsCount());
+		}
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}
