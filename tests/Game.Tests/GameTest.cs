@@ -18,8 +18,12 @@ public abstract class GameTest : IDisposable
 		Application.persistentDataPath = DataPath;
 		EngineHost.Reset();
 		// Singletons that outlive a scene keep a destroyed object after Reset, as they would in Unity.
-		foreach (Type t in new[] { typeof(GetInstance<ADManager>), typeof(GetInstance<PayManager>) })
+		foreach (Type t in new[] { typeof(GetInstance<ADManager>), typeof(GetInstance<PayManager>), typeof(GetInstance<ZFB_WXPay>) })
 			t.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		// PayManager.Start adds the products to these once per process, as Unity starts it once.
+		PayManager.productPrice.Clear();
+		PayManager.productBoby.Clear();
+		PayManager.GoldS.Clear();
 		PanelManager.isUiShow = false;
 		GameManager.cur_level = 4;
 		GameManager.cur_scene = 1;

@@ -9,8 +9,7 @@ public class Job18StoreTests : StoreTest
 	public void StorePurchaseWaitsUnpaidAndTheSuccessCallbackGrantsItsTips()
 	{
 		Transform root = StartGame();
-		GameManager.GetInstance().showStore();
-		EngineHost.Tick();
+		EngineHost.Click(EngineHost.Find("homePanel/removeAd_btn"));
 		EngineHost.Click(root.Find("storePanel(Clone)").GetComponent<storePanel>().tip6.gameObject);
 		WX_ZFB_payPanel choice = root.GetComponentInChildren<WX_ZFB_payPanel>();
 		EngineHost.Click(choice.transform.Find("root/WXBtn").gameObject);

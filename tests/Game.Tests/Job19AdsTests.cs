@@ -8,8 +8,10 @@ public class Job19AdsTests : StoreTest
 	[Fact]
 	public void TheTimerShowsAnInterstitialOnlyWithAdsAndEverySecondRewardedViewAddsATip()
 	{
-		Transform root = StartGame();
-		new GameObject("gameSceneManager").AddComponent<gameSceneManager>();
+		StartGame();
+		EngineHost.Click(EngineHost.Find("homePanel/start_btn"));
+		EngineHost.Tick();
+		Transform root = EngineHost.Find("Canvas_ui/Root").transform;
 		PlayerPrefs.SetInt("ads", 1);
 		EngineHost.Run(241);
 		Assert.True(NowShowADPanel.instance == null);

@@ -1,13 +1,10 @@
-// Shared by the store, ad and update tests. StoreTest clears, before and after each test, the
-// game's lazy singletons (GetInstance<T> keeps a destroyed component across EngineHost.Reset) and
-// the product tables PayManager fills once, and points the game's server URLs at a loopback
-// server the test starts, as DESIGN item 12 asks; LoopbackServer answers each GET by the end of
-// its path with the text set for it, anything else with 404.
+// Shared by the store, ad and update tests: the game's server URLs point at a loopback server the
+// test starts (DESIGN item 12), which answers each GET by the end of its path with the text set
+// for it, anything else with 404; the game starts as run/ starts it.
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -15,11 +12,9 @@ using UnityEngine;
 public abstract class StoreTest : GameTest
 {
 	protected readonly LoopbackServer Server = new LoopbackServer();
-	readonly string[] urls = { GameManager.updataURL, GameManager.ADConfigURL, GameManager.MoreGameURL };
 
 	protected StoreTest()
 	{
-		ClearSingletons();
 		GameManager.updataURL = Server.Url + "android_updata/";
 		GameManager.ADConfigURL = Server.Url + "ad_config/";
 		GameManager.MoreGameURL = Server.Url + "android_google_1/";
@@ -28,35 +23,15 @@ public abstract class StoreTest : GameTest
 	public override void Dispose()
 	{
 		base.Dispose();
-		ClearSingletons();
-		GameManager.updataURL = urls[0];
-		GameManager.ADConfigURL = urls[1];
-		GameManager.MoreGameURL = urls[2];
 		Server.Dispose();
 	}
 
-	static void ClearSingletons()
-	{
-		foreach (Type type in new[] { typeof(ADManager), typeof(PayManager), typeof(ZFB_WXPay) })
-			typeof(GetInstance<>).MakeGenericType(type).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		PayManager.productPrice.Clear();
-		PayManager.productBoby.Clear();
-		PayManager.GoldS.Clear();
-	}
-
-	// The first scene's canvases and music object, as run/ places them, and the GameManager.
+	// The first scene as run/ places it, GameManager started; returns the UI root.
 	protected static Transform StartGame()
 	{
-		GameObject ui = new GameObject("Canvas_ui");
-		new GameObject("Root").transform.SetParent(ui.transform, false);
-		GameObject scene = new GameObject("Canvas_scene");
-		new GameObject("PanelRoot").transform.SetParent(scene.transform, false);
-		new GameObject("Canvas_talk");
-		new GameObject("addMusicManager").AddComponent<addMusicManager>();
-		GameManager.GetInstance();
-		EngineHost.Tick();
-		EngineHost.Tick();
-		return ui.transform.Find("Root");
+		Program.Start();
+		EngineHost.Run(0.5f);
+		return EngineHost.Find("Canvas_ui/Root").transform;
 	}
 
 	// Runs frames until the condition holds (or the time is up), for answers that come over the
