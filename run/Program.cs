@@ -78,6 +78,7 @@ public static class Program
 		else
 		{
 			EngineHost.Place("Canvas_ui/Root/uiPanel", typeof(uiManager));
+			EngineHost.Place("Canvas_ui/Root/uiPanel/itemName", typeof(ShowText));
 			EngineHost.Place("gameSceneManager", typeof(gameSceneManager));
 		}
 		Console.WriteLine("scene: " + name);
