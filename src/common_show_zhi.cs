@@ -163,8 +163,8 @@ public class common_show_zhi : MonoBehaviour
                         // over then returns to the previous panel.
                         MonoEvent.Instance.delayDoSomething(500, () =>
                         {
-                            talk = TalkManager.Instance.GetTalk("expectation", false);
-                            UIEventSystem.Instance.MsgEvent(UIEventSystem.EventType.Player, talk.Id, talk.Content);
+                            talk = TalkManager.Instance.GetTalk("expectation");
+                            UIEventSystem.Instance.MsgEvent(UIEventSystem.EventType.Player, talk.ID, talk.StartSentence.Text);
  
                             btn_return.gameObject.SetActive(false);
                             audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
