@@ -1,0 +1,29 @@
+// Job 7: combining two items by recipe in the item close-up gives the new item.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Job07ItemsTests : GameTest
+{
+	[Fact]
+	public void CombiningTwoItemsByRecipeGivesTheNewItem()
+	{
+		GameManager.cur_level = 1;
+		Program.PlaceScene("game");
+		for (int i = 0; i < 6; i++) EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/item" + i);
+		EngineHost.Tick();
+		gameSceneManager.instance.onSelectItem(new GameObject("物品1"));
+		var zhi = EngineHost.Place("Canvas_ui/Root/Event_zhi", typeof(common_show_zhi)).GetComponent<common_show_zhi>();
+		EngineHost.Place("Canvas_ui/Root/main_mask");
+		EngineHost.Tick();
+		Assert.Equal("描述1", zhi.Description.text);
+
+		zhi.CombineItem.GetComponent<Image>().sprite = Resources.Load<Sprite>("item1/物品2");
+		zhi.Click(new GameObject("Combine"));
+		EngineHost.Run(1f);
+
+		Assert.Contains("物品3", gameSceneManager.instance.itemList);
+		Assert.Equal(1, SQLManager.GetInstance().GetItemCount("物品3"));
+		Assert.Equal("对话3", EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)").GetComponent<readMessagePanel>().talkText.text);
+	}
+}
