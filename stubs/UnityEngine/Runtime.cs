@@ -390,9 +390,10 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			// An OnDestroy that makes an object (a singleton's GetInstance) adds a root: destroy it too.
-			while (roots.Count > 0)
+			// An OnDestroy may make a new object (a singleton's GetInstance): destroy those too.
+			for (int pass = 0; pass < 10 && roots.Count > 0; pass++)
 				foreach (GameObject root in roots.ToArray()) DestroyNow(root);
+			roots.Clear();
 			behaviours.Clear();
 			coroutines.Clear();
 			invokes.Clear();
