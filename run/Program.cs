@@ -71,10 +71,16 @@ public static class Program
 		EngineHost.Place("Canvas_scene/PanelRoot");
 		EngineHost.Place("music", typeof(addMusicManager));
 		if (name == "home") EngineHost.Place("homePanel", typeof(homePanel));
-		else if (name == "office") EngineHost.Place("OfficePanel", typeof(OfficePanel));
+		else if (name == "office")
+		{
+			EngineHost.Place("OfficePanel", typeof(OfficePanel));
+			EngineHost.Place("OfficePanel/men", typeof(MenClick));
+		}
 		else
 		{
 			EngineHost.Place("Canvas_ui/Root/uiPanel", typeof(uiManager));
+			// The item bar's six slots.
+			for (int slot = 1; slot <= 6; slot++) EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/" + slot);
 			EngineHost.Place("gameSceneManager", typeof(gameSceneManager));
 		}
 		Console.WriteLine("scene: " + name);

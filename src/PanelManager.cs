@@ -4,7 +4,9 @@
  * already loaded is shown again instead of loaded twice, and heidLastPanel hides the one below.
  * lastPanel closes the top panel (destroyed when it was loaded with aotodestory or dele is set,
  * else hidden) and shows the one below; heidPanel only closes the top one. LoadOther instantiates a
- * prefab under any parent without keeping it. isUiShow is set while a UI panel covers the scene.
+ * prefab under any parent without keeping it. The top panel's name is saved as the level's current
+ * sub-panel (GameManager.SetCurSceneTX), which gameSceneManager reopens on entering the level.
+ * isUiShow is set while a UI panel covers the scene.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -57,6 +59,7 @@ public class PanelManager
 		}
 		panel.aotodestory = aotodestory;
 		panels.Add(panel);
+		GameManager.GetInstance().SetCurSceneTX(panelName);
 		return panel.go;
 	}
 
@@ -89,6 +92,7 @@ public class PanelManager
 		}
 		Panel top = panels[panels.Count - 1];
 		panels.RemoveAt(panels.Count - 1);
+		GameManager.GetInstance().SetCurSceneTX(panels.Count > 0 ? panels[panels.Count - 1].name : string.Empty);
 		if (dele || top.aotodestory)
 		{
 			Object.Destroy(top.go);

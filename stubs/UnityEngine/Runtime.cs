@@ -390,8 +390,12 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			foreach (GameObject root in roots.ToArray()) DestroyNow(root);
-			roots.Clear();
+			// An OnDestroy may make a new root (a lazy singleton): it goes too.
+			while (roots.Count > 0)
+			{
+				foreach (GameObject root in roots.ToArray()) DestroyNow(root);
+				roots.RemoveAll(r => r.destroyed);
+			}
 			behaviours.Clear();
 			coroutines.Clear();
 			invokes.Clear();

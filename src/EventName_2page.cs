@@ -1,0 +1,7 @@
+/*
+ * The story events of page 2 whose saved flags (PlayerPrefs, by member name) showXiongShou.page2IsOK
+ * checks. The code names no event key for this page, so it lists none and the page counts as done.
+ */
+public enum EventName_2page
+{
+}

@@ -1,0 +1,79 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Job05SceneTests : GameTest
+{
+	// A hotspot of the scene that opens a close-up when it is switched on.
+	static void OpenCloseUp(string name)
+	{
+		GameObject hotspot = EngineHost.Place("Canvas_scene/PanelRoot/scene3(Clone)/hotspot");
+		hotspot.SetActive(false);
+		hotspot.AddComponent<enterTX>().str = name;
+		hotspot.SetActive(true);
+		EngineHost.Tick();
+	}
+
+	static void Reenter()
+	{
+		GameManager.GetInstance().goHome();
+		EngineHost.Run(0.2f);
+		GameManager.GetInstance().loadLevel(2);
+		EngineHost.Run(0.2f);
+	}
+
+	[Fact]
+	public void EnteringALevelRestoresItsSceneInventoryAndOpenCloseUp()
+	{
+		PlayerPrefs.SetInt("curScene_2", 3);
+		SQLManager.GetInstance().AddItem("key", 1, 1);
+		SQLManager.GetInstance().AddItem("hammer", 1, 1);
+		Program.Start();
+
+		GameManager.GetInstance().loadLevel(2);
+		EngineHost.Run(0.2f);
+		Assert.NotNull(EngineHost.Find("Canvas_scene/PanelRoot/scene3(Clone)"));
+		Assert.Equal(new object[] { "key", "hammer" }, uiManager.instance.itemListName.ToArray());
+
+		OpenCloseUp("guizi1");
+		Reenter();
+		Assert.True(EngineHost.Find("Canvas_scene/PanelRoot/guizi1(Clone)").activeSelf);
+		Assert.False(EngineHost.Find("Canvas_scene/PanelRoot/scene3(Clone)").activeSelf);
+		Assert.Equal(new object[] { "key", "hammer" }, uiManager.instance.itemListName.ToArray());
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void ACloseUpLeftWithBackIsNotReopened()
+	{
+		PlayerPrefs.SetInt("curScene_2", 3);
+		Program.Start();
+		GameManager.GetInstance().loadLevel(2);
+		EngineHost.Run(0.2f);
+		OpenCloseUp("guizi1");
+
+		EngineHost.Place("Canvas_scene/PanelRoot/guizi1(Clone)/back", typeof(exitTX));
+		EngineHost.Tick();
+		Reenter();
+		Assert.Null(EngineHost.Find("Canvas_scene/PanelRoot/guizi1(Clone)"));
+		Assert.True(EngineHost.Find("Canvas_scene/PanelRoot/scene3(Clone)").activeSelf);
+	}
+
+	[Fact]
+	public void APendingRevivalTalkPlaysOnce()
+	{
+		PlayerPrefs.SetInt("deadToLiveTalkId", 2);
+		Program.Start();
+
+		GameManager.GetInstance().loadLevel(2);
+		EngineHost.Run(0.3f);
+		Assert.Equal("对话3", EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)/talkText").GetComponent<Text>().text);
+		Assert.False(PlayerPrefs.HasKey("deadToLiveTalkId"));
+
+		EngineHost.Click(EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)/nextBtn"));
+		GameManager.GetInstance().loadLevel(2);
+		EngineHost.Run(0.3f);
+		Assert.Null(EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)"));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}
