@@ -390,12 +390,10 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			// An OnDestroy may make a new root (a lazy singleton): it goes too.
-			while (roots.Count > 0)
-			{
+			// An OnDestroy may make a new object (a singleton's GetInstance): destroy those too.
+			for (int pass = 0; pass < 10 && roots.Count > 0; pass++)
 				foreach (GameObject root in roots.ToArray()) DestroyNow(root);
-				roots.RemoveAll(r => r.destroyed);
-			}
+			roots.Clear();
 			behaviours.Clear();
 			coroutines.Clear();
 			invokes.Clear();
