@@ -73,6 +73,8 @@ public static class Program
 		EngineHost.Place("Canvas_talk/Root");
 		EngineHost.Place("Canvas_scene/PanelRoot");
 		EngineHost.Place("music", typeof(addMusicManager));
+		// The language table and the tip table load from Resources/Data when their scene object wakes.
+		EngineHost.Place("GameData", typeof(otherInfo), typeof(GameTIshi));
 		if (name == "home") EngineHost.Place("homePanel", typeof(homePanel));
 		else if (name == "office")
 		{
