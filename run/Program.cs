@@ -73,11 +73,19 @@ public static class Program
 		EngineHost.Place("Canvas_talk/Root");
 		EngineHost.Place("Canvas_scene/PanelRoot");
 		EngineHost.Place("music", typeof(addMusicManager));
+		// The language table and the tip table load from Resources/Data when their scene object wakes.
+		EngineHost.Place("GameData", typeof(otherInfo), typeof(GameTIshi));
 		if (name == "home") EngineHost.Place("homePanel", typeof(homePanel));
-		else if (name == "office") EngineHost.Place("OfficePanel", typeof(OfficePanel));
+		else if (name == "office")
+		{
+			EngineHost.Place("OfficePanel", typeof(OfficePanel));
+			EngineHost.Place("OfficePanel/men", typeof(MenClick));
+		}
 		else
 		{
 			EngineHost.Place("Canvas_ui/Root/uiPanel", typeof(uiManager));
+			// The item bar's six slots.
+			for (int slot = 1; slot <= 6; slot++) EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/" + slot);
 			EngineHost.Place("Canvas_ui/Root/uiPanel/itemName", typeof(ShowText));
 			EngineHost.Place("gameSceneManager", typeof(gameSceneManager));
 		}

@@ -78,6 +78,28 @@ public class Job15MiniGameTests : GameTest
 	}
 
 	[Fact]
+	public void SentLevelIsTheOneWiped()
+	{
+		MiniGameController controller = Game(1);
+		controller.gameObject.AddComponent<SendClearLevel>().level = 2;
+		var clear = controller.gameObject.AddComponent<ClearLevelData>();
+		clear.Clear = true;
+		controller.gameObject.GetComponent<SendClearLevel>().clear = clear;
+		controller.gameObject.SetActive(true);
+		EngineHost.Tick();
+		GameManager.SetPassLevel(2);
+		GameManager.SetPassLevel(3);
+		SQLManager.GetInstance().ChangeOPState("door", 2, 1, true);
+
+		EngineHost.Click(controller.Nodes[0]);
+
+		Assert.False(GameManager.GetPassLevel(2));
+		Assert.False(SQLManager.GetInstance().GetOPState("door", 2, 1, false));
+		Assert.True(GameManager.GetPassLevel(3));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
 	public void RefusedClickIsStoppedAndAwaitedSwapEndsWithinTheFrame()
 	{
 		MiniGameController controller = Game(3);
