@@ -233,9 +233,9 @@ public class PutItemopMore : baseGuizi
         {
             if (!itemRoot.GetChild(i).gameObject.activeSelf)
             {
-                return true;
+                return false;
             }
         }
-        return false;
+        return true;
     }
 }

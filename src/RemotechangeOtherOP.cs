@@ -26,7 +26,7 @@ public class RemotechangeOtherOP : baseGuizi
 
         if (go == null)
         {
-            SQLManager.GetInstance().ChangeOPState(key, level, scene, !isClose);
+            SQLManager.GetInstance().ChangeOPState(key.Split('|')[0], level, scene, !isClose);
         }
         else
         {

@@ -82,7 +82,7 @@ public class canOpen_closeGuiziRoot : baseGuizi
         if (tr == close_btn)
         {
             
-            if (saveOpenInfoKey != string.Empty)
+            if (saveRootInfo != string.Empty)
             {
                 SQLManager.GetInstance().ChangeOPState(saveRootInfo, LevelInGame, sceneInGame, false);           
             }
@@ -98,7 +98,7 @@ public class canOpen_closeGuiziRoot : baseGuizi
         }
         else if (tr == open_btn)
         {
-            if (saveOpenInfoKey != string.Empty)
+            if (saveRootInfo != string.Empty)
             {
                 SQLManager.GetInstance().ChangeOPState(saveRootInfo, LevelInGame, sceneInGame, true);
             }

@@ -462,9 +462,9 @@ public class uiManager : MonoBehaviour
     #endregion
     public void initItemRoot(int item_count)
     {
-        for (int i = 0; i < itemRoot.childCount; i++)
+        while (itemRoot.childCount > 0)
         {
-            Destroy(itemRoot.GetChild(0).gameObject);
+            DestroyImmediate(itemRoot.GetChild(0).gameObject);
         }
         int count = 0;
         if (item_count < 7)

@@ -31,6 +31,24 @@ public abstract class GameTest : IDisposable
 		GameManager.updataURL = GameManager.ADConfigURL = GameManager.MoreGameURL = "http://127.0.0.1:9/";
 	}
 
+	// A script on a close-up's placeholder, its fields set as the prefab holds them before it wakes.
+	protected static T PlaceScript<T>(string path, Action<T> setUp) where T : Component
+	{
+		GameObject go = EngineHost.Place(path);
+		go.SetActive(false);
+		T script = go.AddComponent<T>();
+		setUp(script);
+		go.SetActive(true);
+		return script;
+	}
+
+	// A restart of the game: every object goes, and a new SQLManager reads the saved file.
+	protected static void Restart()
+	{
+		EngineHost.Reset();
+		typeof(SQLManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
 	public virtual void Dispose()
 	{
 		EngineHost.Reset();
