@@ -194,8 +194,8 @@ public class gameSceneManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Without a uiManager instance nothing is added, not even to itemList, so the list and the UI
-	/// stay in step.
+	/// Without a uiManager instance nothing is added. uiManager.GetItem hands the name back through
+	/// getItem(name), which lists it once, so the list and the UI stay in step.
 	/// </summary>
 	public void getItem(Transform item, string itemName, int useTimes = 1)
 	{
@@ -205,7 +205,6 @@ public class gameSceneManager : MonoBehaviour
 		}
 		else
 		{
-			itemList.Add(itemName);
 			uiManager.instance.GetItem(item, itemName, useTimes);
 		}
 	}

@@ -21,6 +21,7 @@ public class Job06PickUpTests : GameTest
 
 		Assert.False(pickUp.transform.Find("item1").gameObject.activeSelf);
 		Assert.Equal("key", EngineHost.Find(Bar).transform.GetChild(0).name);
+		Assert.Equal(new[] { "key" }, gameSceneManager.instance.itemList);
 
 		Restart();
 		Program.PlaceScene("game");
