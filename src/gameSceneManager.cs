@@ -72,12 +72,13 @@ public class gameSceneManager : MonoBehaviour
 	private void Start()
 	{
 		// Empty strings in the stored inventory are skipped; every other entry is handed to the UI
-		// in stored order.
+		// and to itemList in stored order.
 		ArrayList inventory = SQLManager.GetInstance().GetInventory();
 		for (int i = 0; i < inventory.Count; i++)
 		{
 			if ((string)inventory[i] != string.Empty)
 			{
+				itemList.Add((string)inventory[i]);
 				uiManager.instance.initAddItem((string)inventory[i]);
 			}
 		}

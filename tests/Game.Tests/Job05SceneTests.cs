@@ -34,6 +34,7 @@ public class Job05SceneTests : GameTest
 		EngineHost.Run(0.2f);
 		Assert.NotNull(EngineHost.Find("Canvas_scene/PanelRoot/scene3(Clone)"));
 		Assert.Equal(new object[] { "key", "hammer" }, uiManager.instance.itemListName.ToArray());
+		Assert.Equal(new[] { "key", "hammer" }, gameSceneManager.instance.itemList);
 
 		OpenCloseUp("guizi1");
 		Reenter();
