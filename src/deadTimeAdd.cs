@@ -6,9 +6,9 @@ public class deadTimeAdd : baseGuizi
     // Use this for initialization
     void Start()
     {
-        int DieTimes = PlayerPrefs.GetInt("qyzt_deadTime", 0);
+        int DieTimes = PlayerPrefs.GetInt("deadTimer", 0);
         DieTimes += 1;
-        PlayerPrefs.SetInt("qyzt_deadTime", DieTimes);
+        PlayerPrefs.SetInt("deadTimer", DieTimes);
     }
 
     void OnEnable()

@@ -74,7 +74,7 @@ public class reData : MonoBehaviour
         PlayerPrefs.DeleteKey("startTalkOne");
         for (int i = 0; i < GameManager.Max_level; i++)
         {
-            PlayerPrefs.DeleteKey(" new_showPage" + i);
+            PlayerPrefs.DeleteKey("new_showPage" + i);
             for (int j = 0; j < 200; j++)
             {
 

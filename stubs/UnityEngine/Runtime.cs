@@ -390,8 +390,9 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			foreach (GameObject root in roots.ToArray()) DestroyNow(root);
-			roots.Clear();
+			// An OnDestroy may make a new object (a singleton's GetInstance): that one goes too.
+			while (roots.Count > 0)
+				foreach (GameObject root in roots.ToArray()) DestroyNow(root);
 			behaviours.Clear();
 			coroutines.Clear();
 			invokes.Clear();

@@ -20,6 +20,10 @@ public abstract class GameTest : IDisposable
 		// Singletons that outlive a scene keep a destroyed object after Reset, as they would in Unity.
 		foreach (Type t in new[] { typeof(GetInstance<ADManager>), typeof(GetInstance<PayManager>) })
 			t.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		// PayManager.Start fills its static catalogue once per run of the game.
+		PayManager.productPrice.Clear();
+		PayManager.productBoby.Clear();
+		PayManager.GoldS.Clear();
 		PanelManager.isUiShow = false;
 		GameManager.cur_level = 4;
 		GameManager.cur_scene = 1;

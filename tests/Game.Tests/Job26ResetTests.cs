@@ -1,0 +1,59 @@
+using UnityEngine;
+using Xunit;
+
+public class Job26ResetTests : GameTest
+{
+	// Home's reset button opens the confirmation panel; the test adds the panel prefab's script.
+	static GameObject OpenResetPanel()
+	{
+		Program.Start();
+		EngineHost.Run(1.5f);
+		EngineHost.Click(EngineHost.Find("homePanel/root/reData_btn"));
+		GameObject panel = EngineHost.Find("homePanel/reData(Clone)");
+		panel.AddComponent<reData>();
+		EngineHost.Tick();
+		return panel;
+	}
+
+	static void SaveSomeProgress()
+	{
+		PlayerPrefs.SetInt("goldCount", 30);
+		PlayerPrefs.SetInt("curLevel", 2);
+		PlayerPrefs.SetInt("levelUnlock2", 1);
+		PlayerPrefs.SetInt("new_showPage1", 3);
+		PlayerPrefs.SetInt("PageOpOver1_2", 1);
+		GameManager.GetInstance().setEventIsOk("s1_event");
+		SQLManager.GetInstance().AddItem("key", 1, 1);
+	}
+
+	[Fact]
+	public void YesWipesAllProgressAndGoesHome()
+	{
+		GameObject panel = OpenResetPanel();
+		SaveSomeProgress();
+
+		EngineHost.Click(panel.transform.Find("root/yes").gameObject);
+		EngineHost.Run(0.5f);
+
+		foreach (string key in new[] { "goldCount", "curLevel", "levelUnlock2", "new_showPage1", "PageOpOver1_2", "s1_event" })
+			Assert.False(PlayerPrefs.HasKey(key), key);
+		Assert.Empty(SQLManager.GetInstance().GetInventory());
+		Assert.Equal(122, GameManager.cur_level);
+		Assert.True(panel == null);
+		Assert.NotNull(EngineHost.Find("homePanel"));
+	}
+
+	[Fact]
+	public void CancelKeepsTheProgress()
+	{
+		GameObject panel = OpenResetPanel();
+		SaveSomeProgress();
+
+		EngineHost.Click(panel.transform.Find("root/quxiao").gameObject);
+		EngineHost.Run(0.5f);
+
+		Assert.True(panel == null);
+		Assert.Equal(30, PlayerPrefs.GetInt("goldCount"));
+		Assert.Single(SQLManager.GetInstance().GetInventory());
+	}
+}
