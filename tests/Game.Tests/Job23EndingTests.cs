@@ -16,8 +16,6 @@ public class Job23EndingTests : GameTest
 		deadOP dead = death.AddComponent<deadOP>();
 		dead.toscreen = 2;
 		dead.deadToLiveTalkId = 2;
-		dead.talkId = "";
-		dead.pos_name = "";
 		death.SetActive(true);
 		SpriteRenderer black = EngineHost.Find("Canvas_scene/PanelRoot/BlackScreen(Clone)/11").GetComponent<SpriteRenderer>();
 		EngineHost.Run(1.1f);

@@ -47,7 +47,6 @@ public class Job27AnimationTests : GameTest
 	[Fact]
 	public void AFlashFadesInHoldsFadesOutAndRemovesItself()
 	{
-		GameManager.GetInstance();
 		GameObject flash = new GameObject("flash");
 		Image image = flash.AddComponent<Image>();
 		image.color = new Color(0, 0, 0, 0);
@@ -60,18 +59,23 @@ public class Job27AnimationTests : GameTest
 	}
 
 	[Fact]
-	public void ATimedStepDoesNotOpenWhileAPanelCoversTheScene()
+	public void ATimedStepOpensOnlyWhenNoPanelCoversTheScene()
 	{
 		GameObject door = Closed("door");
 		PanelManager.isUiShow = true;
-		Make<playani>("wait", p =>
+		playani wait = Make<playani>("wait", p =>
 		{
 			p.time = 1f;
 			p.完成后要打开的物体列表 = new[] { door };
 		});
 
 		EngineHost.Run(1.5f);
-
 		Assert.False(door.activeSelf);
+
+		PanelManager.isUiShow = false;
+		wait.gameObject.SetActive(false);
+		wait.gameObject.SetActive(true);
+		EngineHost.Run(1.5f);
+		Assert.True(door.activeSelf);
 	}
 }
