@@ -11,7 +11,7 @@ public class Job14OtherPuzzleTests : GameTest
 	{
 		SQLManager.GetInstance().AddItem("s1_chahu", 1, 1);
 		Program.PlaceScene("game");
-		GameObject slot = EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/item");
+		GameObject slot = EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/1");
 		DaoshuiChaTuo table = EngineHost.Place("Canvas_scene/PanelRoot/chaTuo", typeof(DaoshuiChaTuo)).GetComponent<DaoshuiChaTuo>();
 		table.bs = new int[4];
 		table.anis = new GameObject[4];
