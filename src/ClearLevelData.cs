@@ -92,12 +92,11 @@ public class ClearLevelData : MiniGameCompleteAction
         PlayerPrefs.DeleteKey("curScene_" + level);
         PlayerPrefs.DeleteKey("curSceneTX_" + level);
         PlayerPrefs.DeleteKey("isPassLevel" + level);
-        PlayerPrefs.DeleteKey(" new_showPage" + level);
-        // Page keys are indexed from zero, so level n's page entries use n-1, while the other keys
-        // use n. Up to 200 page entries are removed.
+        PlayerPrefs.DeleteKey("new_showPage" + level);
+        // Up to 200 page entries are removed.
         for (int j = 0; j < 200; j++)
         {
-            PlayerPrefs.DeleteKey("PageOpOver" + (level-1) + "_" + j);
+            PlayerPrefs.DeleteKey("PageOpOver" + level + "_" + j);
         }
     }
     /// <summary>

@@ -24,7 +24,7 @@ public class Job17HintTests : GameTest
 	}
 
 	[Fact]
-	public void APageCostsACreditIsRememberedAndShowsItsImage()
+	public void APageCostsACreditIsRememberedAndShowsItsImageAndText()
 	{
 		EnterLevel(1);
 		GameObject panel = OpenHints();
@@ -32,6 +32,8 @@ public class Job17HintTests : GameTest
 		Assert.Equal(1, GameManager.GetInstance().getTipsCount());
 		Assert.Equal("1/90", panel.transform.Find("jdRoot/page").GetComponent<Text>().text);
 		Assert.Equal("1", panel.transform.Find("item1").GetComponent<Image>().sprite.name);
+		Assert.Equal("提示1", panel.transform.Find("root/infoText").GetComponent<Text>().text);
+		Assert.Empty(EngineHost.Exceptions);
 
 		EngineHost.Click(panel.transform.Find("return_btn").gameObject);
 		OpenHints();

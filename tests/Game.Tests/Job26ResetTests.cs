@@ -44,6 +44,30 @@ public class Job26ResetTests : GameTest
 	}
 
 	[Fact]
+	public void ClearingOneLevelWipesItsHintProgressAndLeavesTheLevelBefore()
+	{
+		GameObject game = new GameObject("clearLevel");
+		game.SetActive(false);
+		MiniGameController controller = game.AddComponent<MiniGameController>();
+		controller.Nodes = new[] { new GameObject("clear") };
+		ClearLevelData clear = game.AddComponent<ClearLevelData>();
+		clear.Clear = true;
+		clear.level = 2;
+		game.SetActive(true);
+		EngineHost.Tick();
+		foreach (string key in new[] { "new_showPage2", "PageOpOver2_3", "new_showPage1", "PageOpOver1_3" })
+			PlayerPrefs.SetInt(key, 1);
+
+		EngineHost.Click(controller.Nodes[0]);
+
+		Assert.False(PlayerPrefs.HasKey("new_showPage2"));
+		Assert.False(PlayerPrefs.HasKey("PageOpOver2_3"));
+		Assert.True(PlayerPrefs.HasKey("new_showPage1"));
+		Assert.True(PlayerPrefs.HasKey("PageOpOver1_3"));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
 	public void CancelKeepsTheProgress()
 	{
 		GameObject panel = OpenResetPanel();
