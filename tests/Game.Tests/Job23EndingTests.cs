@@ -26,6 +26,7 @@ public class Job23EndingTests : GameTest
 		Assert.NotNull(EngineHost.Find("Canvas_scene/PanelRoot/scene2(Clone)"));
 		Assert.NotNull(EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)"));
 		Assert.Equal(0, PlayerPrefs.GetInt("deadToLiveTalkId", 0));
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	[Fact]
