@@ -52,9 +52,6 @@ public static class Program
 		// The game's servers are fixed addresses: HTTP goes through this machine (stubs/server/serve.py).
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("http_proxy")))
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8080");
-		// Requests to this machine itself (a test's loopback listener) go direct.
-		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("no_proxy")))
-			Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
 		SceneManager.sceneLoaded += (scene, mode) => PlaceScene(scene.name);
 		PlaceScene("home");
 		GameManager.GetInstance();

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's legacy WWW: a real HTTP GET through HttpClient (which honours
-// http_proxy), waited on with `yield return www`.
+// http_proxy; this machine itself is always reached directly), waited on with `yield return www`.
 using System;
 using System.Net.Http;
 using System.Text;
@@ -9,7 +9,16 @@ namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new LoopbackDirect(HttpClient.DefaultProxy) }) { Timeout = TimeSpan.FromSeconds(10) };
+
+		sealed class LoopbackDirect : System.Net.IWebProxy
+		{
+			readonly System.Net.IWebProxy proxy;
+			public LoopbackDirect(System.Net.IWebProxy proxy) { this.proxy = proxy; }
+			public System.Net.ICredentials Credentials { get { return proxy.Credentials; } set { proxy.Credentials = value; } }
+			public Uri GetProxy(Uri destination) { return proxy.GetProxy(destination); }
+			public bool IsBypassed(Uri host) { return host.IsLoopback || proxy.IsBypassed(host); }
+		}
 		readonly Task<byte[]> request;
 
 		public WWW(string url)
