@@ -111,7 +111,6 @@ namespace DG.Tweening
 	public static class TweenSettingsExtensions
 	{
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
-		public static T SetLoops<T>(this T t, int loops) where T : Tween { t.loops = loops; return t; }
 		public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 		public static T OnKill<T>(this T t, TweenCallback action) where T : Tween { t.onKill = action; return t; }

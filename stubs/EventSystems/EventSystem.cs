@@ -8,19 +8,13 @@ namespace UnityEngine.EventSystems
 	public interface IEventSystemHandler { }
 	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
 	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
 	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
 
 	public class UIBehaviour : MonoBehaviour { }
 
-	public abstract class AbstractEventData
-	{
-		public bool used { get; private set; }
-		public void Use() { used = true; }
-	}
+	public abstract class AbstractEventData { }
 
 	public class BaseEventData : AbstractEventData
 	{
@@ -36,9 +30,7 @@ namespace UnityEngine.EventSystems
 	{
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
 		public RaycastResult pointerCurrentRaycast { get; set; }
-		public GameObject pointerPress { get; set; }
 		public Camera pressEventCamera { get { return Camera.main; } }
 	}
 
@@ -79,8 +71,6 @@ namespace UnityEngine.EventSystems
 
 		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick((PointerEventData)d);
 		public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } = (h, d) => h.OnPointerEnter((PointerEventData)d);
-		public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, d) => h.OnPointerDown((PointerEventData)d);
-		public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, d) => h.OnPointerUp((PointerEventData)d);
 		public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = (h, d) => h.OnBeginDrag((PointerEventData)d);
 		public static EventFunction<IDragHandler> dragHandler { get; } = (h, d) => h.OnDrag((PointerEventData)d);
 		public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag((PointerEventData)d);

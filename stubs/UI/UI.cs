@@ -19,9 +19,7 @@ namespace UnityEngine.UI
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
 		public Sprite sprite { get; set; }
-		public Type type { get; set; }
 		public float fillAmount { get; set; } = 1f;
 	}
 
@@ -29,7 +27,6 @@ namespace UnityEngine.UI
 	{
 		string value = "";
 		public string text { get { return value; } set { this.value = value ?? ""; } }
-		public Font font { get; set; }
 		public int fontSize { get; set; } = 14;
 		// One line of fontSize + 2 per line of text.
 		public float preferredHeight { get { return (fontSize + 2) * (value.Split('\n').Length); } }
@@ -55,8 +52,6 @@ namespace UnityEngine.UI
 	{
 		public class SliderEvent : UnityEvent<float> { }
 		float current;
-		public float minValue { get; set; } = 0f;
-		public float maxValue { get; set; } = 1f;
 		public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
 		public float value
@@ -64,7 +59,7 @@ namespace UnityEngine.UI
 			get { return current; }
 			set
 			{
-				float v = Mathf.Clamp(value, minValue, maxValue);
+				float v = Mathf.Clamp(value, 0f, 1f);
 				if (v == current) return;
 				current = v;
 				onValueChanged.Invoke(v);
@@ -75,19 +70,13 @@ namespace UnityEngine.UI
 	public class InputField : Selectable
 	{
 		public class SubmitEvent : UnityEvent<string> { }
-		public class OnChangeEvent : UnityEvent<string> { }
 		string value = "";
 		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
 
 		public string text
 		{
 			get { return value; }
-			set
-			{
-				this.value = value ?? "";
-				onValueChanged.Invoke(this.value);
-			}
+			set { this.value = value ?? ""; }
 		}
 
 		// Not a Unity name: the player finishes typing into the field.
@@ -100,7 +89,6 @@ namespace UnityEngine.UI
 
 	public abstract class BaseMeshEffect : UIBehaviour { }
 	public class Shadow : BaseMeshEffect { }
-	public class Outline : Shadow { }
 }
 
 namespace UnityEngine
@@ -108,8 +96,6 @@ namespace UnityEngine
 	public class CanvasGroup : Behaviour
 	{
 		public float alpha { get; set; } = 1f;
-		public bool interactable { get; set; } = true;
-		public bool blocksRaycasts { get; set; } = true;
 	}
 
 	public class Canvas : Behaviour

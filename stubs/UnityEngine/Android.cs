@@ -2,16 +2,14 @@
 // every call is accepted and answers with the type's default, so nothing is ever paid.
 namespace UnityEngine
 {
-	public class AndroidJavaObject : System.IDisposable
+	public class AndroidJavaObject
 	{
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 		public string className { get; private set; }
 		public void Call(string methodName, params object[] args) { Debug.Log("AndroidJavaObject " + className + "." + methodName); }
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Default<ReturnType>(); }
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Default<ReturnType>(); }
-		public void CallStatic(string methodName, params object[] args) { }
 		public FieldType GetStatic<FieldType>(string fieldName) { return Default<FieldType>(); }
-		public void Dispose() { }
 
 		static T Default<T>()
 		{

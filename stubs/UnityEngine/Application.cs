@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Application, Debug, Time, Input, Screen and their enums.
+// Stand-in for the Unity engine's Application, Debug, Time, Input and their enums.
 // The host may set the language, platform, reachability, data folder and mouse state.
 using System;
 using System.IO;
@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool isPlaying { get { return true; } }
 
 		// A folder under the user's local data unless the host points it elsewhere.
 		public static string persistentDataPath
@@ -45,12 +44,9 @@ namespace UnityEngine
 		// Not a Unity name: the last address OpenURL was given.
 		public static string LastOpenedURL { get; private set; }
 
-		public static event Action quitting;
-
 		public static void Quit()
 		{
 			Console.WriteLine("Application.Quit");
-			quitting?.Invoke();
 		}
 
 		public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
@@ -59,30 +55,20 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine(message); }
 	}
 
 	public static class Time
 	{
 		public static float deltaTime { get { return Runtime.FrameTime; } }
-		public static float fixedDeltaTime { get { return Runtime.FrameTime; } }
 		public static float time { get { return Runtime.time; } }
-		public static int frameCount { get { return Runtime.frameCount; } }
 	}
 
 	public static class Input
 	{
 		public static Vector3 mousePosition { get; set; }
-		internal static bool[] mouseDown = new bool[3], mouseUp = new bool[3], mouseHeld = new bool[3];
+		internal static bool[] mouseDown = new bool[3], mouseUp = new bool[3];
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
 		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
-		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
-	}
-
-	public static class Screen
-	{
-		public static int width { get { return 1280; } }
-		public static int height { get { return 720; } }
 	}
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -52,11 +51,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Runtime.StartCoroutine(this, routine); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { Runtime.StopCoroutines(this); }
-		public void Invoke(string methodName, float time) { Runtime.AddInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Runtime.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Runtime.CancelInvoke(this, null); }
+		public void Invoke(string methodName, float time) { Runtime.AddInvoke(this, methodName, time); }
 		public void CancelInvoke(string methodName) { Runtime.CancelInvoke(this, methodName); }
 	}
 }

@@ -40,7 +40,7 @@ namespace UnityEngine
 		public static void Press(Vector3 position)
 		{
 			Input.mousePosition = position;
-			Input.mouseDown[0] = Input.mouseHeld[0] = true;
+			Input.mouseDown[0] = true;
 			Runtime.Tick();
 			Input.mouseDown[0] = false;
 		}
@@ -48,7 +48,6 @@ namespace UnityEngine
 		// The touch coming up, for one frame.
 		public static void Release()
 		{
-			Input.mouseHeld[0] = false;
 			Input.mouseUp[0] = true;
 			Runtime.Tick();
 			Input.mouseUp[0] = false;

@@ -7,8 +7,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
@@ -35,7 +33,6 @@ namespace UnityEngine
 		public Transform transform { get { return transformValue; } }
 		public GameObject gameObject { get { return this; } }
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
 		public bool activeSelf { get { return activeSelfValue; } }
 
 		public bool activeInHierarchy
@@ -107,11 +104,9 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		public void SendMessage(string methodName, object value)
 		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
@@ -123,7 +118,7 @@ namespace UnityEngine
 				object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
 				Runtime.Call(() => m.Invoke(c, args));
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if (!received)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 

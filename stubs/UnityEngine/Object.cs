@@ -42,10 +42,8 @@ namespace UnityEngine
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-		public static void Destroy(Object obj) { Runtime.QueueDestroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { Runtime.QueueDestroy(obj, t); }
-		public static void DestroyObject(Object obj) { Runtime.QueueDestroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Runtime.QueueDestroy(obj, t); }
+		public static void Destroy(Object obj) { Runtime.QueueDestroy(obj); }
+		public static void DestroyObject(Object obj) { Runtime.QueueDestroy(obj); }
 		public static void DestroyImmediate(Object obj) { Runtime.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
@@ -56,12 +54,7 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false, null); }
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false, null); }
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent, worldPositionStays, null); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, null, true, Tuple.Create(position, rotation)); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Clone(original, parent, true, Tuple.Create(position, rotation)); }
-		public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, true, Tuple.Create(position, rotation)); }
 
 		static Object Clone(Object original, Transform parent, bool worldStays, Tuple<Vector3, Quaternion> placement)
 		{

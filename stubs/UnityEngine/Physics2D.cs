@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 		static readonly HashSet<Collider2D> underMouse = new HashSet<Collider2D>();
-		public bool isTrigger { get; set; } = true;
 		public Vector2 size { get; set; } = new Vector2(1f, 1f);
 
 		static Collider2D()
@@ -49,7 +48,7 @@ namespace UnityEngine
 				{
 					Rigidbody2D body = go.Peek<Rigidbody2D>();
 					if (body != null && body.simulated && go.activeInHierarchy)
-						go.transform.position = go.transform.position + (Vector3)(body.velocity * Time.fixedDeltaTime);
+						go.transform.position = go.transform.position + (Vector3)(body.velocity * Time.deltaTime);
 				}
 			List<Collider2D> live = Live();
 			foreach (Collider2D a in live)
@@ -89,19 +88,14 @@ namespace UnityEngine
 		}
 	}
 
-	public class BoxCollider2D : Collider2D { }
-
 	public class Renderer : Component
 	{
 		public string sortingLayerName { get; set; } = "Default";
 		public int sortingOrder { get; set; }
-		public bool enabled { get; set; } = true;
-		public Material material { get; set; }
 	}
 
 	public class SpriteRenderer : Renderer
 	{
-		public Sprite sprite { get; set; }
 		public Color color { get; set; } = Color.white;
 	}
 
@@ -120,22 +114,12 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip oneShot) { }
-		public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
 	}
-
-	public class AudioListener : Behaviour { }
 }
 
 namespace UnityEngine
 {
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-	}
+	public struct Ray { }
 
-	public struct RaycastHit
-	{
-		public Vector3 point;
-	}
+	public struct RaycastHit { }
 }

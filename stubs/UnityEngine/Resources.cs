@@ -59,32 +59,16 @@ namespace UnityEngine
 		public byte[] bytes { get { return data; } }
 	}
 
-	public class Texture : Object
-	{
-		public int width { get; set; } = 64;
-		public int height { get; set; } = 64;
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture { }
 	public class RenderTexture : Texture { }
 
-	public class Sprite : Object
-	{
-		public Rect rect { get { return new Rect(0, 0, 64, 64); } }
-	}
+	public class Sprite : Object { }
 
-	public class Material : Object
-	{
-		public Material() { }
-		public Material(Material source) { name = source.name; }
-	}
+	public class Material : Object { }
 
-	public class Shader : Object { }
-
-	public class AudioClip : Object
-	{
-		public float length { get { return 1f; } }
-	}
+	public class AudioClip : Object { }
 
 	public class GUISkin : Object { }
 
@@ -98,13 +82,11 @@ namespace UnityEngine
 
 	public class Font : Object
 	{
-		public Material material { get; set; }
 		public CharacterInfo[] characterInfo { get; set; } = new CharacterInfo[0];
 	}
 
 	public static class Graphics
 	{
 		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-		public static void Blit(Texture source, RenderTexture dest) { }
 	}
 }

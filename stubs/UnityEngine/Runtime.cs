@@ -19,7 +19,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
-		static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
+		static readonly List<Object> pendingDestroy = new List<Object>();
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> messageCache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 		internal static readonly List<Action> frameUpdaters = new List<Action>();
 		internal static readonly List<Action> fixedUpdaters = new List<Action>();
@@ -33,7 +33,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public string method;
-			public float due, repeat;
+			public float due;
 		}
 
 		internal static IEnumerable<GameObject> Roots() { return roots.Where(r => !r.destroyed).ToArray(); }
@@ -215,10 +215,9 @@ namespace UnityEngine
 
 		// ---- destruction ----
 
-		internal static void QueueDestroy(Object obj, float delay)
+		internal static void QueueDestroy(Object obj)
 		{
-			if (ReferenceEquals(obj, null) || obj.destroyed) return;
-			pendingDestroy.Add(new KeyValuePair<Object, float>(obj, time + delay));
+			if (!ReferenceEquals(obj, null) && !obj.destroyed) pendingDestroy.Add(obj);
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -316,14 +315,14 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
 		{
-			invokes.Add(new InvokeEntry { owner = owner, method = method, due = time + delay, repeat = repeat });
+			invokes.Add(new InvokeEntry { owner = owner, method = method, due = time + delay });
 		}
 
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
-			invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
+			invokes.RemoveAll(i => i.owner == (object)owner && i.method == method);
 		}
 
 		static void RunInvokes()
@@ -331,9 +330,8 @@ namespace UnityEngine
 			foreach (InvokeEntry entry in invokes.ToArray())
 			{
 				if (!invokes.Contains(entry) || entry.due > time + 1e-4f) continue;
-				if (entry.owner.destroyed) { invokes.Remove(entry); continue; }
-				if (entry.repeat > 0) entry.due += entry.repeat;
-				else invokes.Remove(entry);
+				invokes.Remove(entry);
+				if (entry.owner.destroyed) continue;
 				MethodInfo m = FindMessage(entry.owner.GetType(), entry.method);
 				if (m == null) Debug.LogError("Trying to Invoke method: " + entry.owner.GetType().Name + "." + entry.method + " couldn't be called.");
 				else Call(() => m.Invoke(entry.owner, m.GetParameters().Length == 0 ? null : new object[] { null }));
@@ -375,12 +373,9 @@ namespace UnityEngine
 
 		static void EndOfFrame()
 		{
-			foreach (var entry in pendingDestroy.ToArray())
-			{
-				if (entry.Value > time + 1e-4f) continue;
-				pendingDestroy.Remove(entry);
-				DestroyNow(entry.Key);
-			}
+			Object[] destroying = pendingDestroy.ToArray();
+			pendingDestroy.Clear();
+			foreach (Object obj in destroying) DestroyNow(obj);
 			if (pendingScene != null)
 			{
 				string scene = pendingScene;
@@ -467,7 +462,5 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }

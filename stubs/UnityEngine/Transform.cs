@@ -40,16 +40,6 @@ namespace UnityEngine
 
 		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
 
-		public void SetSiblingIndex(int index)
-		{
-			if (parentTransform == null) return;
-			parentTransform.children.Remove(this);
-			parentTransform.children.Insert(Math.Max(0, Math.Min(index, parentTransform.children.Count)), this);
-		}
-
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
 		public Transform Find(string path)
 		{
 			Transform current = this;
@@ -140,9 +130,6 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			return position + rotation * Vector3.Scale(lossyScale, point);
@@ -156,8 +143,6 @@ namespace UnityEngine
 		}
 
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Translate(Vector3 translation) { position = position + translation; }
 	}
 
 	public class RectTransform : Transform
@@ -169,8 +154,6 @@ namespace UnityEngine
 			get { return localPosition; }
 			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
 		}
-
-		public Rect rect { get { return new Rect(-sizeDelta.x / 2f, -sizeDelta.y / 2f, sizeDelta.x, sizeDelta.y); } }
 	}
 
 	public class UnityException : Exception

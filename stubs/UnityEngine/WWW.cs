@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : CustomYieldInstruction
 	{
 		static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new LoopbackDirect(HttpClient.DefaultProxy) }) { Timeout = TimeSpan.FromSeconds(10) };
 
@@ -23,7 +23,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			request = Fetch(url);
 		}
 
@@ -36,8 +35,6 @@ namespace UnityEngine
 			}
 		}
 
-		public string url { get; private set; }
-		public bool isDone { get { return request.IsCompleted; } }
 		public override bool keepWaiting { get { return !request.IsCompleted; } }
 
 		public string error
@@ -52,7 +49,6 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : new byte[0]; } }
 		public string text { get { return new UTF8Encoding(false).GetString(bytes); } }
-		public void Dispose() { }
 	}
 
 	// Stand-in for the Unity engine's JsonUtility: public fields filled from the JSON object's members.
@@ -60,6 +56,5 @@ namespace UnityEngine
 	{
 		static readonly System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
 		public static T FromJson<T>(string json) { return System.Text.Json.JsonSerializer.Deserialize<T>(json, options); }
-		public static string ToJson(object obj) { return System.Text.Json.JsonSerializer.Serialize(obj, obj.GetType(), options); }
 	}
 }
