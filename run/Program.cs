@@ -85,6 +85,8 @@ public static class Program
 			for (int slot = 1; slot <= 6; slot++) EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/" + slot);
 			EngineHost.Place("Canvas_ui/Root/uiPanel/itemName", typeof(ShowText));
 			EngineHost.Place("gameSceneManager", typeof(gameSceneManager));
+			// The achievement flags file that the achievements panel (CJPanel) reads.
+			EngineHost.Place("WRText", typeof(WRText));
 		}
 		Console.WriteLine("scene: " + name);
 	}

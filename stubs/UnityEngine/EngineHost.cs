@@ -61,9 +61,8 @@ namespace UnityEngine
 			GameObject root = null;
 			foreach (GameObject r in Runtime.Roots())
 				if (r.name == parts[0]) { root = r; break; }
-			if (root == null) root = new GameObject(parts[0]) { placeholder = true, prefabRoot = true };
+			if (root == null) root = new GameObject(parts[0]) { placeholder = true };
 			GameObject go = parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts, 1, parts.Length - 1)).gameObject;
-			go.prefabRoot = true;
 			foreach (Type type in components) go.AddComponent(type);
 			return go;
 		}

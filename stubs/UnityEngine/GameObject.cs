@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's GameObject: active state, components, SendMessage and Find.
 // A placeholder (a blank prefab, its clones, a root the host placed for an unshipped scene) grows
-// the engine components the code asks it for, and a placeholder prefab's root grows its own script.
+// the engine components the code asks it for.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool placeholder;
-		internal bool prefabRoot;
 		internal bool isAsset;
 		internal bool keepOnLoad;
 		Transform transformValue;
@@ -74,7 +73,7 @@ namespace UnityEngine
 			foreach (Component c in components)
 				if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			if (placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !isAsset
-				&& (type.Assembly == typeof(GameObject).Assembly || prefabRoot))
+				&& type.Assembly == typeof(GameObject).Assembly)
 				return AddComponent(type);
 			return null;
 		}

@@ -73,7 +73,6 @@ namespace UnityEngine
 			foreach (var pair in map)
 				if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
 			clone.name = source.name + "(Clone)";
-			clone.prefabRoot = source.prefabRoot;
 			if (placement != null)
 			{
 				clone.transform.SetParent(parent, false);

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources and asset types. A file shipped under Resources/ next to
 // the program loads as a TextAsset (extension dropped, as Unity does); anything else is a blank
 // placeholder of the asked type named after the last path segment, and a prefab is a blank
-// placeholder object that grows what the code looks up on it.
+// placeholder object that grows what the code looks up on it and carries the scripts that the
+// shipped list PrefabScripts.txt names for its path (its root's scripts, as the prefab holds them).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,13 +31,40 @@ namespace UnityEngine
 			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 				asset = new TextAsset(File.ReadAllBytes(file));
 			else if (systemTypeInstance == typeof(GameObject) || systemTypeInstance == typeof(Object))
-				asset = new GameObject(Path.GetFileName(path), false) { placeholder = true, prefabRoot = true, isAsset = true };
+			{
+				var prefab = new GameObject(Path.GetFileName(path), false) { placeholder = true, isAsset = true };
+				foreach (string script in PrefabScripts(path)) prefab.AddComponent(ScriptType(script));
+				asset = prefab;
+			}
 			else if (typeof(Object).IsAssignableFrom(systemTypeInstance) && !typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract)
 				asset = (Object)Activator.CreateInstance(systemTypeInstance, true);
 			if (asset == null) return null;
 			asset.name = Path.GetFileName(path);
 			cache[key] = asset;
 			return asset;
+		}
+
+		// The script names on the line of PrefabScripts.txt that starts with the prefab's path.
+		static IEnumerable<string> PrefabScripts(string path)
+		{
+			string list = Path.Combine(Root, "PrefabScripts.txt");
+			if (!File.Exists(list)) yield break;
+			foreach (string line in File.ReadAllLines(list))
+			{
+				string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0 || words[0] != path) continue;
+				for (int i = 1; i < words.Length; i++) yield return words[i];
+			}
+		}
+
+		static Type ScriptType(string name)
+		{
+			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type type = assembly.GetType(name);
+				if (type != null) return type;
+			}
+			throw new TypeLoadException("PrefabScripts.txt names a script that no assembly holds: " + name);
 		}
 
 		static string FindFile(string path)

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Transform and RectTransform: the hierarchy, sibling order and
-// local/world position, rotation and scale composed through the parents. Find on a placeholder
-// creates the blank children that the missing asset would have held.
+// local/world position, rotation and scale composed through the parents. Find and GetChild on a
+// placeholder create the blank children that the missing asset would have held.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +34,7 @@ namespace UnityEngine
 
 		public Transform GetChild(int index)
 		{
+			while (index >= children.Count && index >= 0 && gameObject.placeholder) AddBlank(children.Count.ToString());
 			if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
 			return children[index];
 		}
@@ -52,17 +53,22 @@ namespace UnityEngine
 				if (next == null)
 				{
 					if (!current.gameObject.placeholder) return null;
-					var blank = new GameObject(part, false);
-					blank.placeholder = true;
-					blank.isAsset = current.gameObject.isAsset;
-					blank.transform.parentTransform = current;
-					current.children.Add(blank.transform);
-					next = blank.transform;
-					if (blank.activeInHierarchy) Runtime.Activate(blank);
+					next = current.AddBlank(part);
 				}
 				current = next;
 			}
 			return current;
+		}
+
+		Transform AddBlank(string name)
+		{
+			var blank = new GameObject(name, false);
+			blank.placeholder = true;
+			blank.isAsset = gameObject.isAsset;
+			blank.transform.parentTransform = this;
+			children.Add(blank.transform);
+			if (blank.activeInHierarchy) Runtime.Activate(blank);
+			return blank.transform;
 		}
 
 		public void SetParent(Transform newParent) { SetParent(newParent, true); }

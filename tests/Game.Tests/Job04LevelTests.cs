@@ -4,7 +4,7 @@ using Xunit;
 
 public class Job04LevelTests : GameTest
 {
-	// Home, then start after the first time: the level panel opens with its script, as the prefab holds it.
+	// Home, then start after the first time: the level panel opens.
 	static GameObject OpenLevelPanel()
 	{
 		GameManager.SetPassLevel(0);
@@ -12,7 +12,6 @@ public class Job04LevelTests : GameTest
 		EngineHost.Run(1.5f);
 		EngineHost.Click(EngineHost.Find("homePanel/start_btn"));
 		GameObject panel = EngineHost.Find("homePanel/LevelPanel(Clone)");
-		panel.AddComponent<LevelPanel>();
 		EngineHost.Tick();
 		return panel;
 	}

@@ -12,15 +12,11 @@ public class Job17HintTests : GameTest
 		EngineHost.Tick();
 	}
 
-	// The help button loads the hint panel; the test gives it the prefab's page counter and script.
+	// The help button loads the hint panel.
 	static GameObject OpenHints()
 	{
 		EngineHost.Click(EngineHost.Find("Canvas_ui/Root/uiPanel/Button_help"));
-		GameObject panel = EngineHost.Find("Canvas_ui/Root/helpPanel(Clone)");
-		panel.transform.Find("jdRoot/page");
-		panel.AddComponent<helpPanel>();
-		EngineHost.Tick();
-		return panel;
+		return EngineHost.Find("Canvas_ui/Root/helpPanel(Clone)");
 	}
 
 	[Fact]
@@ -30,7 +26,7 @@ public class Job17HintTests : GameTest
 		GameObject panel = OpenHints();
 
 		Assert.Equal(1, GameManager.GetInstance().getTipsCount());
-		Assert.Equal("1/90", panel.transform.Find("jdRoot/page").GetComponent<Text>().text);
+		Assert.Equal("1/90", panel.transform.Find("jdRoot").GetChild(0).GetComponent<Text>().text);
 		Assert.Equal("1", panel.transform.Find("item1").GetComponent<Image>().sprite.name);
 		Assert.Equal("提示1", panel.transform.Find("root/infoText").GetComponent<Text>().text);
 		Assert.Empty(EngineHost.Exceptions);

@@ -25,7 +25,6 @@ public class Job21TaskTests : GameTest
 		PlaceTaskStep("task_a", 1);
 		Assert.Equal("1", PlayerPrefs.GetString("task_a"));
 		Assert.Equal("task_a", PlayerPrefs.GetString("taskManagerText"));
-		EngineHost.Find("Canvas_ui/Root/UpdataSJ(Clone)").AddComponent<updatasj>(); // the notice prefab's script
 		EngineHost.Tick();
 		Transform taskButton = uiManager.instance.btn_task;
 		Assert.True(taskButton.Find("2").gameObject.activeSelf);
@@ -36,7 +35,6 @@ public class Job21TaskTests : GameTest
 		EngineHost.Click(taskButton.gameObject);
 		Assert.True(taskButton.Find("1").gameObject.activeSelf);
 		GameObject list = EngineHost.Find("Canvas_ui/Root/uiPanel/taskPanel(Clone)");
-		list.AddComponent<taskPanel>(); // the task list prefab's script
 		EngineHost.Tick();
 		Assert.True(PanelManager.isUiShow);
 		EngineHost.Click(list.transform.Find("root/close").gameObject);

@@ -63,7 +63,7 @@ public class Job22AchievementTests : GameTest
 		EngineHost.Click(EngineHost.Find("OfficePanel/chengjiu_btn"));
 		GameObject panel = EngineHost.Find("Canvas_ui/Root/ChengJiuShowPanel(Clone)");
 		// What the prefab holds: an entry per achievement (earned mark, name, locked hint), each
-		// with its detail text id, and the showcase scripts at its root.
+		// with its detail text id.
 		panel.SetActive(false);
 		for (int i = 0; i < 2; i++)
 		{
@@ -73,8 +73,6 @@ public class Job22AchievementTests : GameTest
 			entry.Find("lock");
 			entry.gameObject.AddComponent<showCJItemInfo>().detailID = 604 + i;
 		}
-		panel.AddComponent<showCJPanel_home>();
-		panel.AddComponent<ChengjiuPanel>();
 		panel.SetActive(true);
 		EngineHost.Run(0.6f);
 
@@ -86,6 +84,28 @@ public class Job22AchievementTests : GameTest
 		EngineHost.Click(EngineHost.Find("Canvas_ui/Root/ChengJiuShowPanel(Clone)/root/0/click"));
 		Assert.Equal("文本604", EngineHost.Find("Canvas_ui/Root/ChengJiuShowPanel(Clone)/detail/Text").GetComponent<Text>().text);
 		Assert.True(EngineHost.Find("Canvas_ui/Root/ChengJiuShowPanel(Clone)/detail").activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void TheGameScenesAchievementListMarksTheEarnedOnes()
+	{
+		GameManager.cur_level = 1;
+		Program.PlaceScene("game");
+		EngineHost.Tick();
+		WRText.instance.SetInfo(0);
+		// What the prefab holds: an entry per achievement, its two icons off.
+		Transform entries = Resources.Load<GameObject>("Prefabs/public/CJPanel").transform.Find("root/Scroll View/Viewport/Content");
+		foreach (string icon in new[] { "0/icon/1", "0/icon/2", "1/icon/1", "1/icon/2" })
+			entries.Find(icon).gameObject.SetActive(false);
+
+		EngineHost.Click(EngineHost.Find("Canvas_ui/Root/uiPanel/mask/root2/chenjiu"));
+
+		string content = "Canvas_ui/Root/uiPanel/CJPanel(Clone)/root/Scroll View/Viewport/Content/";
+		Assert.True(EngineHost.Find(content + "0/icon/1").activeSelf);
+		Assert.False(EngineHost.Find(content + "0/icon/2").activeSelf);
+		Assert.True(EngineHost.Find(content + "1/icon/2").activeSelf);
+		Assert.Equal("文本29", EngineHost.Find(content + "1/miaoshu").GetComponent<Text>().text);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 }

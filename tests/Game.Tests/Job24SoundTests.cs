@@ -18,7 +18,6 @@ public class Job24SoundTests : GameTest
 
 		EngineHost.Click(EngineHost.Find("homePanel/root/voice_btn"));
 		GameObject panel = EngineHost.Find("homePanel/voicePanel(Clone)");
-		panel.AddComponent<voicePanel>(); // the voice panel prefab's script
 		panel.transform.Find("root/mainVoice").GetComponent<Slider>().value = 0.25f;
 		panel.transform.Find("root/effectVoice").GetComponent<Slider>().value = 0.5f;
 

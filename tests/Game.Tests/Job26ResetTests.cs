@@ -3,16 +3,13 @@ using Xunit;
 
 public class Job26ResetTests : GameTest
 {
-	// Home's reset button opens the confirmation panel; the test adds the panel prefab's script.
+	// Home's reset button opens the confirmation panel.
 	static GameObject OpenResetPanel()
 	{
 		Program.Start();
 		EngineHost.Run(1.5f);
 		EngineHost.Click(EngineHost.Find("homePanel/root/reData_btn"));
-		GameObject panel = EngineHost.Find("homePanel/reData(Clone)");
-		panel.AddComponent<reData>();
-		EngineHost.Tick();
-		return panel;
+		return EngineHost.Find("homePanel/reData(Clone)");
 	}
 
 	static void SaveSomeProgress()
