@@ -1,13 +1,12 @@
 // Job 15: the mini-game framework (MiniGameController and the MiniGame* parts on its object).
 using System.Linq;
-using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class Job15MiniGameTests : GameTest
 {
-	// A test's own parts, where src has only the abstract base.
+	// A test's own parts, where src has only the abstract base and nothing implies a concrete one.
 	class CodeCheck : MiniGameCompletionCheck
 	{
 		public Text display;
@@ -21,28 +20,16 @@ public class Job15MiniGameTests : GameTest
 		public override bool Check(GameObject go) { return go != refused; }
 	}
 
-	class TextSwap : MiniGameSwapBehavior
-	{
-		public int thread;
-		public override async Task Swap(GameObject go1, GameObject go2)
-		{
-			await Task.Yield();
-			thread = System.Environment.CurrentManagedThreadId;
-			Text a = go1.GetComponent<Text>(), b = go2.GetComponent<Text>();
-			string t = a.text;
-			a.text = b.text;
-			b.text = t;
-		}
-	}
-
 	// An inactive mini-game object, so that fields are set before the parts' Awake.
-	static MiniGameController Game(int nodeCount)
+	static MiniGameController Game(int nodeCount, bool tiles = false)
 	{
 		var go = new GameObject("miniGame");
 		go.SetActive(false);
 		var controller = go.AddComponent<MiniGameController>();
 		controller.Nodes = Enumerable.Range(0, nodeCount).Select(i => new GameObject("node" + i)).ToArray();
-		foreach (GameObject node in controller.Nodes) node.AddComponent<Text>().text = node.name;
+		foreach (GameObject node in controller.Nodes)
+			if (tiles) node.AddComponent<Image>();
+			else node.AddComponent<Text>().text = node.name;
 		return controller;
 	}
 
@@ -99,22 +86,83 @@ public class Job15MiniGameTests : GameTest
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	[Fact]
-	public void RefusedClickIsStoppedAndAwaitedSwapEndsWithinTheFrame()
+	// A sprite-order game of four tiles, solved by swapping, that clears level 2 and saves its order.
+	static MiniGameController TileGame()
 	{
-		MiniGameController controller = Game(3);
-		controller.gameObject.AddComponent<MiniGameSwapClick>();
-		var swap = controller.gameObject.AddComponent<TextSwap>();
-		controller.gameObject.AddComponent<RefuseCheck>().refused = controller.Nodes[2];
-		controller.gameObject.SetActive(true);
+		MiniGameController controller = Game(4, true);
+		GameObject go = controller.gameObject;
+		var check = go.AddComponent<MiniGameSpriteOrderCompletionCheck>();
+		check.CorrectSpritesOrder = Enumerable.Range(0, 4).Select(i => Resources.Load<Sprite>("tiles/t" + i)).ToArray();
+		go.AddComponent<MiniGameSpritesOrderSetUp>().completionCheck = check;
+		go.AddComponent<MiniGameSwapClick>();
+		go.AddComponent<MiniGameSpriteSwapBehavior>();
+		go.AddComponent<MiniGameSpriteOrderSQLOperation>().Key = "tiles";
+		go.AddComponent<LevelClear>().level = 2;
+		go.SetActive(true);
 		EngineHost.Tick();
+		return controller;
+	}
+
+	static string[] Tiles(MiniGameController controller)
+	{
+		return controller.Nodes.Select(n => n.GetComponent<Image>().sprite.name).ToArray();
+	}
+
+	static void Swap(MiniGameController controller, int a, int b)
+	{
+		EngineHost.Click(controller.Nodes[a]);
+		EngineHost.Click(controller.Nodes[b]);
+	}
+
+	[Fact]
+	public void TilesAreShuffledSolvedBySwapsAndKeptAcrossARestart()
+	{
+		MiniGameController controller = TileGame();
+		string[] solved = { "t0", "t1", "t2", "t3" };
+		Assert.Equal(solved, Tiles(controller).OrderBy(n => n));
+
+		Swap(controller, 0, 1);
+		for (int i = 0; i < solved.Length; i++)
+			if (Tiles(controller)[i] != solved[i]) Swap(controller, i, System.Array.IndexOf(Tiles(controller), solved[i]));
+		Assert.Equal(solved, Tiles(controller));
+		Assert.True(GameManager.GetPassLevel(2));
+		Swap(controller, 0, 1);
+		Restart();
+		controller = TileGame();
+
+		Assert.Equal(new[] { "t1", "t0", "t2", "t3" }, Tiles(controller));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void RefusedClickIsStoppedAndSwappedTextsStayUntilTheLevelIsWiped()
+	{
+		System.Func<MiniGameController> textGame = () =>
+		{
+			MiniGameController game = Game(3);
+			game.gameObject.AddComponent<MiniGameSwapClick>();
+			game.gameObject.AddComponent<MiniGameTextSwapBehavior>();
+			game.gameObject.AddComponent<RefuseCheck>().refused = game.Nodes[2];
+			game.gameObject.AddComponent<MiniGameTextOrderSQLOperation>().Key = "texts";
+			game.gameObject.AddComponent<MiniGameTextOrderCompletionCheck>().CorrectTextsOrder = new[] { "node1", "node0", "node2" };
+			game.gameObject.AddComponent<LevelClear>().level = 3;
+			game.gameObject.SetActive(true);
+			EngineHost.Tick();
+			return game;
+		};
+		MiniGameController controller = textGame();
 
 		EngineHost.Click(controller.Nodes[0]);
 		EngineHost.Click(controller.Nodes[2]);
 		EngineHost.Click(controller.Nodes[1]);
-
+		Assert.True(GameManager.GetPassLevel(3));
+		Restart();
+		controller = textGame();
 		Assert.Equal(new[] { "node1", "node0", "node2" }, controller.Nodes.Select(n => n.GetComponent<Text>().text));
-		Assert.Equal(System.Environment.CurrentManagedThreadId, swap.thread);
+		SQLManager.GetInstance().DeleAllData(GameManager.cur_level);
+		Restart();
+		controller = textGame();
+		Assert.Equal(new[] { "node0", "node1", "node2" }, controller.Nodes.Select(n => n.GetComponent<Text>().text));
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
