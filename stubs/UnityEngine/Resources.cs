@@ -47,9 +47,7 @@ namespace UnityEngine
 		// The script names on the line of PrefabScripts.txt that starts with the prefab's path.
 		static IEnumerable<string> PrefabScripts(string path)
 		{
-			string list = Path.Combine(Root, "PrefabScripts.txt");
-			if (!File.Exists(list)) yield break;
-			foreach (string line in File.ReadAllLines(list))
+			foreach (string line in File.ReadAllLines(Path.Combine(Root, "PrefabScripts.txt")))
 			{
 				string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 0 || words[0] != path) continue;
