@@ -116,8 +116,8 @@ public class Event_guiziContl : MonoBehaviour
                     {
                         levelInGame = GameManager.cur_level;
                     }
-                    // The scene argument is fixed at 0 here, while guiziContl passes
-                    // GameManager.cur_scene.
+                    // The scene argument is fixed at 0 here (the state saved under any scene of
+                    // the level), while guiziContl passes GameManager.cur_scene.
                     bool isOpen = SQLManager.GetInstance().GetOPState(baseCS.saveOpenInfoKey, levelInGame, 0, baseCS.DefaultValue);
                     if (isOpen)
                     {

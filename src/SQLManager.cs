@@ -2,7 +2,9 @@
  * The game's saved progress in an SQLite file under Application.persistentDataPath: picked items
  * per level, placed items and slot layouts, open states and cabinets per level and scene, the
  * inventory with counts and use times, and key/value other-info. Values always go in as SQL
- * parameters. DeleAll wipes everything, DeleAllData one level.
+ * parameters. A bag row keeps the level it was got in. Scene 0 reads an open state saved under any
+ * scene of the level (the Event close-ups read so). DeleAll wipes everything, DeleAllData one level,
+ * with its bag rows and its "key|level,scene" notes.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +24,7 @@ public class SQLManager
 		"opState (name TEXT, level INTEGER, scene INTEGER, state INTEGER, PRIMARY KEY (name, level, scene))",
 		"overGuizi (level INTEGER, scene INTEGER, guizi INTEGER, state INTEGER, PRIMARY KEY (level, scene, guizi))",
 		"guiziState (name TEXT, level INTEGER, scene INTEGER, canOpen INTEGER, PRIMARY KEY (name, level, scene))",
-		"inventory (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT UNIQUE, count INTEGER, useTimes INTEGER)",
+		"inventory (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT UNIQUE, count INTEGER, useTimes INTEGER, level INTEGER)",
 		"otherInfo (key TEXT PRIMARY KEY, value TEXT)"
 	};
 
@@ -142,7 +144,7 @@ public class SQLManager
 	//打开状态
 	public bool GetOPState(string key, int level, int scene, bool defaultValue)
 	{
-		object state = Read("SELECT state FROM opState WHERE name = $0 AND level = $1 AND scene = $2", key, level, scene);
+		object state = Read("SELECT state FROM opState WHERE name = $0 AND level = $1 AND ($2 = 0 OR scene = $2) ORDER BY rowid DESC", key, level, scene);
 		return state == null ? defaultValue : (long)state == 1;
 	}
 
@@ -197,7 +199,7 @@ public class SQLManager
 	//背包
 	public void AddItem(string itemName, int count, int useTimes)
 	{
-		Write("INSERT INTO inventory (name, count, useTimes) VALUES ($0, $1, $2) ON CONFLICT(name) DO UPDATE SET count = count + $1", itemName, count, useTimes);
+		Write("INSERT INTO inventory (name, count, useTimes, level) VALUES ($0, $1, $2, $3) ON CONFLICT(name) DO UPDATE SET count = count + $1", itemName, count, useTimes, GameManager.cur_level);
 	}
 
 	public int GetItemCount(string itemName)
@@ -278,6 +280,7 @@ public class SQLManager
 		{
 			Write("DELETE FROM " + table + " WHERE level = $0", level);
 		}
-		Write("DELETE FROM inventory");
+		Write("DELETE FROM inventory WHERE level = $0", level);
+		Write("DELETE FROM otherInfo WHERE key LIKE $0", "%|" + level + ",%");
 	}
 }

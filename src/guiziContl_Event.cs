@@ -80,7 +80,7 @@ public class guiziContl_Event : MonoBehaviour
                     {
                         levelInGame = GameManager.cur_level;
                     }
-                    // The scene argument is fixed at 0 here.
+                    // The scene argument is fixed at 0 here: the state saved under any scene of the level.
                     bool isOpen = SQLManager.GetInstance().GetOPState(baseCS.saveOpenInfoKey, levelInGame, 0, baseCS.DefaultValue);
                     if (isOpen)
                     {

@@ -74,11 +74,11 @@ public class reData : MonoBehaviour
         PlayerPrefs.DeleteKey("startTalkOne");
         for (int i = 0; i < GameManager.Max_level; i++)
         {
-            PlayerPrefs.DeleteKey("new_showPage" + i);
+            PlayerPrefs.DeleteKey("new_showPage" + (i + 1));
             for (int j = 0; j < 200; j++)
             {
 
-                PlayerPrefs.DeleteKey("PageOpOver" + i + "_" + j);
+                PlayerPrefs.DeleteKey("PageOpOver" + (i + 1) + "_" + j);
             }
         }
         for (int i = 0; i < GameManager.Max_level; i++)

@@ -60,6 +60,38 @@ public class Job05SceneTests : GameTest
 		Assert.True(EngineHost.Find("Canvas_scene/PanelRoot/scene3(Clone)").activeSelf);
 	}
 
+	// An Event close-up as its prefab holds it: guiziContl_Event on the panel, a return button and
+	// a lid whose open state is saved.
+	static GameObject EventCloseUp()
+	{
+		GameObject panel = new GameObject("Event_box");
+		panel.SetActive(false);
+		new GameObject("return").transform.SetParent(panel.transform);
+		GameObject lid = new GameObject("lid");
+		lid.transform.SetParent(panel.transform);
+		lid.AddComponent<baseGuizi>().saveOpenInfoKey = "lid";
+		panel.AddComponent<guiziContl_Event>();
+		panel.SetActive(true);
+		EngineHost.Tick();
+		return lid;
+	}
+
+	[Fact]
+	public void WhatWasOpenedInAnEventCloseUpShowsOpenOnTheNextVisit()
+	{
+		GameManager.cur_scene = 3;
+		GameObject lid = EventCloseUp();
+		Assert.False(lid.activeSelf);
+		GameObject key = new GameObject("key");
+		key.transform.SetParent(lid.transform.parent);
+		key.AddComponent<baseGuizi>().完成后要打开的物体列表 = new[] { lid };
+		key.GetComponent<baseGuizi>().onOpen();
+
+		Restart();
+		Assert.True(EventCloseUp().activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
 	[Fact]
 	public void APendingRevivalTalkPlaysOnce()
 	{

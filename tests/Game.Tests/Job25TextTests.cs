@@ -18,9 +18,9 @@ public class Job25TextTests : GameTest
 		Application.systemLanguage = SystemLanguage.Japanese;
 		var label = new GameObject("label");
 		label.AddComponent<Text>();
-		label.AddComponent<TextShow>().textID = 1;
+		label.AddComponent<TextShow>().textID = 606;
 		EngineHost.Tick();
 
-		Assert.Equal("テキスト1", label.GetComponent<Text>().text);
+		Assert.Equal("テキスト606", label.GetComponent<Text>().text);
 	}
 }

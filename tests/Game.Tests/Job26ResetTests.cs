@@ -19,6 +19,7 @@ public class Job26ResetTests : GameTest
 		PlayerPrefs.SetInt("levelUnlock2", 1);
 		PlayerPrefs.SetInt("new_showPage1", 3);
 		PlayerPrefs.SetInt("PageOpOver1_2", 1);
+		PlayerPrefs.SetInt("PageOpOver4_3", 1);
 		GameManager.GetInstance().setEventIsOk("s1_event");
 		SQLManager.GetInstance().AddItem("key", 1, 1);
 	}
@@ -32,7 +33,7 @@ public class Job26ResetTests : GameTest
 		EngineHost.Click(panel.transform.Find("root/yes").gameObject);
 		EngineHost.Run(0.5f);
 
-		foreach (string key in new[] { "goldCount", "curLevel", "levelUnlock2", "new_showPage1", "PageOpOver1_2", "s1_event" })
+		foreach (string key in new[] { "goldCount", "curLevel", "levelUnlock2", "new_showPage1", "PageOpOver1_2", "PageOpOver4_3", "s1_event" })
 			Assert.False(PlayerPrefs.HasKey(key), key);
 		Assert.Empty(SQLManager.GetInstance().GetInventory());
 		Assert.Equal(122, GameManager.cur_level);
@@ -41,7 +42,7 @@ public class Job26ResetTests : GameTest
 	}
 
 	[Fact]
-	public void ClearingOneLevelWipesItsHintProgressAndLeavesTheLevelBefore()
+	public void ClearingOneLevelWipesItsHintProgressBagAndNotesAndLeavesTheLevelBefore()
 	{
 		GameObject game = new GameObject("clearLevel");
 		game.SetActive(false);
@@ -54,6 +55,13 @@ public class Job26ResetTests : GameTest
 		EngineHost.Tick();
 		foreach (string key in new[] { "new_showPage2", "PageOpOver2_3", "new_showPage1", "PageOpOver1_3" })
 			PlayerPrefs.SetInt(key, 1);
+		SQLManager sql = SQLManager.GetInstance();
+		GameManager.cur_level = 1;
+		sql.AddItem("rope", 1, 1);
+		sql.SetOtherInfo("chudian|1,2", "3");
+		GameManager.cur_level = 2;
+		sql.AddItem("key", 1, 1);
+		sql.SetOtherInfo("chudian|2,2", "3");
 
 		EngineHost.Click(controller.Nodes[0]);
 
@@ -61,6 +69,9 @@ public class Job26ResetTests : GameTest
 		Assert.False(PlayerPrefs.HasKey("PageOpOver2_3"));
 		Assert.True(PlayerPrefs.HasKey("new_showPage1"));
 		Assert.True(PlayerPrefs.HasKey("PageOpOver1_3"));
+		Assert.Equal(new object[] { "rope" }, sql.GetInventory().ToArray());
+		Assert.Equal("", sql.GetOtherInfo("chudian|2,2"));
+		Assert.Equal("3", sql.GetOtherInfo("chudian|1,2"));
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
