@@ -4,22 +4,22 @@
  */
 public class DGManager
 {
-	private static DGManager instance;
+    private static DGManager instance;
 
-	public static DGManager Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = new DGManager();
-			}
-			return instance;
-		}
-	}
+    public static DGManager Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new DGManager();
+            }
+            return instance;
+        }
+    }
 
-	public void AddCheckPoint(string itemName)
-	{
-		uiManager.instance.GetItem(null, itemName);
-	}
+    public void AddCheckPoint(string itemName)
+    {
+        uiManager.instance.GetItem(null, itemName);
+    }
 }

@@ -3,8 +3,7 @@
  * subscribe to. Start wires each node for a pointer click, runs the start set-ups and then the load;
  * enabling and disabling run their set-ups. A click on a node goes through only when every click
  * check passes: the click actions are awaited in turn, the state is saved, and when every
- * completion check passes the completion actions are awaited in turn. Clicks that come while one
- * is still running are ignored.
+ * completion check passes the completion actions are awaited in turn.
  */
 using System;
 using System.Collections.Generic;
@@ -26,8 +25,6 @@ public class MiniGameController : MonoBehaviour
     public event Action DisableSetUpAction;
     public event Action SQLLoadAction;
     public event Action<GameObject> SQLSaveAction;
-
-    bool isClicking;
 
     private void Start()
     {
@@ -54,23 +51,15 @@ public class MiniGameController : MonoBehaviour
 
     async void NodeClick(GameObject clickedGO)
     {
-        if (isClicking || !MiniGameClickChecks.All(check => check(clickedGO))) return;
-        isClicking = true;
-        try
+        if (!MiniGameClickChecks.All(check => check(clickedGO))) return;
+        if (ClickAction != null)
         {
-            if (ClickAction != null)
-            {
-                foreach (Func<GameObject, Task> action in ClickAction.GetInvocationList()) await action(clickedGO);
-            }
-            SQLSaveAction?.Invoke(clickedGO);
-            if (CompleteAction != null && MiniGameCompletionChecks.All(check => check(this)))
-            {
-                foreach (Func<Task> action in CompleteAction.GetInvocationList()) await action();
-            }
+            foreach (Func<GameObject, Task> action in ClickAction.GetInvocationList()) await action(clickedGO);
         }
-        finally
+        SQLSaveAction?.Invoke(clickedGO);
+        if (CompleteAction != null && MiniGameCompletionChecks.All(check => check(this)))
         {
-            isClicking = false;
+            foreach (Func<Task> action in CompleteAction.GetInvocationList()) await action();
         }
     }
 }

@@ -7,28 +7,28 @@ using UnityEngine;
 
 public class MonoEvent : MonoBehaviour
 {
-	private static MonoEvent instance;
+    private static MonoEvent instance;
 
-	public static MonoEvent Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = new GameObject("MonoEvent").AddComponent<MonoEvent>();
-			}
-			return instance;
-		}
-	}
+    public static MonoEvent Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new GameObject("MonoEvent").AddComponent<MonoEvent>();
+            }
+            return instance;
+        }
+    }
 
-	public void delayDoSomething(int milliseconds, Action action)
-	{
-		StartCoroutine(delay(milliseconds, action));
-	}
+    public void delayDoSomething(int milliseconds, Action action)
+    {
+        StartCoroutine(delay(milliseconds, action));
+    }
 
-	private IEnumerator delay(int milliseconds, Action action)
-	{
-		yield return new WaitForSeconds(milliseconds / 1000f);
-		action();
-	}
+    private IEnumerator delay(int milliseconds, Action action)
+    {
+        yield return new WaitForSeconds(milliseconds / 1000f);
+        action();
+    }
 }

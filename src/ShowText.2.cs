@@ -7,15 +7,15 @@ using UnityEngine.UI;
 
 public class ShowText : MonoBehaviour
 {
-	public static ShowText instance;
+    public static ShowText instance;
 
-	void Awake()
-	{
-		instance = this;
-	}
+    void Awake()
+    {
+        instance = this;
+    }
 
-	public void showText(string itemName)
-	{
-		GetComponent<Text>().text = itemName;
-	}
+    public void showText(string itemName)
+    {
+        GetComponent<Text>().text = itemName;
+    }
 }

@@ -6,28 +6,28 @@ using UnityEngine;
 
 public class UIEventSystem
 {
-	public enum EventType
-	{
-		Player
-	}
+    public enum EventType
+    {
+        Player
+    }
 
-	private static UIEventSystem instance;
+    private static UIEventSystem instance;
 
-	public static UIEventSystem Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = new UIEventSystem();
-			}
-			return instance;
-		}
-	}
+    public static UIEventSystem Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new UIEventSystem();
+            }
+            return instance;
+        }
+    }
 
-	public void MsgEvent(EventType type, string id, string content)
-	{
-		Debug.Log(type + " " + id + ": " + content);
-		GameManager.GetInstance().showTalk(id);
-	}
+    public void MsgEvent(EventType type, string id, string content)
+    {
+        Debug.Log(type + " " + id + ": " + content);
+        GameManager.GetInstance().showTalk(id);
+    }
 }

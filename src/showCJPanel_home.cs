@@ -8,28 +8,28 @@ using UnityEngine.UI;
 
 public class showCJPanel_home : MonoBehaviour
 {
-	public static showCJPanel_home instance;
-	public Transform detail;
+    public static showCJPanel_home instance;
+    public Transform detail;
 
-	void Awake()
-	{
-		instance = this;
-	}
+    void Awake()
+    {
+        instance = this;
+    }
 
-	void Start()
-	{
-		NewEventInterface.AddOnEvent(detail, Click);
-	}
+    void Start()
+    {
+        NewEventInterface.AddOnEvent(detail, Click);
+    }
 
-	public void showDetail(int id)
-	{
-		detail.Find("Text").GetComponent<Text>().text = otherInfo.getInfo(id);
-		detail.gameObject.SetActive(true);
-	}
+    public void showDetail(int id)
+    {
+        detail.Find("Text").GetComponent<Text>().text = otherInfo.getInfo(id);
+        detail.gameObject.SetActive(true);
+    }
 
-	void Click(Transform tr)
-	{
-		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-		detail.gameObject.SetActive(false);
-	}
+    void Click(Transform tr)
+    {
+        audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
+        detail.gameObject.SetActive(false);
+    }
 }

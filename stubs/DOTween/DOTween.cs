@@ -9,10 +9,8 @@ using UnityEngine.UI;
 namespace DG.Tweening
 {
 	public delegate void TweenCallback();
-	public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InBack, OutBack, InOutBack }
-	public enum LoopType { Restart, Yoyo, Incremental }
-	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
-	public enum ScrambleMode { None, All, Uppercase, Lowercase, Numerals, Custom }
+	public enum Ease { Linear, OutQuad, InOutQuint, InBack, OutBack }
+	public enum LoopType { Yoyo }
 
 	public abstract class ABSSequentiable { }
 
@@ -23,7 +21,6 @@ namespace DG.Tweening
 		internal float duration, elapsed;
 		internal Ease ease = Ease.OutQuad;
 		internal int loops = 1, loopsDone;
-		internal LoopType loopType;
 		internal TweenCallback onComplete, onKill;
 		internal bool active = true, playing = true;
 		Func<Action<float>> setup;
@@ -60,14 +57,13 @@ namespace DG.Tweening
 			elapsed += dt;
 			bool ended = elapsed + 1e-4f >= duration;
 			float p = duration <= 0f || ended ? 1f : elapsed / duration;
-			bool backwards = loopType == LoopType.Yoyo && loopsDone % 2 == 1;
+			bool backwards = loopsDone % 2 == 1;
 			apply(Evaluate(ease, backwards ? 1f - p : p));
 			if (!ended) return;
 			loopsDone++;
 			if (loops < 0 || loopsDone < loops)
 			{
 				elapsed = 0f;
-				if (loopType == LoopType.Restart) apply(Evaluate(ease, 0f));
 				return;
 			}
 			active = false;
@@ -96,7 +92,6 @@ namespace DG.Tweening
 			switch (ease)
 			{
 				case Ease.Linear: return t;
-				case Ease.InQuad: return t * t;
 				case Ease.InBack: return t * t * ((s + 1f) * t - s);
 				case Ease.OutBack: { float u = t - 1f; return u * u * ((s + 1f) * u + s) + 1f; }
 				case Ease.InOutQuint: return t < 0.5f ? 16f * t * t * t * t * t : 1f - (float)Math.Pow(-2f * t + 2f, 5) / 2f;
@@ -111,7 +106,7 @@ namespace DG.Tweening
 	public static class TweenSettingsExtensions
 	{
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
-		public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
+		public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loops = loops; return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 		public static T OnKill<T>(this T t, TweenCallback action) where T : Tween { t.onKill = action; return t; }
 	}
@@ -146,13 +141,13 @@ namespace DG.Tweening
 		public static Tweener DOLocalMoveX(this Transform t, float endValue, float duration, bool snapping = false) { return Vector(t, duration, () => t.localPosition, v => t.localPosition = v, f => new Vector3(endValue, f.y, f.z)); }
 		public static Tweener DOLocalMoveY(this Transform t, float endValue, float duration, bool snapping = false) { return Vector(t, duration, () => t.localPosition, v => t.localPosition = v, f => new Vector3(f.x, endValue, f.z)); }
 
-		static Tweener Rotate(Transform t, Vector3 endValue, float duration, RotateMode mode, bool local)
+		// The shortest way round to the end angles.
+		static Tweener Rotate(Transform t, Vector3 endValue, float duration, bool local)
 		{
 			return Make(t, duration, () =>
 			{
 				Vector3 from = local ? t.localEulerAngles : t.eulerAngles;
-				Vector3 to = mode == RotateMode.LocalAxisAdd || mode == RotateMode.WorldAxisAdd ? from + endValue : endValue;
-				if (mode == RotateMode.Fast) to = new Vector3(Near(from.x, to.x), Near(from.y, to.y), Near(from.z, to.z));
+				Vector3 to = new Vector3(Near(from.x, endValue.x), Near(from.y, endValue.y), Near(from.z, endValue.z));
 				return p =>
 				{
 					Quaternion q = Quaternion.Euler(Vector3.Lerp(from, to, p));
@@ -169,8 +164,8 @@ namespace DG.Tweening
 			return from + d;
 		}
 
-		public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) { return Rotate(t, endValue, duration, mode, true); }
-		public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) { return Rotate(t, endValue, duration, mode, false); }
+		public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration) { return Rotate(t, endValue, duration, true); }
+		public static Tweener DORotate(this Transform t, Vector3 endValue, float duration) { return Rotate(t, endValue, duration, false); }
 
 		public static Sequence DOLocalJump(this Transform t, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping = false)
 		{
@@ -208,7 +203,7 @@ namespace DG.Tweening
 		}
 
 		// Types the new string out over the duration.
-		public static Tweener DOText(this Text target, string endValue, float duration, bool richTextEnabled = true, ScrambleMode scrambleMode = ScrambleMode.None, string scrambleChars = null)
+		public static Tweener DOText(this Text target, string endValue, float duration, bool richTextEnabled = true)
 		{
 			return ShortcutExtensions.Make(target, duration, () => p => target.text = endValue.Substring(0, (int)Math.Round(endValue.Length * p)));
 		}
@@ -228,13 +223,12 @@ namespace DG.Tweening
 		public float duration = 1f;
 		public Vector3 endValueV3;
 		public int loops = 1;
-		public LoopType loopType = LoopType.Yoyo;
 		Tween tween;
 
 		public void DOPlay()
 		{
 			if (tween != null && tween.IsActive()) { tween.Play(); return; }
-			tween = transform.DOLocalMove(transform.localPosition + endValueV3, duration).SetLoops(loops, loopType);
+			tween = transform.DOLocalMove(transform.localPosition + endValueV3, duration).SetLoops(loops, LoopType.Yoyo);
 		}
 
 		public void DOPause() { if (tween != null) tween.Pause(); }

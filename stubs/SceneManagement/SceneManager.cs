@@ -25,8 +25,6 @@ namespace UnityEngine.SceneManagement
 
 		public static Scene GetActiveScene() { return active; }
 
-		public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName); }
-
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
 			var op = new AsyncOperation();

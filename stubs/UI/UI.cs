@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's UnityEngine.UI: graphics keep their text, sprite and colour
-// (nothing is drawn); a Button answers a pointer click by invoking onClick when interactable;
-// a Slider's value and an InputField's end of editing fire their events.
+// (nothing is drawn); a Button answers a pointer click by invoking onClick; a Slider's value fires
+// its event.
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -20,7 +20,6 @@ namespace UnityEngine.UI
 	public class Image : MaskableGraphic
 	{
 		public Sprite sprite { get; set; }
-		public float fillAmount { get; set; } = 1f;
 	}
 
 	public class Text : MaskableGraphic
@@ -32,10 +31,7 @@ namespace UnityEngine.UI
 		public float preferredHeight { get { return (fontSize + 2) * (value.Split('\n').Length); } }
 	}
 
-	public class Selectable : UIBehaviour
-	{
-		public bool interactable { get; set; } = true;
-	}
+	public class Selectable : UIBehaviour { }
 
 	public class Button : Selectable, IPointerClickHandler
 	{
@@ -44,7 +40,7 @@ namespace UnityEngine.UI
 
 		public void OnPointerClick(PointerEventData eventData)
 		{
-			if (interactable && isActiveAndEnabled) onClick.Invoke();
+			if (isActiveAndEnabled) onClick.Invoke();
 		}
 	}
 
@@ -77,13 +73,6 @@ namespace UnityEngine.UI
 		{
 			get { return value; }
 			set { this.value = value ?? ""; }
-		}
-
-		// Not a Unity name: the player finishes typing into the field.
-		public void EndEdit(string typed)
-		{
-			text = typed;
-			onEndEdit.Invoke(this.value);
 		}
 	}
 

@@ -1,12 +1,13 @@
 // Stand-in for the Unity engine's Application, Debug, Time, Input and their enums.
-// The host may set the language, platform, reachability, data folder and mouse state.
+// The host may set the language, platform, reachability, data folder and mouse position; no touch
+// goes down or up but through EngineHost.Click.
 using System;
 using System.IO;
 
 namespace UnityEngine
 {
-	public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Japanese, French, German, Korean, Russian, Unknown }
-	public enum RuntimePlatform { Android, IPhonePlayer, OSXEditor, WindowsEditor, LinuxPlayer }
+	public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, Japanese, French, German, Korean, Russian }
+	public enum RuntimePlatform { Android, OSXEditor }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
@@ -67,8 +68,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition { get; set; }
-		internal static bool[] mouseDown = new bool[3], mouseUp = new bool[3];
-		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
-		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
+		public static bool GetMouseButtonDown(int button) { return false; }
+		public static bool GetMouseButtonUp(int button) { return false; }
 	}
 }

@@ -6,20 +6,16 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute { }
 
-	public abstract class PropertyAttribute : Attribute { }
-
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class HeaderAttribute : PropertyAttribute
+	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
 	[AttributeUsage(AttributeTargets.All)]
-	public class TooltipAttribute : PropertyAttribute
+	public class TooltipAttribute : Attribute
 	{
-		public readonly string tooltip;
-		public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+		public TooltipAttribute(string tooltip) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

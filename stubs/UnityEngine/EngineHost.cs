@@ -36,23 +36,6 @@ namespace UnityEngine
 			return handled;
 		}
 
-		// The touch going down at a screen position, for one frame, and staying down.
-		public static void Press(Vector3 position)
-		{
-			Input.mousePosition = position;
-			Input.mouseDown[0] = true;
-			Runtime.Tick();
-			Input.mouseDown[0] = false;
-		}
-
-		// The touch coming up, for one frame.
-		public static void Release()
-		{
-			Input.mouseUp[0] = true;
-			Runtime.Tick();
-			Input.mouseUp[0] = false;
-		}
-
 		// Places a scene object at path ("Canvas_ui/Root"), as the unshipped scene would hold it: a
 		// blank placeholder that grows what the code looks up, with the given scripts added.
 		public static GameObject Place(string path, params Type[] components)

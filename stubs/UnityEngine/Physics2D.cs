@@ -113,7 +113,6 @@ namespace UnityEngine
 		public bool loop { get; set; }
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
 	}
 }
 

@@ -87,7 +87,6 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 
-	public class Texture2D : Texture { }
 	public class RenderTexture : Texture { }
 
 	public class Sprite : Object { }

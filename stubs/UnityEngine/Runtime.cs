@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the scene roots, lifecycle messages called by name on
-// the most-derived class (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable,
+// the most-derived class (Awake, OnEnable, Start, FixedUpdate, Update, OnDisable,
 // OnDestroy), coroutines, Invoke, end-of-frame destruction and scene loading. Serialized fields get
 // Unity's defaults when a component is made; a placeholder's null object fields get blank children.
 // As Unity's UnitySynchronizationContext, an await in a script resumes in the frame loop after Update.
@@ -367,7 +367,6 @@ namespace UnityEngine
 			RunCoroutines();
 			RunInvokes();
 			foreach (Action a in frameUpdaters.ToArray()) Call(a);
-			foreach (MonoBehaviour mb in Running()) if (mb.started) Send(mb, "LateUpdate");
 			EndOfFrame();
 		}
 

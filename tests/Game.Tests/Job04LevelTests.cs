@@ -53,7 +53,6 @@ public class Job04LevelTests : GameTest
 		EngineHost.Click(clear);
 		Assert.Equal(5, GameManager.GetInstance().getGoldCount());
 		Assert.False(PlayerPrefs.HasKey("curScene_4"));
-		Assert.Empty(EngineHost.Exceptions);
 		Assert.False(SQLManager.GetInstance().GetGetItemState("key", 4));
 		Assert.False(clear.activeSelf);
 		Assert.Empty(EngineHost.Exceptions);
