@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Application, Debug, Time, Input and their enums.
-// The host may set the language, platform, reachability, data folder and mouse position; no touch
-// goes down or up but through EngineHost.Click.
+// The host may set the language, platform, reachability, data folder and mouse position; the frame
+// of a touch (EngineHost.Click) sees the left button go down and up.
 using System;
 using System.IO;
 
@@ -68,7 +68,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition { get; set; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		internal static bool touched;
+		public static bool GetMouseButtonDown(int button) { return button == 0 && touched; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && touched; }
 	}
 }

@@ -32,7 +32,9 @@ namespace UnityEngine
 			if (target == null || !target.activeInHierarchy) return false;
 			var data = new PointerEventData(EventSystem.current) { position = Input.mousePosition };
 			bool handled = ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+			Input.touched = true;
 			Runtime.Tick();
+			Input.touched = false;
 			return handled;
 		}
 
