@@ -7,12 +7,12 @@ using System;
 [AttributeUsage(AttributeTargets.Event)]
 public class HideEventAttribute : Attribute
 {
-	public string eventName;
-	public string description;
+    public string eventName;
+    public string description;
 
-	public HideEventAttribute(string eventName, string description)
-	{
-		this.eventName = eventName;
-		this.description = description;
-	}
+    public HideEventAttribute(string eventName, string description)
+    {
+        this.eventName = eventName;
+        this.description = description;
+    }
 }

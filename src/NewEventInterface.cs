@@ -12,90 +12,90 @@ using UnityEngine.UI;
 
 public class NewEventInterface : MonoBehaviour, IPointerClickHandler, IDragHandler, IEndDragHandler
 {
-	public delegate void OnEventHandler(Transform tr);
-	public delegate void OnEventHandlerArgs(Transform tr, params object[] args);
+    public delegate void OnEventHandler(Transform tr);
+    public delegate void OnEventHandlerArgs(Transform tr, params object[] args);
 
-	private static readonly string[] eventTypes = { "", "ButtononClick", "onDrag", "onEndDrag", "onEditEnd" };
-	private Dictionary<string, OnEventHandlerArgs> handlers = new Dictionary<string, OnEventHandlerArgs>();
-	private Dictionary<string, object[]> handlerArgs = new Dictionary<string, object[]>();
+    private static readonly string[] eventTypes = { "", "ButtononClick", "onDrag", "onEndDrag", "onEditEnd" };
+    private Dictionary<string, OnEventHandlerArgs> handlers = new Dictionary<string, OnEventHandlerArgs>();
+    private Dictionary<string, object[]> handlerArgs = new Dictionary<string, object[]>();
 
-	public static void AddOnEvent(Transform target, OnEventHandler cb, string eventType = "")
-	{
-		Register(target, (tr, args) => cb(tr), eventType, new object[0]);
-	}
+    public static void AddOnEvent(Transform target, OnEventHandler cb, string eventType = "")
+    {
+        Register(target, (tr, args) => cb(tr), eventType, new object[0]);
+    }
 
-	public static void AddOnEvent(Transform target, OnEventHandlerArgs cb, params object[] args)
-	{
-		Register(target, cb, "", args);
-	}
+    public static void AddOnEvent(Transform target, OnEventHandlerArgs cb, params object[] args)
+    {
+        Register(target, cb, "", args);
+    }
 
-	public static void AddOnEvent(Transform target, OnEventHandlerArgs cb, string eventType, params object[] args)
-	{
-		if (System.Array.IndexOf(eventTypes, eventType) < 0)
-		{
-			object[] all = new object[args.Length + 1];
-			all[0] = eventType;
-			args.CopyTo(all, 1);
-			Register(target, cb, "", all);
-			return;
-		}
-		Register(target, cb, eventType, args);
-	}
+    public static void AddOnEvent(Transform target, OnEventHandlerArgs cb, string eventType, params object[] args)
+    {
+        if (System.Array.IndexOf(eventTypes, eventType) < 0)
+        {
+            object[] all = new object[args.Length + 1];
+            all[0] = eventType;
+            args.CopyTo(all, 1);
+            Register(target, cb, "", all);
+            return;
+        }
+        Register(target, cb, eventType, args);
+    }
 
-	private static void Register(Transform target, OnEventHandlerArgs cb, string eventType, object[] args)
-	{
-		NewEventInterface events = target.GetComponent<NewEventInterface>();
-		if (events == null)
-		{
-			events = target.gameObject.AddComponent<NewEventInterface>();
-		}
-		events.handlers[eventType] = cb;
-		events.handlerArgs[eventType] = args;
-		if (eventType == "ButtononClick")
-		{
-			Button button = target.GetComponent<Button>();
-			button.onClick.RemoveListener(events.OnButtonClick);
-			button.onClick.AddListener(events.OnButtonClick);
-		}
-		else if (eventType == "onEditEnd")
-		{
-			InputField input = target.GetComponent<InputField>();
-			input.onEndEdit.RemoveListener(events.OnEditEnd);
-			input.onEndEdit.AddListener(events.OnEditEnd);
-		}
-	}
+    private static void Register(Transform target, OnEventHandlerArgs cb, string eventType, object[] args)
+    {
+        NewEventInterface events = target.GetComponent<NewEventInterface>();
+        if (events == null)
+        {
+            events = target.gameObject.AddComponent<NewEventInterface>();
+        }
+        events.handlers[eventType] = cb;
+        events.handlerArgs[eventType] = args;
+        if (eventType == "ButtononClick")
+        {
+            Button button = target.GetComponent<Button>();
+            button.onClick.RemoveListener(events.OnButtonClick);
+            button.onClick.AddListener(events.OnButtonClick);
+        }
+        else if (eventType == "onEditEnd")
+        {
+            InputField input = target.GetComponent<InputField>();
+            input.onEndEdit.RemoveListener(events.OnEditEnd);
+            input.onEndEdit.AddListener(events.OnEditEnd);
+        }
+    }
 
-	private void Fire(string eventType)
-	{
-		OnEventHandlerArgs cb;
-		if (this != null && handlers.TryGetValue(eventType, out cb))
-		{
-			cb(transform, handlerArgs[eventType]);
-		}
-	}
+    private void Fire(string eventType)
+    {
+        OnEventHandlerArgs cb;
+        if (this != null && handlers.TryGetValue(eventType, out cb))
+        {
+            cb(transform, handlerArgs[eventType]);
+        }
+    }
 
-	private void OnButtonClick()
-	{
-		Fire("ButtononClick");
-	}
+    private void OnButtonClick()
+    {
+        Fire("ButtononClick");
+    }
 
-	private void OnEditEnd(string text)
-	{
-		Fire("onEditEnd");
-	}
+    private void OnEditEnd(string text)
+    {
+        Fire("onEditEnd");
+    }
 
-	public void OnPointerClick(PointerEventData eventData)
-	{
-		Fire("");
-	}
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        Fire("");
+    }
 
-	public void OnDrag(PointerEventData eventData)
-	{
-		Fire("onDrag");
-	}
+    public void OnDrag(PointerEventData eventData)
+    {
+        Fire("onDrag");
+    }
 
-	public void OnEndDrag(PointerEventData eventData)
-	{
-		Fire("onEndDrag");
-	}
+    public void OnEndDrag(PointerEventData eventData)
+    {
+        Fire("onEndDrag");
+    }
 }

@@ -4,11 +4,11 @@
  */
 public class Timer
 {
-	public delegate void TimerCallback(int timerID, object userData);
+    public delegate void TimerCallback(int timerID, object userData);
 
-	public int id;
-	public float nextTime;
-	public float repeat;
-	public TimerCallback callback;
-	public object userData;
+    public int id;
+    public float nextTime;
+    public float repeat;
+    public TimerCallback callback;
+    public object userData;
 }
