@@ -13,9 +13,10 @@ public class Job07ItemsTests : GameTest
 		for (int i = 0; i < 6; i++) EngineHost.Place("Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root/item" + i);
 		EngineHost.Tick();
 		gameSceneManager.instance.onSelectItem(new GameObject("物品1"));
-		var zhi = EngineHost.Place("Canvas_ui/Root/Event_zhi", typeof(common_show_zhi)).GetComponent<common_show_zhi>();
 		EngineHost.Place("Canvas_ui/Root/main_mask");
+		EngineHost.Click(EngineHost.Find("Canvas_ui/Root/uiPanel/look"));
 		EngineHost.Tick();
+		var zhi = EngineHost.Find("Canvas_scene/PanelRoot/Event_zhi(Clone)").GetComponent<common_show_zhi>();
 		Assert.Equal("描述1", zhi.Description.text);
 
 		zhi.CombineItem.GetComponent<Image>().sprite = Resources.Load<Sprite>("item1/物品2");
