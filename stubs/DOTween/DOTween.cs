@@ -12,9 +12,7 @@ namespace DG.Tweening
 	public enum Ease { Linear, OutQuad, InOutQuint, InBack, OutBack }
 	public enum LoopType { Yoyo }
 
-	public abstract class ABSSequentiable { }
-
-	public abstract class Tween : ABSSequentiable
+	public abstract class Tween
 	{
 		static readonly List<Tween> running = new List<Tween>();
 		internal UnityEngine.Object target;

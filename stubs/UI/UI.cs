@@ -15,14 +15,12 @@ namespace UnityEngine.UI
 		public void SetNativeSize() { }
 	}
 
-	public abstract class MaskableGraphic : Graphic { }
-
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite { get; set; }
 	}
 
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		string value = "";
 		public string text { get { return value; } set { this.value = value ?? ""; } }
@@ -31,9 +29,7 @@ namespace UnityEngine.UI
 		public float preferredHeight { get { return (fontSize + 2) * (value.Split('\n').Length); } }
 	}
 
-	public class Selectable : UIBehaviour { }
-
-	public class Button : Selectable, IPointerClickHandler
+	public class Button : UIBehaviour, IPointerClickHandler
 	{
 		public class ButtonClickedEvent : UnityEvent { }
 		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
@@ -44,7 +40,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Slider : Selectable
+	public class Slider : UIBehaviour
 	{
 		public class SliderEvent : UnityEvent<float> { }
 		float current;
@@ -63,7 +59,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class InputField : Selectable
+	public class InputField : UIBehaviour
 	{
 		public class SubmitEvent : UnityEvent<string> { }
 		string value = "";
@@ -76,8 +72,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public abstract class BaseMeshEffect : UIBehaviour { }
-	public class Shadow : BaseMeshEffect { }
+	public class Shadow : UIBehaviour { }
 }
 
 namespace UnityEngine

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, Japanese, French, German, Korean, Russian }
 	public enum RuntimePlatform { Android, OSXEditor }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
