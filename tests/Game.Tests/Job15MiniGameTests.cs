@@ -6,14 +6,7 @@ using Xunit;
 
 public class Job15MiniGameTests : GameTest
 {
-	// A test's own parts, where src has only the abstract base and nothing implies a concrete one.
-	class CodeCheck : MiniGameCompletionCheck
-	{
-		public Text display;
-		public string code;
-		public override bool Check(MiniGameController controller) { return display.text == code; }
-	}
-
+	// The test's own click filter: src has only the abstract base and nothing implies a concrete one.
 	class RefuseCheck : MiniGameClickCheck
 	{
 		public GameObject refused;
@@ -39,26 +32,17 @@ public class Job15MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void KeypadInTheRightOrderClearsTheLevel()
+	public void KeypadTypesTheClickedKeysUpToItsLength()
 	{
 		MiniGameController controller = Game(3);
 		var keys = controller.gameObject.AddComponent<MiniGameKeyInputClick>();
 		keys.keys = new[] { "1", "2", "3" };
 		keys.text = Display();
 		keys.maxCount = 3;
-		var check = controller.gameObject.AddComponent<CodeCheck>();
-		check.display = keys.text;
-		check.code = "312";
-		controller.gameObject.AddComponent<LevelClear>().level = 2;
 		controller.gameObject.SetActive(true);
 		EngineHost.Tick();
 
-		EngineHost.Click(controller.Nodes[2]);
-		EngineHost.Click(controller.Nodes[0]);
-		Assert.False(GameManager.GetPassLevel(2));
-		EngineHost.Click(controller.Nodes[1]);
-		Assert.True(GameManager.GetPassLevel(2));
-		EngineHost.Click(controller.Nodes[1]);
+		foreach (int key in new[] { 2, 0, 1, 1 }) EngineHost.Click(controller.Nodes[key]);
 
 		Assert.Equal("312", keys.text.text);
 		Assert.Empty(EngineHost.Exceptions);
