@@ -14,9 +14,7 @@ namespace UnityEngine.EventSystems
 
 	public class UIBehaviour : MonoBehaviour { }
 
-	public abstract class AbstractEventData { }
-
-	public class BaseEventData : AbstractEventData
+	public class BaseEventData
 	{
 		public BaseEventData(EventSystem eventSystem) { }
 	}
