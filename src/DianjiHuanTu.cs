@@ -20,10 +20,6 @@ public class DianjiHuanTu : baseGuizi
         for (int i = 0; i < gos.Length; i++)
         {
             gos[i].SetActive(false);
-            if (i == 3)
-            {
-                onOpen();
-            }
         }
         if (clickAmout >= 99 && clickAmout <= 101)
         {
@@ -43,6 +39,10 @@ public class DianjiHuanTu : baseGuizi
             gos[index].SetActive(true);
 
 
+        }
+        if (gos.Length > 3 && gos[3].activeSelf)
+        {
+            onOpen();
         }
 
 

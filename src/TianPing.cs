@@ -96,6 +96,7 @@ public class TianPing : baseGuizi
                 p1g = 1;
                 print(selFmName);
                 fmgtras[p1g - 1].gameObject.SetActive(true);
+                PGUpdate();
             }
         }
         else

@@ -63,7 +63,7 @@ public class click_by_one_by_r_g1 : baseGuizi
 
     private void OnEnable()
     {
-        if (isOver)
+        if (isOver || btn1 == null)
         {
             return;
         }

@@ -27,6 +27,10 @@ public class move_fk : baseGuizi {
 	bool isOver=false;
 	bool isInit=false;
 	/// <summary>
+	/// False while a slide tween runs, so a second click can't start another move mid-animation.
+	/// </summary>
+	bool canOP=true;
+	/// <summary>
 	/// Original position of slot "9". It is restored before each shuffle so that slot positions are
 	/// correct when the tiles are placed.
 	/// </summary>
@@ -56,8 +60,8 @@ public class move_fk : baseGuizi {
 		
 		base.OnEnable();
 		// OnEnable runs before Start, and Start already shuffles once, so the first enable skips
-		// init until isInit is set.
-		if(isInit){
+		// init until isInit is set; a solved board stays as it is.
+		if(isInit && !isOver){
 			init();
 		}
 	}
@@ -70,6 +74,25 @@ public class move_fk : baseGuizi {
 			a.Add(i+1);
 		}
 		a=RandomSort(a);
+		// Slides keep the parity of the tiles' order: only an even count of out-of-order tile pairs
+		// (9, the empty cell, left out) can reach 1..8, so an odd count swaps tiles 1 and 2.
+		int n = 0;
+		for (int i = 0; i < 9; i++)
+		{
+			for (int j = i + 1; j < 9; j++)
+			{
+				if ((int)a[i] != 9 && (int)a[i] > (int)a[j])
+				{
+					n++;
+				}
+			}
+		}
+		if (n % 2 == 1)
+		{
+			int one = GetIndex(1, a);
+			a[GetIndex(2, a)] = 1;
+			a[one] = 2;
+		}
 		//数值随机排布
 		for (int i = 0; i < 3; i++)
         {
@@ -159,7 +182,7 @@ public class move_fk : baseGuizi {
 	/// </summary>
 	public void Click1(GameObject go)
     {
-		if (isOver)
+		if (isOver || !canOP)
 		{
 			return;
 		}
@@ -190,12 +213,16 @@ public class move_fk : baseGuizi {
     }
 	void move1(Transform tr, int[] star,int [] target)
     {
+		canOP = false;
 		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
 		Vector3 oldPos = tr.localPosition;
 		// The target is read from list[target], which is 9, so the tile slides to the marker
 		// before the marker takes the tile's old position. Swapping these two lines would send the
 		// tile to its own position.
-		tr.DOLocalMove(PosRoot.Find(list[target[0], target[1]] + "").localPosition, 0.3f);
+		tr.DOLocalMove(PosRoot.Find(list[target[0], target[1]] + "").localPosition, 0.3f).OnKill(() =>
+		{
+			canOP = true;
+		});
 		PosRoot.Find(list[target[0], target[1]] + "").localPosition = oldPos;
         // The layout array then mirrors the swap: the old cell becomes empty and the target cell
         // gets the tile's value.
@@ -218,6 +245,7 @@ public class move_fk : baseGuizi {
 		}
 		//通过
 		onOpen();
+		isOver = true;
 	}
 
 	//根据值，在数组中找到下标

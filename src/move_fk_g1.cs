@@ -91,12 +91,12 @@ public class move_fk_g1 : baseGuizi                //1----9
     }
     /// <summary>
     /// Unity calls OnEnable before Start, while list and the roots are still unset; isInit skips
-    /// that first call, and every later re-enable reshuffles the board.
+    /// that first call, and every later re-enable reshuffles the board until it is solved.
     /// </summary>
     void OnEnable()
     {
         base.OnEnable();
-        if (isInit)
+        if (isInit && !isOver)
         {
             init();
         }
@@ -295,6 +295,7 @@ public class move_fk_g1 : baseGuizi                //1----9
             }
         }
         onOpen();
+        isOver = true;
     }
 
     //ArrayList随机乱序

@@ -53,10 +53,15 @@ public class move_fk_g2 : baseGuizi {
     btnRoot = transform.Find("btnRoot");
     PosRoot = transform.Find("posRoot");
     oldPos = PosRoot.Find(noneNumb + "").localPosition;
+    init();
   }
 
   private void OnEnable() {
     base.OnEnable();
+    // OnEnable runs before Start, which shuffles first; a solved board stays as it is.
+    if (isInit && !isOver) {
+      init();
+    }
   }
 
   void init() {
@@ -181,6 +186,7 @@ public class move_fk_g2 : baseGuizi {
       }
     }
     onOpen();
+    isOver = true;
   }
   int GetIndex(int key, ArrayList ar) {
     for (int i = 0; i < ar.Count; i++) {

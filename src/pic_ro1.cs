@@ -40,7 +40,7 @@ public class pic_ro1 : baseGuizi {
 
   void check() {
     for (int i = 0; i < nowNum.Length; i++) {
-      if (nowNum[i] != answer[i]) {
+      if (i >= answer.Length || nowNum[i] != answer[i]) {
         nowNum = "";
         return;
       }

@@ -192,9 +192,12 @@ public class pingtuOP : baseGuizi {
 	/// <summary>
 	/// Selection is a two-click cycle held in seleOBJ. The same tile again clears it, an empty
 	/// selection takes the tile, and any other tile triggers a swap. The click sound plays in every
-	/// case.
+	/// case until the puzzle is solved; after that clicks do nothing.
 	/// </summary>
 	public void Click(Transform tr){
+		if (isOver) {
+			return;
+		}
 		GameObject btn_go = tr.gameObject;
 		audioManager.GetInstance().PlaySoundEffect ("music/btnCommon");
 		if (seleOBJ == btn_go) {
@@ -350,6 +353,7 @@ public class pingtuOP : baseGuizi {
 																	if (numb16 == ((int)ansArray[15] == 0 ? numb16 : (int)ansArray[15])) {
 																		if (GetCanOp()) {
 																			onOpen ();
+																			isOver = true;
 																		}
 																	}
 																}

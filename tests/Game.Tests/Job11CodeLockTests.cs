@@ -66,4 +66,56 @@ public class Job11CodeLockTests : GameTest
 
 		Assert.False(door.activeSelf);
 	}
+
+	static GameObject Door(baseGuizi lockScript)
+	{
+		GameObject door = lockScript.transform.Find("door").gameObject;
+		door.SetActive(false);
+		lockScript.完成后要打开的物体列表 = new[] { door };
+		return door;
+	}
+
+	// The dial lock is enabled with its object, before its Start finds the dials.
+	[Fact]
+	public void TheDialLockEnablesAndOpensOnItsSequence()
+	{
+		EngineHost.Place("music", typeof(addMusicManager));
+		click_by_one_by_r_g1 dials = PlaceScript<click_by_one_by_r_g1>("dialLock", l => l.Answerstr = "2,1,3");
+		GameObject door = Door(dials);
+		for (int dial = 1; dial <= 3; dial++)
+		{
+			GameObject button = dials.transform.Find("btn/" + dial).gameObject;
+			button.GetComponent<Button>().onClick.AddListener(() => dials.Click1(button));
+		}
+		EngineHost.Tick();
+
+		foreach (string dial in new[] { "2", "1", "3" }) EngineHost.Click(dials.transform.Find("btn/" + dial).gameObject);
+
+		Assert.True(door.activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// A full code typed while a panel covers the scene does not open; the next press starts over.
+	[Fact]
+	public void ThePictureLockTakesTheCodeAgainAfterAPanelClosed()
+	{
+		EngineHost.Place("music", typeof(addMusicManager));
+		pic_ro1 picture = PlaceScript<pic_ro1>("pictureLock", l =>
+		{
+			l.answer = "312";
+			for (int key = 1; key <= 4; key++) l.btn.Add(l.transform.Find("btn/" + key));
+		});
+		GameObject door = Door(picture);
+		EngineHost.Tick();
+		System.Action<string> type = keys => { foreach (char key in keys) EngineHost.Click(picture.transform.Find("btn/" + key).gameObject); };
+
+		PanelManager.isUiShow = true;
+		type("312");
+		PanelManager.isUiShow = false;
+		Assert.False(door.activeSelf);
+		type("4312");
+
+		Assert.True(door.activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }

@@ -1,4 +1,6 @@
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class Job13TogglePuzzleTests : GameTest
@@ -20,5 +22,25 @@ public class Job13TogglePuzzleTests : GameTest
 
 		Assert.True(door.activeSelf);
 		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// Four pictures: clicks cycle the first three, and the 99th click shows the fourth, which opens.
+	[Fact]
+	public void ThePictureOpensOnlyWhenItsFourthImageShows()
+	{
+		DianjiHuanTu picture = EngineHost.Place("picture", typeof(DianjiHuanTu)).GetComponent<DianjiHuanTu>();
+		picture.gos = Enumerable.Range(0, 4).Select(i => picture.transform.Find("image" + i).gameObject).ToArray();
+		GameObject door = picture.transform.Find("door").gameObject;
+		door.SetActive(false);
+		picture.完成后要打开的物体列表 = new[] { door };
+		picture.GetComponent<Button>().onClick.AddListener(picture.Click);
+		EngineHost.Tick();
+
+		for (int click = 1; click < 99; click++) EngineHost.Click(picture.gameObject);
+		Assert.False(door.activeSelf);
+		EngineHost.Click(picture.gameObject);
+
+		Assert.True(picture.gos[3].activeSelf);
+		Assert.True(door.activeSelf);
 	}
 }
