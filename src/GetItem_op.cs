@@ -128,11 +128,11 @@ public class GetItem_op : baseGuizi
                 print("第" + i + "个道具名字没有设置");
             }
 
-            // Auto-pick items still active are collected at once through Click; such an entry
-            // needs its items transform.
+            // Auto-pick items still active are collected at once through Click; a missing item
+            // is skipped.
             if (AotoGetItems[i])
             {
-                if (items[i].gameObject.activeSelf)
+                if (items[i] && items[i].gameObject.activeSelf)
                 {
                     Click(items[i], new object[] { i });
                 }
@@ -166,13 +166,18 @@ public class GetItem_op : baseGuizi
     }
 
     /// <summary>
-    /// Returns on the first active item; heid runs only when every item is inactive.
+    /// Returns on the first active item; heid runs only when every item is inactive or missing.
+    /// An entry Start has not reached yet is looked up here first.
     /// </summary>
     void check(string itemName)
     {
         for (int i = 0; i < items.Length; i++)
         {
-            if (items[i].gameObject.activeSelf)
+            if (items[i] == null)
+            {
+                items[i] = transform.Find("item" + (i + 1));
+            }
+            if (items[i] && items[i].gameObject.activeSelf)
             {
                 return;
             }

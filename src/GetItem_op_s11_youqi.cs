@@ -107,7 +107,7 @@ public class GetItem_op_s11_youqi : baseGuizi
             {
                 print("第" + i + "个道具名字没有设置");
             }
-            if (AotoGetItems[i])
+            if (AotoGetItems[i] && items[i].gameObject.activeSelf)
             {
                 Click(items[i], new object[] { i });
             }
@@ -124,7 +124,7 @@ public class GetItem_op_s11_youqi : baseGuizi
         }
         for (int i = 0; i < itemCount; i++)
         {
-            if (AotoGetItems[i])
+            if (AotoGetItems[i] && items[i].gameObject.activeSelf)
             {
                 Click(items[i], new object[] { i });
             }

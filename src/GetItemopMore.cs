@@ -129,7 +129,7 @@ public class GetItemopMore : baseGuizi
 
 
 
-            if (AotoGetItems[i] && items[i].gameObject.activeSelf)
+            if (AotoGetItems[i] && items[i] && items[i].gameObject.activeSelf)
             {
                 Click(items[i], i);
             }
@@ -137,7 +137,7 @@ public class GetItemopMore : baseGuizi
 
         for (int i = 0; i < itemCount; i++)
         {
-            if (items[i].gameObject.activeSelf && SQLManager.GetInstance().GetItemCount(GetItemName[i]) < 1)
+            if (items[i] && items[i].gameObject.activeSelf && SQLManager.GetInstance().GetItemCount(GetItemName[i]) < 1)
             {
                 print(SQLManager.GetInstance().GetItemCount(GetItemName[i]));
                 items[i].gameObject.SetActive(false);
@@ -189,7 +189,11 @@ public class GetItemopMore : baseGuizi
     {
         for (int i = 0; i < items.Length; i++)
         {
-            if (items[i].gameObject.activeSelf)
+            if (items[i] == null)
+            {
+                items[i] = transform.Find("item" + (i + 1));
+            }
+            if (items[i] && items[i].gameObject.activeSelf)
             {
                 return;
             }

@@ -148,8 +148,8 @@ public class common_show_zhi : MonoBehaviour
                 else
                 {
                     
-                    // The sibling right after this panel is taken as the mask; it is activated
-                    // only when named main_mask, but both success branches destroy it.
+                    // The sibling right after this panel is taken as the mask; it is activated,
+                    // and destroyed by both success branches, only when named main_mask.
                     Transform mainmask = transform.parent.GetChild(transform.GetSiblingIndex() + 1);
                     if (mainmask.name == "main_mask")
                     {
@@ -170,7 +170,7 @@ public class common_show_zhi : MonoBehaviour
                             audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
                             Panel.DOScale(new Vector3(0, 0, 0), 0.2f).SetEase(Ease.InOutQuint).OnKill(over);
 
-                            Destroy(mainmask.gameObject);
+                            if (mainmask.name == "main_mask") Destroy(mainmask.gameObject);
                         });
 
                         return;
@@ -203,7 +203,7 @@ public class common_show_zhi : MonoBehaviour
                         CombineEffect.gameObject.SetActive(true);
 
                         show();
-                        Destroy(mainmask.gameObject);
+                        if (mainmask.name == "main_mask") Destroy(mainmask.gameObject);
                     }
                 }
 

@@ -75,9 +75,9 @@ public class g1_fanshu : baseGuizi
             {
                 var qiu = obj1.transform.Find("daoju");
                 // The copy is created under uiManager at the source's pose, then reparented here
-                // keeping its local values, and destroyed when its 0.5 s move to clickBtn ends.
+                // keeping its world pose, and destroyed when its 0.5 s move to clickBtn ends.
                 Transform ItemClone = Instantiate(qiu, qiu.position, qiu.rotation, uiManager.instance.transform);
-                ItemClone.SetParent(transform, false);
+                ItemClone.SetParent(transform, true);
 
                 timerManager.GetInstance().addTimer(0.5f,op11, itemRoot.Find(obj1.name));
                 ItemClone.DOLocalMove(clickBtn.localPosition, 0.5f).OnKill(() =>

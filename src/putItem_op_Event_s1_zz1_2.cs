@@ -1,9 +1,9 @@
 /*
  * Accepts one of several listed items on the child "click" and chooses, from the item's name,
  * which object the open step will show. The chosen object is written into entry 0 of 完成后要打开的物体列表.
- * onOpen runs 0.5 seconds later, when the flying clone reaches the click target. Click has no
- * isOver check, so GetCanOp is the only guard against repeated placements, and nothing is written
- * to SQLManager.
+ * onOpen runs 0.5 seconds later, when the flying clone reaches the click target, or at once
+ * without putFlyAnim. Click has no isOver check, so GetCanOp is the only guard against repeated
+ * placements, and nothing is written to SQLManager.
  */
 using System.Collections;
 using UnityEngine;
@@ -136,8 +136,8 @@ public class putItem_op_Event_s1_zz1_2 : baseGuizi
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
 
 
-                // onOpen is called only from this timer, so the reveal happens only when
-                // putFlyAnim is set.
+                // With putFlyAnim, onOpen is called from this timer when the clone arrives;
+                // without it, at once.
                 if (putFlyAnim)
                 {
                     Transform itemNeedToMove = item1.transform.Find("daoju");
@@ -149,6 +149,10 @@ public class putItem_op_Event_s1_zz1_2 : baseGuizi
                     });
 
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => { DestroyObject(ItemClone.gameObject); });
+                }
+                else
+                {
+                    onOpen();
                 }
 
 

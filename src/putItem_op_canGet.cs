@@ -159,7 +159,7 @@ public class putItem_op_canGet : baseGuizi {
     {
 
       GameObject selectOBj = gameSceneManager.instance.GetSelectOBJ();
-      if (selectOBj != null && useItems.Contains(selectOBj.name)) {
+      if (selectOBj != null && System.Array.IndexOf(useItems.Split(','), selectOBj.name) >= 0) {
         if (!GetCanOp()) {
           if (cantOPEvent != null)
             cantOPEvent();

@@ -227,9 +227,9 @@ public class putItem_op_canGet1 : baseGuizi
         else
         {
             GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
-            // Contains is a substring test on the whole comma list, so 'key' passes when useItems
+            // The name must be one of the entries of useItems, so 'key' does not pass when useItems
             // is 'key1,key2'; the slot still needs a child with that exact name.
-            if (selectOBJ != null && useItems.Contains(selectOBJ.name))
+            if (selectOBJ != null && Array.IndexOf(useItems.Split(','), selectOBJ.name) >= 0)
             {
                 if (!GetCanOp())
                 {

@@ -224,9 +224,9 @@ public class putItem_op_canGet2 : baseGuizi
         else
         {
             GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
-            // A substring test on the whole comma list: a selection whose name appears anywhere in
-            // useItems passes, and itemRoot.Find then needs an exact child name.
-            if (selectOBJ != null && useItems.Contains(selectOBJ.name))
+            // A selection passes when its name is one of the entries of useItems, and itemRoot.Find
+            // then needs an exact child name.
+            if (selectOBJ != null && Array.IndexOf(useItems.Split(','), selectOBJ.name) >= 0)
             {
                 if (!GetCanOp())
                 {

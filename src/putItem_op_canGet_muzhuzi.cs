@@ -160,7 +160,7 @@ public class putItem_op_canGet_muzhuzi : baseGuizi {
         }
 
         GameObject useObj = gameSceneManager.instance.GetSelectOBJ();
-        if( useObj != null && useItems.Contains( useObj.name ) ) {
+        if( useObj != null && Array.IndexOf( useItems.Split( ',' ), useObj.name ) >= 0 ) {
             if( !GetCanOp() ) {
                 if( cantOPEvent != null ) {
                     cantOPEvent();

@@ -155,9 +155,9 @@ public class putItem_op_canGet_s10OP : baseGuizi
         {
             GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
 
-            // string.Contains tests for a substring of the whole useItems text, not for an exact
-            // entry. The accepted name must also exist as a child under this root.
-            if (item1 != null && useItems.Contains(item1.name))
+            // The name must be one of the entries of useItems. The accepted name must also exist
+            // as a child under this root.
+            if (item1 != null && System.Array.IndexOf(useItems.Split(','), item1.name) >= 0)
             {
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
                 Transform itemClone = itemRoots[itemRootIndex].Find(item1.name);

@@ -71,7 +71,9 @@ public class putItem_op_combItem : baseGuizi
 
         for (int i = 0; i < itemRoot.childCount; i++)
         {
-            if (go != null && itemRoot.GetChild(i).name == go.name)
+            // A placed item stays shown; the selected item is shown only when it is not one to place.
+            if (go != null && itemRoot.GetChild(i).name == go.name && !useList.Contains(go.name)
+                || SQLManager.GetInstance().GetPutItemState(itemRoot.GetChild(i).name, LevelInGame, sceneInGame))
             {
                 itemRoot.GetChild(i).gameObject.SetActive(true);
             }
@@ -114,7 +116,7 @@ public class putItem_op_combItem : baseGuizi
                     Transform a = go.transform.Find("daoju");
 
                     Transform ItemClone = Instantiate(a, a.position, a.rotation, uiManager.instance.transform);
-                    ItemClone.SetParent(transform, false);
+                    ItemClone.SetParent(transform, true);
 
                     timerManager.GetInstance().addTimer(0.5f, op11, itemRoot.Find(go.name));
 

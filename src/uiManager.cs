@@ -515,7 +515,7 @@ public class uiManager : MonoBehaviour
             {
                 print(itemList[i]);
                 print("没有找到资源");
-                return;
+                sprite = Resources.Load("default", typeof(Sprite)) as Sprite;
             }
             itemRoot.GetChild(i).name = itemList[i];
             GameObject go = itemRoot.GetChild(i).Find("daoju").gameObject;
@@ -542,6 +542,7 @@ public class uiManager : MonoBehaviour
                 tr.Find("Image_jihuo").gameObject.SetActive(false);
                 gameSceneManager.instance.onSelectItem(null);
                 lookBtn.gameObject.SetActive(false);
+                return;
             }
         }
         gameSceneManager.instance.onSelectItem(tr.gameObject);

@@ -60,4 +60,47 @@ public class Job08PlaceItemTests : GameTest
 		Place(slot, "gem");
 		Assert.True(slot.transform.Find("open").gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void WithoutTheFlyAnimationTheObjectChosenByTheItemShowsAtOnce()
+	{
+		Program.PlaceScene("game");
+		putItem_op_Event_s1_zz1_2 slot = PlaceScript<putItem_op_Event_s1_zz1_2>("Canvas_scene/PanelRoot/s1_guizi1", p =>
+		{
+			p.useItems = new[] { "g2_s10_300Can" };
+			p.item1.SetActive(false);
+			p.完成后要打开的物体列表 = new GameObject[1];
+		});
+		EngineHost.Tick();
+		gameSceneManager.instance.getItem(null, "g2_s10_300Can");
+
+		Place(slot, "g2_s10_300Can");
+
+		Assert.True(slot.item1.activeSelf);
+		Assert.Equal(0, SQLManager.GetInstance().GetItemCount("g2_s10_300Can"));
+	}
+
+	[Fact]
+	public void AFittingSlotKeepsItsPlacedItemsWhenShownAgainAndTakesTheSelectedOne()
+	{
+		Program.PlaceScene("game");
+		EngineHost.Tick();
+		gameSceneManager.instance.getItem(null, "hat");
+		gameSceneManager.instance.getItem(null, "shoe");
+		Assert.True(EngineHost.Click(EngineHost.Find(Bar + "/hat")));
+		putItem_op_combItem slot = PlaceSlot<putItem_op_combItem>(new[] { "hat", "shoe" });
+		slot.useItems = "hat,shoe";
+		EngineHost.Tick();
+
+		EngineHost.Click(slot.transform.Find("click").gameObject);
+		Assert.Equal(0, SQLManager.GetInstance().GetItemCount("hat"));
+
+		slot.gameObject.SetActive(false);
+		Assert.True(EngineHost.Click(EngineHost.Find(Bar + "/shoe")));
+		slot.gameObject.SetActive(true);
+		Assert.True(slot.transform.Find("itemRoot/hat").gameObject.activeSelf);
+		EngineHost.Click(slot.transform.Find("click").gameObject);
+		Assert.True(slot.transform.Find("open").gameObject.activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }

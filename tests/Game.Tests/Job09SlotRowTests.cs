@@ -38,7 +38,58 @@ public class Job09SlotRowTests : GameTest
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	static void Put(putItem_op_canGet row, string item, int place)
+	[Fact]
+	public void AnItemWhoseNameIsOnlyPartOfAnAcceptedOneIsRefused()
+	{
+		Program.PlaceScene("game");
+		Component[] rows =
+		{
+			PlaceScript<putItem_op_canGet2>("Canvas_scene/PanelRoot/s1_guizi1", p => { p.useItems = "keys,gem"; Slots(p); }),
+			PlaceScript<putItem_op_canGet_muzhuzi>("Canvas_scene/PanelRoot/s1_guizi2", p =>
+			{
+				p.useItems = "keys,gem";
+				Slots(p);
+				p.showItems = new[] { p.transform.Find("show/1").gameObject, p.transform.Find("show/2").gameObject };
+			}),
+			PlaceScript<putItem_op_canGet_s10OP>("Canvas_scene/PanelRoot/s1_guizi3", p =>
+			{
+				p.useItems = "keys,gem";
+				p.itemRoots = Slots(p);
+				p.click_btn = new[] { p.transform.Find("btn/1"), p.transform.Find("btn/2") };
+			}),
+		};
+		EngineHost.Tick();
+		gameSceneManager.instance.getItem(null, "key");
+
+		foreach (Component row in rows)
+		{
+			Put(row, "key", 1);
+			Assert.False(row.transform.Find("itemRoot/1").gameObject.activeSelf);
+		}
+		Assert.NotNull(EngineHost.Find(Bar + "/key"));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// Two slots under itemRoot that hold the answer's items alone: real objects, which grow no other child.
+	static Transform[] Slots(Component row)
+	{
+		Transform[] slots = new Transform[2];
+		for (int i = 0; i < 2; i++)
+		{
+			slots[i] = new GameObject((i + 1).ToString()).transform;
+			slots[i].SetParent(row.transform.Find("itemRoot"), false);
+			foreach (string item in new[] { "keys", "gem" })
+			{
+				GameObject go = new GameObject(item);
+				go.transform.SetParent(slots[i], false);
+				go.SetActive(false);
+			}
+			slots[i].gameObject.SetActive(false);
+		}
+		return slots;
+	}
+
+	static void Put(Component row, string item, int place)
 	{
 		Assert.True(EngineHost.Click(EngineHost.Find(Bar + "/" + item)));
 		EngineHost.Click(row.transform.Find("btn/" + place).gameObject);
