@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Component, Behaviour and MonoBehaviour: lifecycle messages are
-// called by name by the runtime; coroutines, Invoke and print.
+// called by name by the runtime; coroutines, Invoke and print. A destroyed component's gameObject
+// throws MissingReferenceException, as in Unity.
 using System;
 using System.Collections;
 
@@ -9,7 +10,15 @@ namespace UnityEngine
 	{
 		internal GameObject owner;
 
-		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
+		public GameObject gameObject
+		{
+			get
+			{
+				if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+				return owner;
+			}
+			internal set { owner = value; }
+		}
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }

@@ -237,7 +237,7 @@ namespace UnityEngine
 			else if (obj is Component c)
 			{
 				DestroyComponent(c);
-				c.gameObject.components.Remove(c);
+				c.owner.components.Remove(c);
 			}
 			else obj.destroyed = true;
 		}

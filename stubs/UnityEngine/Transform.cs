@@ -166,4 +166,9 @@ namespace UnityEngine
 	{
 		public UnityException(string message) : base(message) { }
 	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
+	}
 }

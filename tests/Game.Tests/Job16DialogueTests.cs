@@ -26,7 +26,6 @@ public class Job16DialogueTests : GameTest
 		EngineHost.Click(talk.nextBtn.gameObject);
 		Assert.Equal("对话2", talk.talkText.text);
 		EngineHost.Click(talk.nextBtn.gameObject);
-		EngineHost.Click(talk.nextBtn.gameObject);
 		Assert.Equal(1, calls);
 
 		Transform option = EngineHost.Find("Canvas_talk/Root/selePanel(Clone)/option1").transform;
