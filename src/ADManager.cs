@@ -54,7 +54,8 @@ public class ADManager : MonoBehaviour {
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(_sdkName != "android")
+			string pltfm;
+			if(!allADSDK.TryGetValue(_sdkName, out pltfm) || (pltfm != "all" && pltfm != "android"))
 				return false;
 		}
 		return true;
@@ -191,10 +192,11 @@ public class ADManager : MonoBehaviour {
 			break;
 		case ADShowResult.Skipped:
 			Debug.Log("The ad was skipped before reaching the end.");
-			
+			showOverCallback = null;
 			break;
 		case ADShowResult.Failed:
 			Debug.LogError("The ad failed to be shown.");
+			showOverCallback = null;
 			break;
 		}
 	}

@@ -42,7 +42,9 @@ public class DatePan : MonoBehaviour {
         StartButton();
         timerManager.GetInstance().addTimer(1f, new Timer.TimerCallback((int timerID, object userData) => {
             PanelManager.GetInstance().clearAllPanel();
-            Destroy(uiManager.instance.gameObject);
+            if (uiManager.instance != null) {
+                Destroy(uiManager.instance.gameObject);
+            }
             GameManager.GetInstance().loadLevel(GameManager.GetInstance().GetCurLevel());
             click = false;
         }));
@@ -50,7 +52,9 @@ public class DatePan : MonoBehaviour {
 
     void StartButton() {
         PanelManager.GetInstance().clearAllPanel();
-        Destroy(uiManager.instance.gameObject);
+        if (uiManager.instance != null) {
+            Destroy(uiManager.instance.gameObject);
+        }
     }
     
 }

@@ -110,15 +110,15 @@ public class MyFont : MonoBehaviour {
             info.index = bmInfo.index;
             info.uv.x = (float)bmInfo.x / (float)mbFont.texWidth;
             // BMFont counts y from the top while UV counts from the bottom. For example, y=32 on a
-            // 256-high texture gives uv.y 0.875, and the negative height extends the rectangle
-            // downward.
+            // 256-high texture gives uv.y 0.875, and the negative heights extend the UV and vertex
+            // rectangles downward alike.
             info.uv.y = 1 - (float)bmInfo.y / (float)mbFont.texHeight;
             info.uv.width = (float)bmInfo.width / (float)mbFont.texWidth;
             info.uv.height = -1f * bmInfo.height / mbFont.texHeight;
             info.vert.x = bmInfo.offsetX;
             info.vert.y = 0.0f;
             info.vert.width = bmInfo.width;
-            info.vert.height = bmInfo.height;
+            info.vert.height = -bmInfo.height;
             // The advance becomes the step to the next character.
             info.width = bmInfo.advance;
             characterInfo[i] = info;

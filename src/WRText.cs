@@ -45,6 +45,7 @@ public class WRText : MonoBehaviour
         bool b = false;
         bool c = false;
         bool d = false;
+        infoall[index] = "1";
         for (int i = 0; i < 7; i++)
         {
             if (i == 2 && (string)infoall[2] == "1")

@@ -59,6 +59,7 @@ public class adShowPanel : MonoBehaviour
                     GameManager.GetInstance().ChangeTipsCount(1);
                     int newRewardCount = PlayerPrefs.GetInt("getRewardCount", 0);
                     newRewardCount++;
+                    PlayerPrefs.SetInt("getRewardCount", newRewardCount);
                     GameManager.GetInstance().showMessage(otherInfo.getInfo(26), otherInfo.getInfo(336), null);
                     cur_lookTimes = 0;
                 }

@@ -40,7 +40,7 @@ public class gameSceneManager : MonoBehaviour
 
 	private GameObject itemShowPanel;
 
-	private string nowTX;
+	private string nowTX = string.Empty;
 
 	public Dictionary<string, GameObject> GlobalOBJ = new Dictionary<string, GameObject>();
 

@@ -61,11 +61,12 @@ public class helpPanel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 0 means the page count is not yet loaded; once it is set, later calls return early.
+	/// 0 means the page count is not yet loaded; once it is set, later calls for the level of the
+	/// last opened panel return early, and Start loads it again for the panel's level.
 	/// </summary>
 	private static void initMaxPage()
 	{
-		if (maxPag != 0)
+		if (maxPag != 0 && cur_level == GameManager.cur_level)
 		{
 			return;
 		}
@@ -85,9 +86,11 @@ public class helpPanel : MonoBehaviour
 		EventInterface.AddOnEvent(next_btn.gameObject, base.gameObject, "Click", "onClick");
 		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, base.gameObject, "Click", "onClick");
 		cur_level = GameManager.cur_level;
+		maxPag = 0;
 		initMaxPage();
 		// Picks the first unfinished page; for example, flags [true, true, false] give page 3. If
-		// every page is finished, cur_page keeps its previous static value.
+		// every page is finished, page 1 is shown.
+		cur_page = 1;
 		for (int i = 0; i < GameManager.GetInstance().hasOverPage.Count; i++)
 		{
 			if (!GameManager.GetInstance().hasOverPage[i])
@@ -116,7 +119,7 @@ public class helpPanel : MonoBehaviour
 		if (cur_page <= 1)
 		{
 			lastBtn.gameObject.SetActive(false);
-			next_btn.gameObject.SetActive(true);
+			next_btn.gameObject.SetActive(cur_page < maxPag);
 		}
 		else if (cur_page >= maxPag)
 		{

@@ -79,7 +79,10 @@ public class scenePanel_common : MonoBehaviour
 
     private void OnDisable()
     {
-        maskObj.GetComponent<Image>().DOFade(1, 0);
+        if (maskObj.GetComponent<Image>() != null)
+        {
+            maskObj.GetComponent<Image>().DOFade(1, 0);
+        }
     }
 
     private void showTXPanel(Transform tr, object[] agrs)
@@ -288,7 +291,7 @@ public class scenePanel_common : MonoBehaviour
     private void initData()
     {
         //把保存的数据算出来并且显示出来
-        for (int i = 1; i < btns.Length; i++)
+        for (int i = 1; i <= btns.Length; i++)
         {
             int status1 = SQLManager.GetInstance().GetOverGuiZi(GameManager.cur_level, Cur_scene, i);
             bool isOver1 = false;
@@ -296,7 +299,7 @@ public class scenePanel_common : MonoBehaviour
             {
                 isOver1 = true;
             }
-            isOvers[i] = isOver1;
+            isOvers[i - 1] = isOver1;
         }
 
         Transform openGuiziRoot = root.Find("openGuiziRoot");

@@ -54,6 +54,7 @@ public class showAD : baseGuizi
     void Click(Transform tr)
     {
         audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
+        regestKey(tr == zhichiBtn ? zhichi_string : guanwanBtn_string);
         zhichiBtn.gameObject.SetActive(false);
         guanwanBtn.gameObject.SetActive(false);
     }

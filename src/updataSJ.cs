@@ -29,7 +29,7 @@ public class updataSJ : baseGuizi
     {
         string s = PlayerPrefs.GetString("taskManagerText", string.Empty);
 
-        if (s.Contains(taskName))
+        if (("," + s + ",").Contains("," + taskName + ","))
         {
             return;
         }

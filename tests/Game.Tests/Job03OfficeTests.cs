@@ -40,4 +40,25 @@ public class Job03OfficeTests : GameTest
 		Assert.NotNull(EngineHost.Find("Canvas_ui/Root/isPassGame(Clone)"));
 		Assert.NotNull(EngineHost.Find("OfficePanel"));
 	}
+
+	// The date panel's button, pressed in a level or in the office (no live UI manager there).
+	[Theory]
+	[InlineData("game")]
+	[InlineData("office")]
+	public void TheDatePanelLoadsTheSavedLevelOneSecondAfterItsButton(string scene)
+	{
+		PlayerPrefs.SetInt("curLevel", 2);
+		GameManager.cur_level = 2;
+		Program.PlaceScene(scene);
+		DatePan date = PlaceScript<DatePan>("Canvas_ui/Root/DatePan", d => { });
+		EngineHost.Tick();
+
+		date.ButtononClick(date.gameObject);
+		EngineHost.Run(0.5f);
+		Assert.True(uiManager.instance == null);
+		Assert.NotEqual("loading", SceneManager.GetActiveScene().name);
+		EngineHost.Run(0.6f);
+		Assert.Equal("loading", SceneManager.GetActiveScene().name);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }

@@ -109,4 +109,13 @@ public class Job05SceneTests : GameTest
 		Assert.Null(EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)"));
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	[Fact]
+	public void TheGameSceneStartsAtLevel122WithoutASavedCloseUp()
+	{
+		GameManager.cur_level = 122;
+		Program.PlaceScene("game");
+		EngineHost.Tick();
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }

@@ -74,4 +74,36 @@ public class Job17HintTests : GameTest
 		Assert.Null(EngineHost.Find("Canvas_ui/Root/helpPanel(Clone)"));
 		Assert.NotNull(EngineHost.Find("Canvas_ui/Root/storePanel(Clone)"));
 	}
+
+	[Fact]
+	public void ALevelWithOnePageShowsNoNextButton()
+	{
+		// Level 3 is not in setHelpMaxPage's list: its page count is the one the game holds.
+		GameManager.GetInstance().HelpMaxPage = 1;
+		EnterLevel(3);
+		GameObject panel = OpenHints();
+
+		Assert.Equal("1/1", panel.transform.Find("jdRoot").GetChild(0).GetComponent<Text>().text);
+		Assert.False(panel.transform.Find("next_btn").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void WithEveryPageFinishedThePanelOpensOnPageOneOfItsOwnLevel()
+	{
+		for (int page = 1; page <= 4; page++) PlayerPrefs.SetInt("PageOpOver2_" + page, 1);
+		for (int page = 1; page <= 90; page++) PlayerPrefs.SetInt("PageOpOver1_" + page, 1);
+		Program.Start();
+		GameManager.GetInstance().loadLevel(2);
+		EngineHost.Run(0.2f);
+		GameObject panel = OpenHints();
+		Assert.Equal("5/108", panel.transform.Find("jdRoot").GetChild(0).GetComponent<Text>().text);
+		EngineHost.Click(panel.transform.Find("return_btn").gameObject);
+
+		GameManager.GetInstance().loadLevel(1);
+		EngineHost.Run(0.2f);
+		panel = OpenHints();
+		Assert.Equal("1/90", panel.transform.Find("jdRoot").GetChild(0).GetComponent<Text>().text);
+		Assert.False(PlayerPrefs.HasKey("Tips5_1"));
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }

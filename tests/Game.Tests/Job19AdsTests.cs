@@ -33,4 +33,29 @@ public class Job19AdsTests : StoreTest
 		}
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	// An ad network whose rewarded video the player skips.
+	class SkippedAd : ADBase
+	{
+		public override bool AdRewardVideoReady() { return true; }
+		public override void PlayRewardedVideo() { BaseShowResult(ADShowResult.Skipped); }
+	}
+
+	[Fact]
+	public void ASkippedRewardedVideoGivesNoRewardWhenALaterVideoFinishes()
+	{
+		Transform root = StartGame();
+		ADManager ads = GetInstance<ADManager>.Instance();
+		EngineHost.Tick();
+		ads.adList.Insert(0, ads.gameObject.AddComponent<SkippedAd>());
+		GameManager.GetInstance().showSDPanel();
+		adShowPanel panel = root.Find("ADPanel(Clone)").GetComponent<adShowPanel>();
+		EngineHost.Tick();
+
+		EngineHost.Click(panel.lookVedioBtn.gameObject);
+		ads.PlayNorVideo();
+		EngineHost.Run(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("cur_lookTimes", 0));
+		Assert.True(panel != null);
+	}
 }

@@ -108,4 +108,14 @@ public class Job22AchievementTests : GameTest
 		Assert.Equal("文本29", EngineHost.Find(content + "1/miaoshu").GetComponent<Text>().text);
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	[Fact]
+	public void UnlockingTheLastOfEntries2To5SetsEntry6()
+	{
+		WRText flags = new GameObject("WRText").AddComponent<WRText>();
+		EngineHost.Tick();
+
+		foreach (int index in new[] { 2, 3, 4, 5 }) flags.SetInfo(index);
+		Assert.True(flags.GetInfo(6));
+	}
 }
