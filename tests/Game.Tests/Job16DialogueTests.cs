@@ -22,10 +22,12 @@ public class Job16DialogueTests : GameTest
 		GameManager.GetInstance().showTalk("1", () => calls++);
 		EngineHost.Run(0.2f);
 		var talk = EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)").GetComponent<readMessagePanel>();
+		GameObject next = talk.nextBtn.gameObject;
 		Assert.Equal("对话1", talk.talkText.text);
-		EngineHost.Click(talk.nextBtn.gameObject);
+		EngineHost.Click(next);
 		Assert.Equal("对话2", talk.talkText.text);
-		EngineHost.Click(talk.nextBtn.gameObject);
+		EngineHost.Click(next);
+		EngineHost.Click(next);
 		Assert.Equal(1, calls);
 
 		Transform option = EngineHost.Find("Canvas_talk/Root/selePanel(Clone)/option1").transform;
