@@ -42,6 +42,15 @@ public abstract class GameTest : IDisposable
 		return script;
 	}
 
+	// The object that a puzzle opens when it is solved, hidden until then.
+	protected static GameObject PlaceDoor(baseGuizi puzzle)
+	{
+		GameObject door = puzzle.transform.Find("door").gameObject;
+		door.SetActive(false);
+		puzzle.完成后要打开的物体列表 = new[] { door };
+		return door;
+	}
+
 	// A restart of the game: every object goes, and a new SQLManager reads the saved file.
 	protected static void Restart()
 	{

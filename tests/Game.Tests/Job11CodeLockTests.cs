@@ -67,21 +67,13 @@ public class Job11CodeLockTests : GameTest
 		Assert.False(door.activeSelf);
 	}
 
-	static GameObject Door(baseGuizi lockScript)
-	{
-		GameObject door = lockScript.transform.Find("door").gameObject;
-		door.SetActive(false);
-		lockScript.完成后要打开的物体列表 = new[] { door };
-		return door;
-	}
-
 	// The dial lock is enabled with its object, before its Start finds the dials.
 	[Fact]
 	public void TheDialLockEnablesAndOpensOnItsSequence()
 	{
 		EngineHost.Place("music", typeof(addMusicManager));
 		click_by_one_by_r_g1 dials = PlaceScript<click_by_one_by_r_g1>("dialLock", l => l.Answerstr = "2,1,3");
-		GameObject door = Door(dials);
+		GameObject door = PlaceDoor(dials);
 		for (int dial = 1; dial <= 3; dial++)
 		{
 			GameObject button = dials.transform.Find("btn/" + dial).gameObject;
@@ -105,7 +97,7 @@ public class Job11CodeLockTests : GameTest
 			l.answer = "312";
 			for (int key = 1; key <= 4; key++) l.btn.Add(l.transform.Find("btn/" + key));
 		});
-		GameObject door = Door(picture);
+		GameObject door = PlaceDoor(picture);
 		EngineHost.Tick();
 		System.Action<string> type = keys => { foreach (char key in keys) EngineHost.Click(picture.transform.Find("btn/" + key).gameObject); };
 

@@ -5,14 +5,6 @@ using Xunit;
 
 public class Job12TilePuzzleTests : GameTest
 {
-	GameObject PlaceDoor(baseGuizi puzzle)
-	{
-		GameObject door = puzzle.transform.Find("door").gameObject;
-		door.SetActive(false);
-		puzzle.完成后要打开的物体列表 = new[] { door };
-		return door;
-	}
-
 	[Fact]
 	public void SwappingTwoTilesIntoTheAnswerOpens()
 	{
