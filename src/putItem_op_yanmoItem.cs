@@ -121,6 +121,7 @@ public class putItem_op_yanmoItem : baseGuizi
                 //飞的动画
                 if (putFlyAnim == true)
                 {
+                    click_btn.gameObject.SetActive(false);
                     Transform tttr = seleOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(tttr, tttr.position, tttr.rotation, tttr.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
