@@ -42,5 +42,6 @@ public class MoreGameManager : MonoBehaviour
 		{
 			cb(true);
 		}
+		www.Dispose();
 	}
 }

@@ -174,6 +174,7 @@ public class homePanel : MonoBehaviour
 				isOpen = true;
 			}
 		}
+		www.Dispose();
 	}
 	/// <summary>
 	/// Loads the more-games panel under this panel only when the config download reports success.

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : CustomYieldInstruction
+	public class WWW : CustomYieldInstruction, IDisposable
 	{
 		static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new LoopbackDirect(HttpClient.DefaultProxy) }) { Timeout = TimeSpan.FromSeconds(10) };
 
@@ -49,6 +49,9 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : new byte[0]; } }
 		public string text { get { return new UTF8Encoding(false).GetString(bytes); } }
+
+		// The response is released as soon as it is read, so there is nothing left to free.
+		public void Dispose() { }
 	}
 
 	// Stand-in for the Unity engine's JsonUtility: public fields filled from the JSON object's members.
