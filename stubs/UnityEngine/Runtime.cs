@@ -225,6 +225,8 @@ namespace UnityEngine
 			if (ReferenceEquals(obj, null) || obj.destroyed) return;
 			if (obj is GameObject go)
 			{
+				// As in Unity, the whole hierarchy is disabled before any of it is gone.
+				Deactivate(go);
 				foreach (GameObject g in Walk(go).Reverse().ToArray())
 				{
 					foreach (Component c in g.components.ToArray()) DestroyComponent(c);

@@ -29,6 +29,8 @@ public class Job07ItemsTests : GameTest
 		Assert.Equal(1, SQLManager.GetInstance().GetItemCount("物品3"));
 		Assert.Equal("对话3", EngineHost.Find("Canvas_talk/Root/talkPanel(Clone)").GetComponent<readMessagePanel>().talkText.text);
 		Assert.NotNull(EngineHost.Find("Canvas_scene/PanelRoot/s1_guizi1"));
+		Assert.Null(EngineHost.Find("Canvas_scene/PanelRoot/Event_zhi(Clone)"));
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	[Fact]
