@@ -61,10 +61,10 @@ public class gameSceneManager : MonoBehaviour
 		}
 		// A talk id saved under deadToLiveTalkId is shown once, then the key is deleted so it does
 		// not play again; 0 means there is none.
-		int @int = PlayerPrefs.GetInt("deadToLiveTalkId", 0);
-		if (@int != 0)
+		int talkId = PlayerPrefs.GetInt("deadToLiveTalkId", 0);
+		if (talkId != 0)
 		{
-			GameManager.GetInstance().showTalk(string.Empty + @int, null, "Canvas_talk/Root", false);
+			GameManager.GetInstance().showTalk(string.Empty + talkId, null, "Canvas_talk/Root", false);
 			PlayerPrefs.DeleteKey("deadToLiveTalkId");
 		}
 	}
@@ -90,8 +90,8 @@ public class gameSceneManager : MonoBehaviour
 		{
 			if (nowTX.Contains("Event"))
 			{
-				GameObject value = showPanel(nowTX, false);
-				uiManager.instance.allShowObj[nowTX] = value;
+				GameObject panel = showPanel(nowTX, false);
+				uiManager.instance.allShowObj[nowTX] = panel;
 			}
 			else
 			{

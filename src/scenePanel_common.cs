@@ -207,19 +207,19 @@ public class scenePanel_common : MonoBehaviour
 
     private string GetItemIndex(string str)
     {
-        string[] a = str.Split('_');
-        string ss = string.Empty;
+        string[] parts = str.Split('_');
+        string index = string.Empty;
 
-        if (a.Length > 1)
+        if (parts.Length > 1)
         {
-            ss = a[1];
+            index = parts[1];
         }
         else
         {
-            ss = a[0];
+            index = parts[0];
         }
 
-        return ss;
+        return index;
     }
 
     /// <summary>
@@ -293,22 +293,22 @@ public class scenePanel_common : MonoBehaviour
         //把保存的数据算出来并且显示出来
         for (int i = 1; i <= btns.Length; i++)
         {
-            int status1 = SQLManager.GetInstance().GetOverGuiZi(GameManager.cur_level, Cur_scene, i);
-            bool isOver1 = false;
-            if (status1 == 1)
+            int overState = SQLManager.GetInstance().GetOverGuiZi(GameManager.cur_level, Cur_scene, i);
+            bool isOver = false;
+            if (overState == 1)
             {
-                isOver1 = true;
+                isOver = true;
             }
-            isOvers[i - 1] = isOver1;
+            isOvers[i - 1] = isOver;
         }
 
         Transform openGuiziRoot = root.Find("openGuiziRoot");
 
         for (int i = 0; i < openGuiziRoot.childCount; i++)
         {
-            int status3 = SQLManager.GetInstance().GetGuiZiState(openGuiziRoot.GetChild(i).name, GameManager.cur_level, Cur_scene);
+            int canOpen = SQLManager.GetInstance().GetGuiZiState(openGuiziRoot.GetChild(i).name, GameManager.cur_level, Cur_scene);
 
-            if (status3 > 0)
+            if (canOpen > 0)
             {
                 Util.SetActive(openGuiziRoot.GetChild(i).gameObject, true);
             }
@@ -321,8 +321,8 @@ public class scenePanel_common : MonoBehaviour
             {
                 for (int j = 0; j < openGuiziRoot.GetChild(i).childCount; j++)
                 {
-                    bool status4 = SQLManager.GetInstance().GetGetItemState(openGuiziRoot.GetChild(i).GetChild(j).name, GameManager.cur_level);
-                    Util.SetActive(openGuiziRoot.GetChild(i).GetChild(j).gameObject, !status4);
+                    bool isPicked = SQLManager.GetInstance().GetGetItemState(openGuiziRoot.GetChild(i).GetChild(j).name, GameManager.cur_level);
+                    Util.SetActive(openGuiziRoot.GetChild(i).GetChild(j).gameObject, !isPicked);
                 }
             }
         }
@@ -331,9 +331,9 @@ public class scenePanel_common : MonoBehaviour
         for (int i = 0; i < getItemRoot.childCount; i++)
         {
 
-            bool status3 = SQLManager.GetInstance().GetGetItemState(getItemRoot.GetChild(i).name, GameManager.cur_level);
+            bool isPicked = SQLManager.GetInstance().GetGetItemState(getItemRoot.GetChild(i).name, GameManager.cur_level);
 
-            Util.SetActive(getItemRoot.GetChild(i).gameObject, !status3);
+            Util.SetActive(getItemRoot.GetChild(i).gameObject, !isPicked);
         }
 
         changeOpenGuizi(SQLManager.GetInstance().GetAllCanOpenName(GameManager.cur_level, Cur_scene));
