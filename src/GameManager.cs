@@ -70,7 +70,7 @@ public class GameManager : MonoBehaviour {
 			);
 		}
 
-		ADManager m = GetInstance<ADManager>.Instance();
+		GetInstance<ADManager>.Instance();
 		payManager = GetInstance<PayManager>.Instance();
 		Application.targetFrameRate = 30;
 		DontDestroyOnLoad(this.gameObject);
@@ -116,9 +116,9 @@ public class GameManager : MonoBehaviour {
 	{
 		return PlayerPrefs.GetString("curSceneTX_"+GetCurLevel(),string.Empty);
 	}
-	public void SetCurSceneTX(string numb)
+	public void SetCurSceneTX(string panelName)
 	{
-		PlayerPrefs.SetString("curSceneTX_"+GetCurLevel(),numb);
+		PlayerPrefs.SetString("curSceneTX_"+GetCurLevel(),panelName);
 	}
 	public int  GetCurScene()
 	{
@@ -256,8 +256,8 @@ public class GameManager : MonoBehaviour {
 	}
 	public static bool GetPJState()
 	{
-		int curPassLevel = PlayerPrefs.GetInt("hasPJ",0);
-		if(curPassLevel == 1)
+		int hasPJ = PlayerPrefs.GetInt("hasPJ",0);
+		if(hasPJ == 1)
 		{
 			return true;
 		}
@@ -667,10 +667,10 @@ public class GameManager : MonoBehaviour {
 		}
 		PlayerPrefs.DeleteKey("allEvent");
 	}
-	public void showDead(int toscreen,string talkId,string st1,float flo)
+	public void showDead(int toscreen,string talkId,string posName,float pos)
 	{
 		GameObject blackScreen = PanelManager.GetInstance().LoadOther("Prefabs/public/BlackScreen",GameObject.Find("Canvas_scene/PanelRoot").transform) as GameObject;
-		blackScreen.GetComponent<BlackScreen>().show(toscreen,talkId,st1,flo);
+		blackScreen.GetComponent<BlackScreen>().show(toscreen,talkId,posName,pos);
 	}
 
 	///当前位置是第几页，可以显示的最大页数为多少
@@ -701,8 +701,8 @@ public class GameManager : MonoBehaviour {
 		hasOverPage = new List<bool>();
 
 		for (int i = 0; i < HelpMaxPage; i++) {
-			int curPassLevel = PlayerPrefs.GetInt("PageOpOver" + cur_level + "_" + (i + 1), 0);
-			if (curPassLevel == 1) {
+			int pageOver = PlayerPrefs.GetInt("PageOpOver" + cur_level + "_" + (i + 1), 0);
+			if (pageOver == 1) {
 				hasOverPage.Add (true);
 			} else {
 				hasOverPage.Add (false);
@@ -813,8 +813,8 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-			string[] all = www.text.Split('\n');
-			updata_apkURL = all[1].Trim();
+			string[] lines = www.text.Split('\n');
+			updata_apkURL = lines[1].Trim();
         }
 	}
 	private void showChinaPanel(int id ,object obj)
@@ -832,7 +832,7 @@ public class GameManager : MonoBehaviour {
 	}
 	private void showInChina()
 	{
-		GameObject o = PanelManager.GetInstance().LoadOther("Prefabs/public/gotoChina",GameObject.Find("Canvas_ui/Root").transform) as GameObject;
+		PanelManager.GetInstance().LoadOther("Prefabs/public/gotoChina",GameObject.Find("Canvas_ui/Root").transform);
 	}
 	private bool checkInChina()
 	{
