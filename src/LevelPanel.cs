@@ -34,7 +34,7 @@ public class LevelPanel : MonoBehaviour
     void Start()
     {
         instance          = this;
-        var inst          = GameManager.GetInstance();
+        GameManager.GetInstance();
         root              = transform.Find("root");
         level_btn1        = root.Find("1");
         level_btn2        = root.Find("2");

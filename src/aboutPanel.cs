@@ -33,7 +33,6 @@ public class aboutPanel : MonoBehaviour
     }
     public void onClick(GameObject go)
     {
-        Transform tr = go.transform;
         audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
         root.DOScale(new Vector3(0, 0, 0), 0.4f).SetEase(Ease.InBack).OnKill(delegate
         {

@@ -559,8 +559,7 @@ public class uiManager : MonoBehaviour
             gameSceneManager.instance.getItem(itemName);
             return;
         }
-        GameObject temp = Instantiate(item.gameObject, item.position, item.rotation, item.parent) as GameObject;
-        item = temp.transform;
+        item = Instantiate(item.gameObject, item.position, item.rotation, item.parent).transform;
         item.SetParent(transform, true);
         item.gameObject.SetActive(true);
         item.GetComponent<Image>().material = null;

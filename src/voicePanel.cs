@@ -49,14 +49,10 @@ public class voicePanel : MonoBehaviour
         Transform tr = go.transform;
         if (tr == slider_mainVoice)
         {
-            float m = slider_mainVoice.gameObject.GetComponent<Slider>().value;
-            
-            audioManager.GetInstance().SetVolume(m, true);
+            audioManager.GetInstance().SetVolume(slider_mainVoice.gameObject.GetComponent<Slider>().value, true);
         }else if (tr == effect_voice)
         {
-            float e = effect_voice.gameObject.GetComponent<Slider>().value;
-           
-            audioManager.GetInstance().SetVolume(e, false);
+            audioManager.GetInstance().SetVolume(effect_voice.gameObject.GetComponent<Slider>().value, false);
         }
     }
     // Update is called once per frame
