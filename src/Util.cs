@@ -16,8 +16,8 @@ public class Util
         }
     }
 
-    public static void SetActive(Transform go, bool state)
+    public static void SetActive(Transform tr, bool state)
     {
-        SetActive(go.gameObject, state);
+        SetActive(tr.gameObject, state);
     }
 }
