@@ -62,9 +62,9 @@ public class WX_ZFB_PayManager : MonoBehaviour
         }
         else
         {            
-            string[] obj = www.text.Split('\n');
-            NewVersion = int.Parse(obj[0]);
-            updataURL = obj[1];
+            string[] lines = www.text.Split('\n');
+            NewVersion = int.Parse(lines[0]);
+            updataURL = lines[1];
             if (NewVersion > Version)
             {
                 PanelManager.GetInstance().LoadOther("Prefabs/public/upDataPanel", GameObject.Find("Canvas_ui/Root").transform);
@@ -136,12 +136,12 @@ public class WX_ZFB_PayManager : MonoBehaviour
 
     void _PayWX(string productID, float price)
     {
-        string a = GetProductBoby(productID);
-        float b = price * 100;
+        string productBoby = GetProductBoby(productID);
+        float priceInFen = price * 100;
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("getPayWeiXin", a, b+string.Empty);
+        jo.Call("getPayWeiXin", productBoby, priceInFen+string.Empty);
 
     }
 

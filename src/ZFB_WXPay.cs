@@ -14,9 +14,9 @@ public class ZFB_WXPay : PayBase
     public override void Buyproduct(string productName)
     {
         GameObject.Find("GameManager").SendMessage("closeWaiting");
-        GameObject a = (GameObject)PanelManager.GetInstance().LoadOther("Prefabs/public/WX_ZFB_payPanel", GameObject.Find("Canvas_ui/Root").transform);
+        GameObject payPanel = (GameObject)PanelManager.GetInstance().LoadOther("Prefabs/public/WX_ZFB_payPanel", GameObject.Find("Canvas_ui/Root").transform);
 
-        a.GetComponent<WX_ZFB_payPanel>().SetpayItem(productName);
+        payPanel.GetComponent<WX_ZFB_payPanel>().SetpayItem(productName);
   
     }
 
