@@ -20,17 +20,17 @@ public class DatePan : MonoBehaviour {
 
     private void OnEnable()
     {
-        string date1 = PlayerPrefs.GetString("lastClickData");
-        string date2 = DateTime.Now.ToLongDateString();
+        string lastDate = PlayerPrefs.GetString("lastClickData");
+        string nowDate = DateTime.Now.ToLongDateString();
 
         // The label and last date are only replaced when a value was saved under lastClickData;
         // otherwise their scene text stays.
-        if (date1 != string.Empty) {
-            last_date_text.GetComponent<Text>().text = date1;
+        if (lastDate != string.Empty) {
+            last_date_text.GetComponent<Text>().text = lastDate;
             last_text.GetComponent<Text>().text = "上次通关时间";
         }
 
-        now_date_text.GetComponent<Text>().text = date2;
+        now_date_text.GetComponent<Text>().text = nowDate;
     }
 
 
