@@ -58,26 +58,26 @@ public class otherInfo : MonoBehaviour
         {
             Dictionary<string, string> son=new Dictionary<string, string>();
           
-            string countj = InfoData[i]["国家"].ToString();
-            string talkID1 = InfoData[i]["talkID"].ToString();
+            string country = InfoData[i]["国家"].ToString();
+            string talkID = InfoData[i]["talkID"].ToString();
             string infoText = InfoData[i]["info"].ToString();
 
-            son.Add(countj, infoText);
-            if (countj == string.Empty)
+            son.Add(country, infoText);
+            if (country == string.Empty)
                 return;
-            if (!langhuageDire.ContainsKey(talkID1))
+            if (!langhuageDire.ContainsKey(talkID))
             {
-                langhuageDire.Add(talkID1, son);
+                langhuageDire.Add(talkID, son);
             }
 
             else
             {
-                if (!langhuageDire[talkID1].ContainsKey(countj))
+                if (!langhuageDire[talkID].ContainsKey(country))
                 {
-                    langhuageDire[talkID1].Add(countj, infoText);
+                    langhuageDire[talkID].Add(country, infoText);
                 }
                 else
-                    langhuageDire[talkID1][countj] = infoText;
+                    langhuageDire[talkID][country] = infoText;
             }
         }
 
