@@ -12,18 +12,18 @@ public class BlackScreen : MonoBehaviour
     int toScene;
     string talkID;
     Transform imageBG;
-    public void show(int i,string b,string st1,float fl)
+    public void show(int scene,string talk,string posKey,float pos)
     {
-        toScene = i;
-        talkID = b;
+        toScene = scene;
+        talkID = talk;
         if (imageBG == null)
         {
             imageBG = transform.Find("11");
         }
-        // An empty key skips saving fl.
-        if (st1 != "")
+        // An empty key skips saving pos.
+        if (posKey != "")
         {
-            PlayerPrefs.SetFloat(st1, fl);
+            PlayerPrefs.SetFloat(posKey, pos);
         }
         imageBG.GetComponent<SpriteRenderer>().DOFade(1, 1).OnKill(delegate
         {
