@@ -20,9 +20,9 @@ public class ChengjiuGet : baseGuizi
 
     private void OnEnable()
     {
-        int temp = PlayerPrefs.GetInt("cj" + chengjiuId, 0);
+        int state = PlayerPrefs.GetInt("cj" + chengjiuId, 0);
 
-        if (temp == 1 || temp == 2)
+        if (state == 1 || state == 2)
         {
             onOpen();
             return;
@@ -33,9 +33,8 @@ public class ChengjiuGet : baseGuizi
             PlayerPrefs.SetInt("cj" + chengjiuId, 1);
         }
 
-        string str = otherInfo.getInfo(599) + "  " + otherInfo.getInfo(600 + chengjiuId);
+        info.text = otherInfo.getInfo(599) + "  " + otherInfo.getInfo(600 + chengjiuId);
 
-        info.text = str;
         top.DOLocalMoveY(275, 0.5f);
         down.DOLocalMoveY(-260, 0.5f);
         info.transform.parent.DOScale(1.2f, 0.5f);
@@ -45,8 +44,6 @@ public class ChengjiuGet : baseGuizi
 
     public void Click(GameObject go)
     {
-
-        Transform tr = go.transform;
 
         HidePanel();
     }

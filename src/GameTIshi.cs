@@ -53,9 +53,9 @@ public class GameTIshi : MonoBehaviour {
 		for (int i = 0; i < jsondata.Count; i++)
 		{
 			Dictionary<string, string> kindDic= new Dictionary<string, string>();
-			string country = ((JsonData)jsondata[i]["国家"]).ToString();
-			string gameID = ((JsonData)jsondata[i]["talkID"]).ToString();
-			string info = ((JsonData)jsondata[i]["info"]).ToString();
+			string country = jsondata[i]["国家"].ToString();
+			string gameID = jsondata[i]["talkID"].ToString();
+			string info = jsondata[i]["info"].ToString();
 			kindDic.Add(country,info);
 			// The row is already built before this check, and an empty country ends loading, so
 			// all later rows are skipped.

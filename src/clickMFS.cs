@@ -11,6 +11,6 @@ public class clickMFS : MonoBehaviour
 
     private void Click(Transform tr)
     {
-        GameObject obj = (GameObject)PanelManager.GetInstance().LoadOther("Prefabs/Anim/魔法书", GameObject.Find("Canvas_ui/Root").transform);
+        PanelManager.GetInstance().LoadOther("Prefabs/Anim/魔法书", GameObject.Find("Canvas_ui/Root").transform);
     }
 }

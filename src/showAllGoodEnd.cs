@@ -18,8 +18,6 @@ public class showAllGoodEnd : baseGuizi
             PlayerPrefs.SetInt("end_B", 1);
 
         }
-        int end_a=PlayerPrefs.GetInt("end_a");
-        int end_b = PlayerPrefs.GetInt("end_B");
     }
 
     void OnEnable()
