@@ -153,16 +153,16 @@ public class helpPanel : MonoBehaviour
 	public void Click(GameObject go)
 	{
 		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-		Transform transform = go.transform;
-		if (transform == return_btn)
+		Transform tr = go.transform;
+		if (tr == return_btn)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
-		else if (transform == FreeGoldBtn)
+		else if (tr == FreeGoldBtn)
 		{
 			GameManager.GetInstance().showSDPanel();
 		}
-		else if (transform == lastBtn)
+		else if (tr == lastBtn)
 		{
 			// cur_page moves only when the page could be shown; on failure the store has already
 			// opened.
@@ -182,7 +182,7 @@ public class helpPanel : MonoBehaviour
 				initPage(cur_level, cur_page);
 			}
 		}
-		else if (transform == next_btn)
+		else if (tr == next_btn)
 		{
 			if (showPage(cur_page + 1))
 			{

@@ -92,16 +92,16 @@ public class helpPanel_buy : MonoBehaviour
 	public void Click(GameObject go)
 	{
 		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-		Transform transform = go.transform;
-		if (transform == return_btn)
+		Transform tr = go.transform;
+		if (tr == return_btn)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
-		else if (transform == FreeGoldBtn)
+		else if (tr == FreeGoldBtn)
 		{
 			GameManager.GetInstance().showSDPanel();
 		}
-		else if (transform == lastBtn)
+		else if (tr == lastBtn)
 		{
 			// showPage always returns true here, so the step is always taken and saved.
 			if (showPage(cur_page - 1))
@@ -121,7 +121,7 @@ public class helpPanel_buy : MonoBehaviour
 				initPage(cur_level, cur_page);
 			}
 		}
-		else if (transform == next_btn)
+		else if (tr == next_btn)
 		{
 			if (showPage(cur_page + 1))
 			{
@@ -151,8 +151,8 @@ public class helpPanel_buy : MonoBehaviour
 	private void initPage(int level, int page)
 	{
 		jdRoot.GetChild(0).GetComponent<Text>().text = page + "/" + maxPag;
-		int num = GameManager.GetInstance().buyPageCount[page - 1];
-		Sprite sprite = Resources.Load("help/" + level + "/" + num, typeof(Sprite)) as Sprite;
+		int hint = GameManager.GetInstance().buyPageCount[page - 1];
+		Sprite sprite = Resources.Load("help/" + level + "/" + hint, typeof(Sprite)) as Sprite;
 		if (sprite == null)
 		{
 			MonoBehaviour.print("没有找到资源");
@@ -160,6 +160,6 @@ public class helpPanel_buy : MonoBehaviour
 		}
 		item1.GetComponent<Image>().sprite = sprite;
 		item1.gameObject.SetActive(true);
-		pageInfoText.text = readTipData.getInfo(level, num).Replace("\\n", "\n");
+		pageInfoText.text = readTipData.getInfo(level, hint).Replace("\\n", "\n");
 	}
 }

@@ -96,16 +96,16 @@ public class helpPanel_old : MonoBehaviour
 	public void Click(GameObject go)
 	{
 		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-		Transform transform = go.transform;
-		if (transform == return_btn)
+		Transform tr = go.transform;
+		if (tr == return_btn)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
-		else if (transform == FreeGoldBtn)
+		else if (tr == FreeGoldBtn)
 		{
 			GameManager.GetInstance().showSDPanel();
 		}
-		else if (transform == lastBtn)
+		else if (tr == lastBtn)
 		{
 			// Moving back never checks unlocks or spends gold, and the new page is saved right
 			// away.
@@ -123,7 +123,7 @@ public class helpPanel_old : MonoBehaviour
 				initPage(cur_level, cur_page);
 			}
 		}
-		else if (transform == next_btn)
+		else if (tr == next_btn)
 		{
 			// Moving forward goes through showPage, which may spend gold or open the store; the
 			// page advances and is saved only on success.
