@@ -103,7 +103,7 @@ public class LevelPanel : MonoBehaviour
             text2.text = "未解锁";
             unlock2_btn.gameObject.SetActive(true);
             clearData_btn2.gameObject.SetActive(false);
-            unlock2_btn.Find("Text").GetComponent<Text>().text = langChange.text2() + price;
+            unlock2_btn.Find("Text").GetComponent<Text>().text = langChange.GetUnlockAheadText() + price;
         }
 
 
@@ -118,7 +118,7 @@ public class LevelPanel : MonoBehaviour
             text3.text = "未解锁";
             unlock3_btn.gameObject.SetActive(true);
             clearData_btn3.gameObject.SetActive(false);
-            unlock3_btn.Find("Text").GetComponent<Text>().text = langChange.text2() + price;
+            unlock3_btn.Find("Text").GetComponent<Text>().text = langChange.GetUnlockAheadText() + price;
         }
 
 

@@ -11,7 +11,7 @@ public static class langChange{
     /// Message that the previous level has to be cleared first. Chinese and ChineseSimplified share
     /// one case. Russian has no entry and gets the English text.
     /// </summary>
-    public static string text1() {
+    public static string GetClearLastLevelText() {
         switch (Application.systemLanguage)
         {
             case (SystemLanguage.Chinese):
@@ -33,9 +33,9 @@ public static class langChange{
     
 
     /// <summary>
-    /// Label for unlocking ahead of time. It covers the same languages as text1.
+    /// Label for unlocking ahead of time. It covers the same languages as GetClearLastLevelText.
     /// </summary>
-    public static string text2()
+    public static string GetUnlockAheadText()
     {
         switch (Application.systemLanguage)
         {
