@@ -41,9 +41,9 @@ public class TalkManager
 
         foreach (var item in talkDic)
         {
-            foreach (var item2 in item.Value)
+            foreach (var talk in item.Value)
             {
-                item2.Initial();
+                talk.Initial();
             }
         }
     }

@@ -116,11 +116,11 @@ public class reData : MonoBehaviour
         string datas = PlayerPrefs.GetString(data, string.Empty);
         if (datas != string.Empty)
         {
-            string[] array = datas.Split(',');
+            string[] keys = datas.Split(',');
 
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < keys.Length; i++)
             {
-                PlayerPrefs.DeleteKey(array[i]);
+                PlayerPrefs.DeleteKey(keys[i]);
             }
         }
         PlayerPrefs.DeleteKey(data);

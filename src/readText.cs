@@ -20,19 +20,19 @@ public class readText : baseGuizi
         talkText = transform.GetComponent<Text>();
         string str = otherInfo.getInfo(TextID_ByOther);
         int len = str.Length;
-        int len1 = 0;
-        len1 += Regex.Matches(str, "<color=#").Count;
+        int colorTagCount = 0;
+        colorTagCount += Regex.Matches(str, "<color=#").Count;
 
-        len -= 23 * len1;
-        int len2 = 0;
+        len -= 23 * colorTagCount;
+        int punctuationCount = 0;
 
         string[] yuefu = { ",", "，", "。", "！", "？" };
 
         for (int i = 0; i < yuefu.Length; i++)
         {
-            len2 += Regex.Matches(str, "" + yuefu[i]).Count;
+            punctuationCount += Regex.Matches(str, "" + yuefu[i]).Count;
         }
-        len -= len2;
+        len -= punctuationCount;
 
         float time = len * speed;
 
