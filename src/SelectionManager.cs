@@ -336,7 +336,7 @@ public class SelectionManager
             }
         }
         //在选择后，通过点击的选项，获取接下来要开始的剧情
-        public TalkManager.Talk AfterSelectionAndGetTalk(string talk)
+        public TalkManager.Talk AfterSelectionAndGetTalk(string text)
         {
             // Compares the clicked text with the current language's texts in order A to D, so if
             // two options share a text the earlier slot wins. On a match the flag is set and "1"
@@ -347,25 +347,25 @@ public class SelectionManager
                 case SystemLanguage.ChineseSimplified:
                 case SystemLanguage.ChineseTraditional:
                 case SystemLanguage.Chinese:
-                    if (talk == AText_CN)
+                    if (text == AText_CN)
                     {
                         ASelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionAViewed", "1");
                         return selectATalk;
                     }
-                    if (talk == BText_CN)
+                    if (text == BText_CN)
                     {
                         BSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionBViewed", "1");
                         return selectBTalk;
                     }
-                    if (talk == CText_CN)
+                    if (text == CText_CN)
                     {
                         CSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionCViewed", "1");
                         return selectCTalk;
                     }
-                    if (talk == DText_CN)
+                    if (text == DText_CN)
                     {
                         DSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionDViewed", "1");
@@ -374,25 +374,25 @@ public class SelectionManager
                     // Text that matches no option returns null and saves nothing.
                     return null;
                 case SystemLanguage.Japanese:
-                    if (talk == AText_JP)
+                    if (text == AText_JP)
                     {
                         ASelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionAViewed", "1");
                         return selectATalk;
                     }
-                    if (talk == BText_JP)
+                    if (text == BText_JP)
                     {
                         BSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionBViewed", "1");
                         return selectBTalk;
                     }
-                    if (talk == CText_JP)
+                    if (text == CText_JP)
                     {
                         CSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionCViewed", "1");
                         return selectCTalk;
                     }
-                    if (talk == DText_JP)
+                    if (text == DText_JP)
                     {
                         DSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionDViewed", "1");
@@ -402,25 +402,25 @@ public class SelectionManager
                 default:
                     // The default branch covers English and every other system language, matching
                     // the texts SelectionTextList offered in its own default branch.
-                    if (talk == AText_EN)
+                    if (text == AText_EN)
                     {
                         ASelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionAViewed", "1");
                         return selectATalk;
                     }
-                    if (talk == BText_EN)
+                    if (text == BText_EN)
                     {
                         BSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionBViewed", "1");
                         return selectBTalk;
                     }
-                    if (talk == CText_EN)
+                    if (text == CText_EN)
                     {
                         CSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionCViewed", "1");
                         return selectCTalk;
                     }
-                    if (talk == DText_EN)
+                    if (text == DText_EN)
                     {
                         DSelected = true;
                         SQLManager.GetInstance().SetOtherInfo(ID + "SelectionDViewed", "1");
@@ -434,62 +434,62 @@ public class SelectionManager
         /// Answers by text, with the same language choice and A-to-D precedence as
         /// AfterSelectionAndGetTalk; unknown text gives false.
         /// </summary>
-        public bool IsSelected(string talk)
+        public bool IsSelected(string text)
         {
             switch (Application.systemLanguage)
             {
                 case SystemLanguage.ChineseSimplified:
                 case SystemLanguage.ChineseTraditional:
                 case SystemLanguage.Chinese:
-                    if (talk == AText_CN)
+                    if (text == AText_CN)
                     {
                         return ASelected;
                     }
-                    if (talk == BText_CN)
+                    if (text == BText_CN)
                     {
                         return BSelected;
                     }
-                    if (talk == CText_CN)
+                    if (text == CText_CN)
                     {
                         return CSelected;
                     }
-                    if (talk == DText_CN)
+                    if (text == DText_CN)
                     {
                         return DSelected;
                     }
                     return false;
                 case SystemLanguage.Japanese:
-                    if (talk == AText_JP)
+                    if (text == AText_JP)
                     {
                         return ASelected;
                     }
-                    if (talk == BText_JP)
+                    if (text == BText_JP)
                     {
                         return BSelected;
                     }
-                    if (talk == CText_JP)
+                    if (text == CText_JP)
                     {
                         return CSelected;
                     }
-                    if (talk == DText_JP)
+                    if (text == DText_JP)
                     {
                         return DSelected;
                     }
                     return false;
                 default:
-                    if (talk == AText_EN)
+                    if (text == AText_EN)
                     {
                         return ASelected;
                     }
-                    if (talk == BText_EN)
+                    if (text == BText_EN)
                     {
                         return BSelected;
                     }
-                    if (talk == CText_EN)
+                    if (text == CText_EN)
                     {
                         return CSelected;
                     }
-                    if (talk == DText_EN)
+                    if (text == DText_EN)
                     {
                         return DSelected;
                     }
