@@ -3,7 +3,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job18StoreTests : StoreTest
+public class StoreTests : StoreTest
 {
 	[Fact]
 	public void StorePurchaseWaitsUnpaidAndTheSuccessCallbackGrantsItsTips()

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job15MiniGameTests : GameTest
+public class MiniGameTests : GameTest
 {
 	// The test's own click filter: src has only the abstract base and nothing implies a concrete one.
 	class RefuseCheck : MiniGameClickCheck

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job27AnimationTests : GameTest
+public class AnimationTests : GameTest
 {
 	// A scene object made as the scene holds it: inactive until its script is set up, then switched on.
 	static T Make<T>(string name, System.Action<T> setUp) where T : Component

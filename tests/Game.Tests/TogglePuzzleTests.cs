@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job13TogglePuzzleTests : GameTest
+public class TogglePuzzleTests : GameTest
 {
 	[Fact]
 	public void LightingEveryLampOpens()

@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job22AchievementTests : GameTest
+public class AchievementTests : GameTest
 {
-	public Job22AchievementTests()
+	public AchievementTests()
 	{
 		new GameObject("otherInfo").AddComponent<otherInfo>();
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job21TaskTests : GameTest
+public class TaskTests : GameTest
 {
 	// A task step as a scene holds it: an updataSJ with its task and step, switched on.
 	static void PlaceTaskStep(string taskName, int taskState)

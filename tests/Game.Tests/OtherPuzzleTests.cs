@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job14OtherPuzzleTests : GameTest
+public class OtherPuzzleTests : GameTest
 {
 	// The tea-pouring table: with the teapot selected in the item bar, each cup's button (whose
 	// onClick calls Click with the cup's index) pours once a second; 1, 2, 1 and 3 pours open it.

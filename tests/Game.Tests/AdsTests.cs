@@ -3,7 +3,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job19AdsTests : StoreTest
+public class AdsTests : StoreTest
 {
 	[Fact]
 	public void TheTimerShowsAnInterstitialOnlyWithAdsAndEverySecondRewardedViewAddsATip()

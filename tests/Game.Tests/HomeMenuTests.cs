@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job02HomeMenuTests : GameTest
+public class HomeMenuTests : GameTest
 {
 	[Fact]
 	public void EachHomeButtonOpensItsPanel()

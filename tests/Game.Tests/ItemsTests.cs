@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job07ItemsTests : GameTest
+public class ItemsTests : GameTest
 {
 	[Fact]
 	public void CombiningTwoItemsByRecipeGivesTheNewItemAndKeepsThePanelsNeighbour()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class Job04LevelTests : GameTest
+public class LevelTests : GameTest
 {
 	// Home, then start after the first time: the level panel opens.
 	static GameObject OpenLevelPanel()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job17HintTests : GameTest
+public class HintTests : GameTest
 {
 	// The level's game scene, as the host places it.
 	static void EnterLevel(int level)

@@ -5,7 +5,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job20UpdateTests : StoreTest
+public class UpdateTests : StoreTest
 {
 	[Fact]
 	public void OnlyANewerVersionOnTheServerOpensTheUpdatePanel()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job10CabinetTests : GameTest
+public class CabinetTests : GameTest
 {
 	static canOpen_closeGuiziRoot PlaceCabinet()
 	{

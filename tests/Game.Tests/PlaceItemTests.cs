@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job08PlaceItemTests : GameTest
+public class PlaceItemTests : GameTest
 {
 	const string Bar = "Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root";
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job12TilePuzzleTests : GameTest
+public class TilePuzzleTests : GameTest
 {
 	[Fact]
 	public void SwappingTwoTilesIntoTheAnswerOpens()

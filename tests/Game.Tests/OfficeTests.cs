@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class Job03OfficeTests : GameTest
+public class OfficeTests : GameTest
 {
 	[Fact]
 	public void StartSlidesTheDoorAndLoadsTheSavedLevelTwoSecondsLater()

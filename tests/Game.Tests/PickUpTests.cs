@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job06PickUpTests : GameTest
+public class PickUpTests : GameTest
 {
 	const string Bar = "Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root";
 

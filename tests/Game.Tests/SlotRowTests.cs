@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job09SlotRowTests : GameTest
+public class SlotRowTests : GameTest
 {
 	const string Bar = "Canvas_ui/Root/uiPanel/itemRoot/root/Viewport/root";
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job26ResetTests : GameTest
+public class ResetTests : GameTest
 {
 	// Home's reset button opens the confirmation panel.
 	static GameObject OpenResetPanel()

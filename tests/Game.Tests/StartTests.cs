@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job01StartTests : GameTest
+public class StartTests : GameTest
 {
 	[Fact]
 	public void StartCountsTheLaunchAndHomeShowsTheSavedGold()

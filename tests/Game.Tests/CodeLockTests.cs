@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job11CodeLockTests : GameTest
+public class CodeLockTests : GameTest
 {
 	click_by_one_by codeLock;
 	GameObject door;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job05SceneTests : GameTest
+public class SceneTests : GameTest
 {
 	// A hotspot of the scene that opens a close-up when it is switched on.
 	static void OpenCloseUp(string name)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job23EndingTests : GameTest
+public class EndingTests : GameTest
 {
 	[Fact]
 	public void DeathFadesToBlackAndReloadsTheLevelWithTheRevivalTalk()

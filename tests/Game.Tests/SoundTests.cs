@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job24SoundTests : GameTest
+public class SoundTests : GameTest
 {
 	// audioManager's two sources on the music object: the main track first, then the effects.
 	static AudioSource[] Sources()

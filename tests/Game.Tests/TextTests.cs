@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job25TextTests : GameTest
+public class TextTests : GameTest
 {
 	public override void Dispose()
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job16DialogueTests : GameTest
+public class DialogueTests : GameTest
 {
 	public override void Dispose()
 	{
