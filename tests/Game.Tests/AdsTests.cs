@@ -1,4 +1,4 @@
-// Job 19: in a game scene the 240 s timer shows an interstitial unless ads were removed, and a
+// In a game scene the 240 s timer shows an interstitial unless ads were removed, and a
 // rewarded video gives a tip on every second view.
 using UnityEngine;
 using Xunit;

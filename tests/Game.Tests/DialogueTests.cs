@@ -1,4 +1,4 @@
-// Job 16: a talk shows its sentences in order and calls back at its end, its choice saves the pick
+// A talk shows its sentences in order and calls back at its end, its choice saves the pick
 // and opens the branch, a tip shows its text; and the rules they rest on.
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Job 7: combining two items by recipe in the item close-up gives the new item; an empty bar slot
+// Combining two items by recipe in the item close-up gives the new item; an empty bar slot
 // selects nothing.
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Job 15: the mini-game framework (MiniGameController and the MiniGame* parts on its object).
+// The mini-game framework (MiniGameController and the MiniGame* parts on its object).
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,5 @@
 // Shared by the store, ad and update tests: the game's server URLs point at a loopback server the
-// test starts (DESIGN item 12), which answers each GET by the end of its path with the text set
+// test starts, which answers each GET by the end of its path with the text set
 // for it, anything else with 404; the game starts as run/ starts it.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Job 18: a product bought through the store opens the payment choice and waits; the billing
+// A product bought through the store opens the payment choice and waits; the billing
 // stand-in never pays, so nothing is granted, while the game's own success callback grants it.
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 25: labels come from the language table for the system language.
+// Labels come from the language table for the system language.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

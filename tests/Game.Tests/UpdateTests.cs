@@ -1,4 +1,4 @@
-// Job 20: the update file on the server gives the newest version and its address (GameManager
+// The update file on the server gives the newest version and its address (GameManager
 // keeps the address at the start); a newer version than the app's opens the update panel, whose
 // button opens the address, an older one does not, and with the server unreachable the check takes
 // its error branch and shows nothing.
