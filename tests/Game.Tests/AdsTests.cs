@@ -3,7 +3,7 @@
 using UnityEngine;
 using Xunit;
 
-public class AdsTests : StoreTest
+public class AdsTests : ServerTest
 {
 	[Fact]
 	public void TheTimerShowsAnInterstitialOnlyWithAdsAndEverySecondRewardedViewAddsATip()

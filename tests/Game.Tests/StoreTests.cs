@@ -3,7 +3,7 @@
 using UnityEngine;
 using Xunit;
 
-public class StoreTests : StoreTest
+public class StoreTests : ServerTest
 {
 	[Fact]
 	public void StorePurchaseWaitsUnpaidAndTheSuccessCallbackGrantsItsTips()

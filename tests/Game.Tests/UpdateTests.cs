@@ -5,7 +5,7 @@
 using UnityEngine;
 using Xunit;
 
-public class UpdateTests : StoreTest
+public class UpdateTests : ServerTest
 {
 	[Fact]
 	public void OnlyANewerVersionOnTheServerOpensTheUpdatePanel()

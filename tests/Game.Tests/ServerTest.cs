@@ -9,11 +9,11 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 
-public abstract class StoreTest : GameTest
+public abstract class ServerTest : GameTest
 {
 	protected readonly LoopbackServer Server = new LoopbackServer();
 
-	protected StoreTest()
+	protected ServerTest()
 	{
 		GameManager.updataURL = Server.Url + "android_updata/";
 		GameManager.ADConfigURL = Server.Url + "ad_config/";
