@@ -1,10 +1,10 @@
-// Job 16: a talk shows its sentences in order and calls back at its end, its choice saves the pick
+// A talk shows its sentences in order and calls back at its end, its choice saves the pick
 // and opens the branch, a tip shows its text; and the rules they rest on.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job16DialogueTests : GameTest
+public class DialogueTests : GameTest
 {
 	public override void Dispose()
 	{

@@ -1,9 +1,9 @@
-// Job 18: a product bought through the store opens the payment choice and waits; the billing
+// A product bought through the store opens the payment choice and waits; the billing
 // stand-in never pays, so nothing is granted, while the game's own success callback grants it.
 using UnityEngine;
 using Xunit;
 
-public class Job18StoreTests : StoreTest
+public class StoreTests : ServerTest
 {
 	[Fact]
 	public void StorePurchaseWaitsUnpaidAndTheSuccessCallbackGrantsItsTips()

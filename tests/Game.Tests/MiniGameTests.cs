@@ -1,10 +1,10 @@
-// Job 15: the mini-game framework (MiniGameController and the MiniGame* parts on its object).
+// The mini-game framework (MiniGameController and the MiniGame* parts on its object).
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job15MiniGameTests : GameTest
+public class MiniGameTests : GameTest
 {
 	// The test's own click filter: src has only the abstract base and nothing implies a concrete one.
 	class RefuseCheck : MiniGameClickCheck

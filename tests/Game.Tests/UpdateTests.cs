@@ -1,11 +1,11 @@
-// Job 20: the update file on the server gives the newest version and its address (GameManager
+// The update file on the server gives the newest version and its address (GameManager
 // keeps the address at the start); a newer version than the app's opens the update panel, whose
 // button opens the address, an older one does not, and with the server unreachable the check takes
 // its error branch and shows nothing.
 using UnityEngine;
 using Xunit;
 
-public class Job20UpdateTests : StoreTest
+public class UpdateTests : ServerTest
 {
 	[Fact]
 	public void OnlyANewerVersionOnTheServerOpensTheUpdatePanel()

@@ -1,9 +1,9 @@
-// Job 25: labels come from the language table for the system language.
+// Labels come from the language table for the system language.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job25TextTests : GameTest
+public class TextTests : GameTest
 {
 	public override void Dispose()
 	{
