@@ -82,16 +82,16 @@ public class changePosOP_shudu : baseGuizi
 	{
 		System.Random random = new System.Random();
 		List<int> list = new List<int>();
-		int num = 0;
-		int num2 = 0;
+		int other = 0;
+		int temp = 0;
 		for (int i = 0; i < myList.Count; i++)
 		{
-			num = random.Next(0, myList.Count - 1);
-			if (num != i)
+			other = random.Next(0, myList.Count - 1);
+			if (other != i)
 			{
-				num2 = myList[i];
-				myList[i] = myList[num];
-				myList[num] = num2;
+				temp = myList[i];
+				myList[i] = myList[other];
+				myList[other] = temp;
 			}
 		}
 		return myList;
@@ -126,67 +126,67 @@ public class changePosOP_shudu : baseGuizi
 		btn16 = btnRoot.Find("16");
 		// Only buttons actually found under btn get the Click handler; a missing name is skipped
 		// without error.
-		if ((bool)btn1)
+		if (btn1)
 		{
 			NewEventInterface.AddOnEvent(btn1, Click);
 		}
-		if ((bool)btn2)
+		if (btn2)
 		{
 			NewEventInterface.AddOnEvent(btn2, Click);
 		}
-		if ((bool)btn3)
+		if (btn3)
 		{
 			NewEventInterface.AddOnEvent(btn3, Click);
 		}
-		if ((bool)btn4)
+		if (btn4)
 		{
 			NewEventInterface.AddOnEvent(btn4, Click);
 		}
-		if ((bool)btn5)
+		if (btn5)
 		{
 			NewEventInterface.AddOnEvent(btn5, Click);
 		}
-		if ((bool)btn6)
+		if (btn6)
 		{
 			NewEventInterface.AddOnEvent(btn6, Click);
 		}
-		if ((bool)btn7)
+		if (btn7)
 		{
 			NewEventInterface.AddOnEvent(btn7, Click);
 		}
-		if ((bool)btn8)
+		if (btn8)
 		{
 			NewEventInterface.AddOnEvent(btn8, Click);
 		}
-		if ((bool)btn9)
+		if (btn9)
 		{
 			NewEventInterface.AddOnEvent(btn9, Click);
 		}
-		if ((bool)btn10)
+		if (btn10)
 		{
 			NewEventInterface.AddOnEvent(btn10, Click);
 		}
-		if ((bool)btn11)
+		if (btn11)
 		{
 			NewEventInterface.AddOnEvent(btn11, Click);
 		}
-		if ((bool)btn12)
+		if (btn12)
 		{
 			NewEventInterface.AddOnEvent(btn12, Click);
 		}
-		if ((bool)btn13)
+		if (btn13)
 		{
 			NewEventInterface.AddOnEvent(btn13, Click);
 		}
-		if ((bool)btn14)
+		if (btn14)
 		{
 			NewEventInterface.AddOnEvent(btn14, Click);
 		}
-		if ((bool)btn15)
+		if (btn15)
 		{
 			NewEventInterface.AddOnEvent(btn15, Click);
 		}
-		if ((bool)btn16)
+		if (btn16)
 		{
 			NewEventInterface.AddOnEvent(btn16, Click);
 		}
@@ -213,27 +213,27 @@ public class changePosOP_shudu : baseGuizi
 	/// </summary>
 	public void Click(Transform tr)
 	{
-		GameObject gameObject = tr.gameObject;
+		GameObject selectOBJ = tr.gameObject;
 		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-		if (seleOBJ == gameObject)
+		if (seleOBJ == selectOBJ)
 		{
 			seleOBJ = null;
-			hideOutLine(gameObject);
+			hideOutLine(selectOBJ);
 			return;
 		}
 		if (seleOBJ == null)
 		{
-			seleOBJ = gameObject;
-			showOutLin(gameObject);
+			seleOBJ = selectOBJ;
+			showOutLin(selectOBJ);
 			return;
 		}
-		int num = GetNumb(int.Parse(seleOBJ.name));
-		int num2 = GetNumb(int.Parse(gameObject.name));
-		SetNumb(seleOBJ, num2);
-		SetNumb(gameObject, num);
+		int seleNumb = GetNumb(int.Parse(seleOBJ.name));
+		int clickNumb = GetNumb(int.Parse(selectOBJ.name));
+		SetNumb(seleOBJ, clickNumb);
+		SetNumb(selectOBJ, seleNumb);
 		// Redrawing through initBtnNumb also hides every outline under seleRoot, so the selection
 		// highlight vanishes with the swap.
-		initBtnNumb(gameObject);
+		initBtnNumb(selectOBJ);
 		initBtnNumb(seleOBJ);
 		seleOBJ = null;
 		check();
@@ -259,30 +259,30 @@ public class changePosOP_shudu : baseGuizi
 	/// </summary>
 	private void check()
 	{
-		int num = 0;
-		int[,] array = new int[4, 4];
+		int row = 0;
+		int[,] grid = new int[4, 4];
 		for (int i = 0; i < numb.Count; i++)
 		{
-			if (i >= (num + 1) * 4)
+			if (i >= (row + 1) * 4)
 			{
-				num++;
+				row++;
 			}
-			print(num + "-" + i);
-			array[num, i % 4] = numb[i];
+			print(row + "-" + i);
+			grid[row, i % 4] = numb[i];
 		}
 		// Pass j checks row j and column j together and returns at the first sum that differs from
 		// ansNumb. Only a grid where all four rows and columns match reaches onOpen, and then only
 		// if GetCanOp allows it.
-		for (int j = 0; j < array.GetLength(0); j++)
+		for (int j = 0; j < grid.GetLength(0); j++)
 		{
-			int num2 = 0;
-			int num3 = 0;
-			for (int k = 0; k < array.GetLength(1); k++)
+			int rowSum = 0;
+			int columnSum = 0;
+			for (int k = 0; k < grid.GetLength(1); k++)
 			{
-				num2 += array[j, k];
-				num3 += array[k, j];
+				rowSum += grid[j, k];
+				columnSum += grid[k, j];
 			}
-			if (num2 != ansNumb || num3 != ansNumb)
+			if (rowSum != ansNumb || columnSum != ansNumb)
 			{
 				return;
 			}
