@@ -22,12 +22,12 @@ public class changePosOP : baseGuizi
     void Start()
     {
         btnRoot = transform.Find("btn");
-        string[] iii = ansStr.Split(',');
+        string[] ansParts = ansStr.Split(',');
         for (int i = 0; i < numb.Count; i++)
         {
-            if (i < iii.Length)
+            if (i < ansParts.Length)
             {
-                ansArray.Add(int.Parse(iii[i]));
+                ansArray.Add(int.Parse(ansParts[i]));
             }
             else
             {
@@ -146,10 +146,10 @@ public class changePosOP : baseGuizi
             showOutLin(selectOBJ);
             return;
         }
-        int o1 = GetNumb(int.Parse(seleOBJ.name));
-        int o2 = GetNumb(int.Parse(selectOBJ.name));
-        SetNumb(seleOBJ, o2);
-        SetNumb(selectOBJ, o1);
+        int seleNumb = GetNumb(int.Parse(seleOBJ.name));
+        int clickNumb = GetNumb(int.Parse(selectOBJ.name));
+        SetNumb(seleOBJ, clickNumb);
+        SetNumb(selectOBJ, seleNumb);
         initBtnNumb(selectOBJ);
         initBtnNumb(seleOBJ);
 

@@ -81,10 +81,10 @@ public class change_color_9gge : baseGuizi
     }
     void changeState(string str)
     {
-        Transform tr = LightRoot.Find(str);
-        Transform tr1 = extinctRoot.Find(str);
-        tr.gameObject.SetActive(!tr.gameObject.activeSelf);
-        tr1.gameObject.SetActive(!tr1.gameObject.activeSelf);
+        Transform lightTr = LightRoot.Find(str);
+        Transform extinctTr = extinctRoot.Find(str);
+        lightTr.gameObject.SetActive(!lightTr.gameObject.activeSelf);
+        extinctTr.gameObject.SetActive(!extinctTr.gameObject.activeSelf);
     }
     private void check()
     {
@@ -106,32 +106,32 @@ public class change_color_9gge : baseGuizi
 
     private void changeOther(int index)
     {
-        int iii = index - 3;
-        if ((iii > 0) && (iii < 10))
+        int neighbour = index - 3;
+        if ((neighbour > 0) && (neighbour < 10))
         {
-            changeState(iii + string.Empty);
+            changeState(neighbour + string.Empty);
         }
 
-        iii = index - 1;
+        neighbour = index - 1;
         if ((index != 1) && (index != 4) && (index != 7))
         {
-            if (((iii >= 1) && (iii <= 3)) || ((iii >= 4) && (iii <= 6)) || ((iii >= 7) && (iii <= 9)))
+            if (((neighbour >= 1) && (neighbour <= 3)) || ((neighbour >= 4) && (neighbour <= 6)) || ((neighbour >= 7) && (neighbour <= 9)))
             {
-                changeState(iii + string.Empty);
+                changeState(neighbour + string.Empty);
             }
         }
-        iii = index + 1;
+        neighbour = index + 1;
         if ((index != 3) && (index != 6) && (index != 9))
         {
-            if (((iii >= 1) && (iii <= 3)) || ((iii >= 4) && (iii <= 6)) || ((iii >= 7) && (iii <= 9)))
+            if (((neighbour >= 1) && (neighbour <= 3)) || ((neighbour >= 4) && (neighbour <= 6)) || ((neighbour >= 7) && (neighbour <= 9)))
             {
-                changeState(iii + string.Empty);
+                changeState(neighbour + string.Empty);
             }
         }
-        iii = index + 3;
-        if ((iii > 0) && (iii < 10 ))
+        neighbour = index + 3;
+        if ((neighbour > 0) && (neighbour < 10 ))
         {
-            changeState(iii + string.Empty);
+            changeState(neighbour + string.Empty);
         }
         
     }

@@ -215,10 +215,10 @@ public class pingtuOP : baseGuizi {
 		// Tile names must parse as 1 to 16. Both pieces are read before either SetNumb call, so
 		// neither value is lost. For example, if tile 2 holds 5 and tile 7 holds 2, afterwards
 		// tile 2 holds 2 and tile 7 holds 5.
-		int numb1 = GetNumb(int.Parse(seleOBJ.name));
-		int numb2 = GetNumb(int.Parse(btn_go.name));
-		SetNumb (seleOBJ,numb2);
-		SetNumb (btn_go,numb1);
+		int seleNumb = GetNumb(int.Parse(seleOBJ.name));
+		int clickNumb = GetNumb(int.Parse(btn_go.name));
+		SetNumb (seleOBJ,clickNumb);
+		SetNumb (btn_go,seleNumb);
 		// Redrawing through init also clears the outline on the selected tile, so hideOutLine is
 		// not needed here.
 		initBtnNumb (btn_go);

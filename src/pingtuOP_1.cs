@@ -210,21 +210,21 @@ public class pingtuOP_1 : baseGuizi {
 
 		// From here, two different tiles are chosen, and their names decide whether the move is
 		// allowed. Both names must parse as integers.
-		int numb1_ = int.Parse (btn_go.name);
-		int numb2_ = int.Parse (seleOBJ.name);
+		int clickTile = int.Parse (btn_go.name);
+		int seleTile = int.Parse (seleOBJ.name);
 
 		//是true说明还是在排列成的3*3的正方形中
 
-		if ((numb1_ <= 3 && numb2_ <= 3) ||
-		    (numb1_ > 3 && numb1_ <= 6 && numb2_ > 3 && numb2_ <= 6) ||
-			(numb1_ > 6 && numb2_ > 6)  ) {
+		if ((clickTile <= 3 && seleTile <= 3) ||
+		    (clickTile > 3 && clickTile <= 6 && seleTile > 3 && seleTile <= 6) ||
+			(clickTile > 6 && seleTile > 6)  ) {
 
 			// Both tiles are in one row (1-3, 4-6, or any number above 6), so they must be
 			// numbered one apart: 2 and 3 swap, but 1 and 3 do not. A refused move does no swap.
 			// It outlines the new tile, clears the old outline and makes the new tile the
 			// selection.
-			if (numb1_+1 != numb2_ && numb1_-1 != numb2_) {
-				print ("1111----"+numb1_+"--"+numb2_);
+			if (clickTile+1 != seleTile && clickTile-1 != seleTile) {
+				print ("1111----"+clickTile+"--"+seleTile);
 				showOutLin (btn_go);
 				hideOutLine (seleOBJ);
 				seleOBJ = btn_go;
@@ -234,8 +234,8 @@ public class pingtuOP_1 : baseGuizi {
 		} else {
 			// Tiles in different rows must be numbered three apart, meaning one directly above the
 			// other. So 2 and 5 swap, but 3 and 4 are refused even though they differ by one.
-			if (numb1_+3 != numb2_ && numb1_-3 != numb2_) {
-				print ("222----"+numb1_+"--"+numb2_);
+			if (clickTile+3 != seleTile && clickTile-3 != seleTile) {
+				print ("222----"+clickTile+"--"+seleTile);
 				showOutLin (btn_go);
 				hideOutLine (seleOBJ);
 				seleOBJ = btn_go;
@@ -247,10 +247,10 @@ public class pingtuOP_1 : baseGuizi {
 
 		// Both pieces are read before either SetNumb call, so the swap keeps both values. If tile
 		// 1 holds 9 and tile 2 holds 8, afterwards tile 1 holds 8 and tile 2 holds 9.
-		int numb1 = GetNumb(int.Parse(seleOBJ.name));
-		int numb2 = GetNumb(int.Parse(btn_go.name));
-		SetNumb (seleOBJ,numb2);
-		SetNumb (btn_go,numb1);
+		int seleNumb = GetNumb(int.Parse(seleOBJ.name));
+		int clickNumb = GetNumb(int.Parse(btn_go.name));
+		SetNumb (seleOBJ,clickNumb);
+		SetNumb (btn_go,seleNumb);
 		// Redrawing through init also removes the selected tile's outline.
 		initBtnNumb (btn_go);
 		initBtnNumb (seleOBJ);
