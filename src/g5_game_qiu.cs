@@ -67,37 +67,37 @@ public class g5_game_qiu : baseGuizi
 
     void change(Transform tr)
     {
-        Transform[] temp = null;
+        Transform[] balls = null;
         if (tr == btn1)
         {
-            temp = zuoTrRoot;
+            balls = zuoTrRoot;
         }
         else if (tr == btn3)
         {
-            temp = youTrRoot;
+            balls = youTrRoot;
         }
-        // This is a rotation by one, with t2[i] = temp[i+1] and the last entry taking temp[0];
-        // balls A,B,C,D become B,C,D,A, so A moves from slot 1 to slot 4.
-        Transform[] t2 = new Transform[temp.Length];
+        // This is a rotation by one, with rotated[i] = balls[i+1] and the last entry taking
+        // balls[0]; balls A,B,C,D become B,C,D,A, so A moves from slot 1 to slot 4.
+        Transform[] rotated = new Transform[balls.Length];
 
-        for (int i = 0; i < temp.Length; i++)
+        for (int i = 0; i < balls.Length; i++)
         {
-            if (i + 1 == temp.Length)
+            if (i + 1 == balls.Length)
             {
-                t2[i] = temp[0];
+                rotated[i] = balls[0];
             }
             else
             {
-                t2[i] = temp[i + 1];
+                rotated[i] = balls[i + 1];
             }
         }
         if (tr == btn1)
         {
-            zuoTrRoot = t2;
+            zuoTrRoot = rotated;
         }
         else if (tr == btn3)
         {
-            youTrRoot = t2;
+            youTrRoot = rotated;
         }
         move(tr);
     }
@@ -125,10 +125,10 @@ public class g5_game_qiu : baseGuizi
     {
         // Swaps the fourth zuoTrRoot entry (slot 4) with the first youTrRoot entry (slot 7), which
         // lets balls pass between the arrays. zuoTrRoot needs at least four entries.
-        Transform t1 = zuoTrRoot[3];
-        Transform t2 = youTrRoot[0];
-        zuoTrRoot[3] = t2;
-        youTrRoot[0] = t1;
+        Transform zuoBall = zuoTrRoot[3];
+        Transform youBall = youTrRoot[0];
+        zuoTrRoot[3] = youBall;
+        youTrRoot[0] = zuoBall;
         zuoTrRoot[3].DOLocalMove(posRoot.Find("4").localPosition, 0.2f, false);
         youTrRoot[0].DOLocalMove(posRoot.Find("7").localPosition, 0.2f, false);
     }

@@ -111,17 +111,17 @@ public class move_fk : baseGuizi {
 				print(list[i, j]);
 				// Places the tile with value list[i,j] at slot i*3+j+1. For example, list[1,0] = 7
 				// puts tile "7" at slot "4".
-				btnRoot.Find(list[i, j] + "").localPosition = PosRoot.Find((int)(i * 3 + j + 1)+"").localPosition;
+				btnRoot.Find(list[i, j] + "").localPosition = PosRoot.Find((i * 3 + j + 1)+"").localPosition;
 			}
 		}
 		isInit = true;
-		int nn = this.getINdexNumb(9);
-        if (nn==-1)
+		int emptyIndex = this.getINdexNumb(9);
+        if (emptyIndex==-1)
         {
 			return;
         }
-		// Example: 9 at row 1, column 2 gives nn 5, so the marker moves onto slot "6".
-		Transform target = PosRoot.Find((nn + 1) + "");
+		// Example: 9 at row 1, column 2 gives emptyIndex 5, so the marker moves onto slot "6".
+		Transform target = PosRoot.Find((emptyIndex + 1) + "");
 		PosRoot.Find("9").localPosition = target.localPosition;
 
 	}

@@ -33,20 +33,20 @@ public class move_fk_g2 : baseGuizi {
       yCount = 3;
     }
     btnList = new int[xCount, yCount];
-    int i = 0;
+    int cell = 0;
     for (int j = 0; j < xCount; j++) {
       for (int k = 0; k < yCount; k++) {
-        i++;
-        btnList[j, k] = i;
+        cell++;
+        btnList[j, k] = cell;
 
       }
     }
     list = new int[xCount, yCount];
-    i = 0;
+    cell = 0;
     for (int j = 0; j < xCount; j++) {
       for (int k = 0; k < yCount; k++) {
-        i++;
-        list[j, k] = i;
+        cell++;
+        list[j, k] = cell;
 
       }
     }
@@ -95,15 +95,15 @@ public class move_fk_g2 : baseGuizi {
   }
 
   int getINdexNumb(int numb) {
-    int i = 0;
+    int index = 0;
     for (int j = 0; j < xCount; j++) {
       for (int k = 0; k < yCount; k++) {
         if (list[j, k] == numb) {
-          print(i);
-          return i;
+          print(index);
+          return index;
         }
 
-        i++;
+        index++;
       }
     }
     return -1;
@@ -136,27 +136,27 @@ public class move_fk_g2 : baseGuizi {
       return;
     }
     int numb = int.Parse(go.name);
-    int[] option = GetIndex(numb);
-    if (option == null) {
+    int[] starPos = GetIndex(numb);
+    if (starPos == null) {
       return;
     }
 
-    if (option[1] - 1 >= 0 && list[option[0], option[1] - 1] == noneNumb) {
+    if (starPos[1] - 1 >= 0 && list[starPos[0], starPos[1] - 1] == noneNumb) {
 
-      move1(go.transform, option, new int[] { option[0], option[1] - 1 });
+      move1(go.transform, starPos, new int[] { starPos[0], starPos[1] - 1 });
     }
 
-    else if (option[1] + 1 < yCount && list[option[0], option[1] + 1] == noneNumb) {
+    else if (starPos[1] + 1 < yCount && list[starPos[0], starPos[1] + 1] == noneNumb) {
 
-      move1(go.transform, option, new int[] { option[0], option[1] + 1 });
+      move1(go.transform, starPos, new int[] { starPos[0], starPos[1] + 1 });
     }
 
-    else if (option[0] - 1 >= 0 && list[option[0] - 1, option[1]] == noneNumb) {
-      move1(go.transform, option, new int[] { option[0] - 1, option[1] });
+    else if (starPos[0] - 1 >= 0 && list[starPos[0] - 1, starPos[1]] == noneNumb) {
+      move1(go.transform, starPos, new int[] { starPos[0] - 1, starPos[1] });
     }
 
-    else if (option[0] + 1 < xCount && list[option[0] + 1, option[1]] == noneNumb) {
-      move1(go.transform, option, new int[] { option[0] + 1, option[1] });
+    else if (starPos[0] + 1 < xCount && list[starPos[0] + 1, starPos[1]] == noneNumb) {
+      move1(go.transform, starPos, new int[] { starPos[0] + 1, starPos[1] });
     }
 
 
@@ -165,12 +165,12 @@ public class move_fk_g2 : baseGuizi {
   void move1(Transform tr, int[] star, int[] target) {
     canOP = false;
     audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-    var oldPos = tr.localPosition;
+    var pos = tr.localPosition;
     tr.DOLocalMove(PosRoot.Find(list[target[0], target[1]] + "").localPosition, 0.3f).OnKill(() => {
       canOP = true;
     });
 
-    PosRoot.Find(list[target[0], target[1]] + "").localPosition = oldPos;
+    PosRoot.Find(list[target[0], target[1]] + "").localPosition = pos;
     list[star[0], star[1]] = noneNumb;
     list[target[0], target[1]] = int.Parse(tr.name);
     check();
@@ -225,18 +225,18 @@ public class move_fk_g2 : baseGuizi {
 
 
   int GetLessSelfCount(int index, ArrayList newlist) {
-    int curCount = (int)newlist[index];
-    if (curCount == noneNumb) {
+    int key = (int)newlist[index];
+    if (key == noneNumb) {
       return 0;
     }
-    int i = 0;
+    int count = 0;
     for (int j = 0; j < index; j++) {
-      if ((int)newlist[j] < curCount && noneNumb != (int)newlist[j]) {
-        i++;
+      if ((int)newlist[j] < key && noneNumb != (int)newlist[j]) {
+        count++;
       }
     }
-    print("count====" + i);
-    return i;
+    print("count====" + count);
+    return count;
   }
 
   bool canPass(ArrayList newlist) {
