@@ -55,14 +55,14 @@ public class LianLianKan : baseGuizi {
   /// 检查全部点亮
   /// </summary>
   void Check() {
-    bool allO = true;
+    bool allMatched = true;
 
     for (int i = 0; i < btns.Length; i++) {
       if (btns[i].GetComponent<UnityEngine.UI.Image>().raycastTarget == true) {
-        allO = false;
+        allMatched = false;
       }
     }
-    if (allO && GetCanOp()) {
+    if (allMatched && GetCanOp()) {
       onOpen();
 
     }

@@ -3,11 +3,11 @@ using DG.Tweening;
 
 public class collider_book : MonoBehaviour {
     private bookPT bt;
-    private int i;
+    private int index;
 	// Use this for initialization
 	void Start () {
         bt = transform.parent.parent.GetComponent<bookPT>();
-        i = int.Parse(transform.name) - 1;
+        index = int.Parse(transform.name) - 1;
 	}
 	
 	// Update is called once per frame
@@ -20,13 +20,13 @@ public class collider_book : MonoBehaviour {
     private void OnMouseEnter()
     {
         print(transform.name + " OnMouseEnter");
-        bt.isIn[i] = true;
+        bt.isIn[index] = true;
     }
 
     private void OnMouseExit()
     {
         print(transform.name + " OnMouseExit");
-        bt.isIn[i] = false;
+        bt.isIn[index] = false;
     }
 
 

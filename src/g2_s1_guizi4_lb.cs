@@ -210,7 +210,7 @@ public class g2_s1_guizi4_lb : baseGuizi
         return -1;
     }
 
-    bool hasLB()
+    bool noLB()
     {
         for (int i = 0; i < lianbeis.Length; i++)
         {

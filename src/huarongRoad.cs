@@ -41,7 +41,7 @@ public class huarongRoad : baseGuizi {
             NewEventInterface.AddOnEvent( dirBtn[ i ], Click_dir, i );
         }
 
-        NewEventInterface.AddOnEvent( dirBtnRoot.Find( "bg" ), Click111 );
+        NewEventInterface.AddOnEvent( dirBtnRoot.Find( "bg" ), bgClick );
         isInit = true;
     }
 
@@ -63,7 +63,7 @@ public class huarongRoad : baseGuizi {
         dirBtnRoot.gameObject.SetActive( false );
     }
 
-    private void Click111( Transform tr ) {
+    private void bgClick( Transform tr ) {
     }
 
     private void Click_dir( Transform tr, params object[] agrs ) {

@@ -47,15 +47,15 @@ public class lookSome : baseGuizi {
         show.Find( "sele" ).gameObject.SetActive( false );
     }
 
-    void Click( Transform go1 ) {
-        Transform show = shows[ GetIndex( go1, btns ) ];
+    void Click( Transform btn ) {
+        Transform show = shows[ GetIndex( btn, btns ) ];
         show.GetChild( 0 ).GetComponent<RectTransform>().localScale = new Vector3( 0, 0, 0 );
-        if( curBtn != null && go1.name == curBtn.name && go1 != curBtn ) {
+        if( curBtn != null && btn.name == curBtn.name && btn != curBtn ) {
             show.GetChild( 0 ).GetComponent<RectTransform>().localScale = Vector3.one;
             shows[ GetIndex( curBtn, btns ) ].GetChild( 0 ).GetComponent<RectTransform>().localScale = Vector3.one;
             Debug.Log( "curBtn:  " + curBtn.name );
 
-            go1.gameObject.SetActive( false );
+            btn.gameObject.SetActive( false );
             curBtn.gameObject.SetActive( false );
             heidSele( curBtn );
             curBtn = null;
@@ -66,7 +66,7 @@ public class lookSome : baseGuizi {
                 shows[ GetIndex( curBtn, btns ) ].GetChild( 0 ).DOScale( 0, 0.2f );
             }
 
-            curBtn = go1;
+            curBtn = btn;
             showSele();
             shows[ GetIndex( curBtn, btns ) ].GetChild( 0 ).DOScale( 1, 0.2f );
         }

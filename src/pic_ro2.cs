@@ -11,7 +11,7 @@ public class pic_ro2 : baseGuizi {
   public float 每次旋转的角度;
   public Transform rotateOBJ;
   float rotateZ;
-  bool flag;
+  bool turnedBack;
   // Start is called before the first frame update
   void Start() {
     for (int i = 0; i < btn.Count; i++) {
@@ -19,7 +19,7 @@ public class pic_ro2 : baseGuizi {
     }
   }
   private void OnEnable() {
-    flag = false;
+    turnedBack = false;
     rotateOBJ.rotation = Quaternion.Euler(new Vector3(0, 0, -84.33f));
     star[0] = 0;
     star[1] = 0;
@@ -40,7 +40,7 @@ public class pic_ro2 : baseGuizi {
     audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
     rotateZ = rotateOBJ.eulerAngles.z;
     if (tr == btn[0]) {
-      if (flag) {
+      if (turnedBack) {
         star[2]++;
         if (star[2] * 每次旋转的角度 >= 360 || star[2] * 每次旋转的角度 <= -360) {
           star[2] = 0;
@@ -62,7 +62,7 @@ public class pic_ro2 : baseGuizi {
         star[1] = 0;
       }
       rotateOBJ.DOLocalRotate(new Vector3(0, 0, rotateZ - 每次旋转的角度), 0.2f);
-      flag = true;
+      turnedBack = true;
     }
 
     check();
