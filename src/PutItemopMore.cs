@@ -127,11 +127,11 @@ public class PutItemopMore : baseGuizi
                 {
                     // A copy of the item's daoju child is moved under the UI root, keeping its
                     // world position, and flown to the slot in 0.5 s, then destroyed. A 0.5 s
-                    // timer reveals the slot through op11 as the copy lands.
+                    // timer reveals the slot through showPutItem as the copy lands.
                     Transform daoju = go.transform.Find("daoju");
                     Transform ItemClone = (Transform)Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
-                    timerManager.GetInstance().addTimer(0.5f, op11, itemRoot.Find(go.name));
+                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(go.name));
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => {
                         DestroyObject(ItemClone.gameObject);
                     });
@@ -150,7 +150,7 @@ public class PutItemopMore : baseGuizi
                     
                 }
 
-                // With the fly animation, the completion check runs in op11 after the slot
+                // With the fly animation, the completion check runs in showPutItem after the slot
                 // appears, not here.
                 if (!putFlyAnim)
                 {
@@ -191,10 +191,10 @@ public class PutItemopMore : baseGuizi
     /// <summary>
     /// 放置位置停顿播放动画
     /// </summary>
-    void op11(int id,System.Object tr1)
+    void showPutItem(int id,System.Object userData)
     {
         // userData carries the slot Transform that Click passed when it added the timer.
-        Transform tr = (Transform)tr1;
+        Transform tr = (Transform)userData;
         tr.gameObject.SetActive(true);
         if (animPut && tr.GetComponent<Image>() != null)
         {

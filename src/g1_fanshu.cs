@@ -79,7 +79,7 @@ public class g1_fanshu : baseGuizi
                 Transform ItemClone = Instantiate(qiu, qiu.position, qiu.rotation, uiManager.instance.transform);
                 ItemClone.SetParent(transform, true);
 
-                timerManager.GetInstance().addTimer(0.5f,op11, itemRoot.Find(obj1.name));
+                timerManager.GetInstance().addTimer(0.5f,showPutItem, itemRoot.Find(obj1.name));
                 ItemClone.DOLocalMove(clickBtn.localPosition, 0.5f).OnKill(() =>
                 {
                     DestroyObject(ItemClone.gameObject);
@@ -107,11 +107,11 @@ public class g1_fanshu : baseGuizi
     }
 
     /// <summary>
-    /// Timer callback: tr1 must be a Transform, the itemRoot child named after the item.
+    /// Timer callback: userData must be a Transform, the itemRoot child named after the item.
     /// </summary>
-    void op11(int id,object tr1)
+    void showPutItem(int id,object userData)
     {
-        Transform tr = (Transform)tr1;
+        Transform tr = (Transform)userData;
         tr.gameObject.SetActive(true);
         hasZhi = true;
     }

@@ -2,8 +2,8 @@
  * Runs a drop slot whose itemRoot has one child per item name in useItems, and it opens once all
  * of those children are shown. Start restores the children already saved as placed and hooks the
  * click child to Click. Clicking while a listed item is selected shows its child, either at once
- * or after a flying copy lands through op11. It then consumes the item unless 不销毁道具 is set and
- * saves it as placed. When checkIsOk finds every child active, onOpen runs, delayed if animPut is
+ * or after a flying copy lands through showPutItem. It then consumes the item unless 不销毁道具 is
+ * set and saves it as placed. When checkIsOk finds every child active, onOpen runs, delayed if animPut is
  * set, and isOver then blocks further clicks.
  */
 using DG.Tweening;
@@ -135,11 +135,11 @@ public class putItem_op : baseGuizi
                 {
                     // A clone of the item's daoju child is moved under uiManager's transform,
                     // tweened to the button over 0.5 s and destroyed when the tween ends; the
-                    // timer of the same length hands op11 the slot child.
-                    Transform tr1 = selectOBJ.transform.Find("daoju");
-                    Transform ItemClone = GameObject.Instantiate(tr1, tr1.position, tr1.rotation, tr1.parent);
+                    // timer of the same length hands showPutItem the slot child.
+                    Transform daoju = selectOBJ.transform.Find("daoju");
+                    Transform ItemClone = GameObject.Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
                     ItemClone.SetParent(uiManager.instance.transform);
-                    timerManager.GetInstance().addTimer(0.5f, op11, itemRoot.Find(selectOBJ.name));
+                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(selectOBJ.name));
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() =>
                     {
                         DestroyObject(ItemClone.gameObject);
@@ -161,8 +161,8 @@ public class putItem_op : baseGuizi
                     }
                 }
 
-                // In the flying case the slot child is not active yet, so op11 does the completion
-                // check instead.
+                // In the flying case the slot child is not active yet, so showPutItem does the
+                // completion check instead.
                 if (!putFlyAnim && checkIsOk())
                 {
 
@@ -187,7 +187,7 @@ public class putItem_op : baseGuizi
                 }
 
                 // Saved at once on both paths, so in the flying case the item counts as placed
-                // before op11 shows it.
+                // before showPutItem shows it.
                 SQLManager.GetInstance().ChangePutItemState(key, LevelInGame, sceneInGame, true);
             }
             else
@@ -208,19 +208,19 @@ public class putItem_op : baseGuizi
     public event EventHandler clickEvent;
     public event EventHandler cantOPEvent;
     /// <summary>
-    /// Timer callback for the flying path: tr1 is the slot child given as user data, and it is
+    /// Timer callback for the flying path: userData is the slot child, and it is
     /// shown and checked like the direct path, with a 0.3 s delay before over.
     /// </summary>
-    void op11 (int id, object tr1)
+    void showPutItem (int id, object userData)
     {
-        Transform trr = (Transform)tr1;
-        trr.gameObject.SetActive(true);
-        if (animPut && trr.GetComponent<Image>() != null)
+        Transform tr = (Transform)userData;
+        tr.gameObject.SetActive(true);
+        if (animPut && tr.GetComponent<Image>() != null)
         {
-            trr.GetComponent<Image>().DOFade(0, 0);
-            trr.DOScale(0, 0);
-            trr.DOScale(1, 0.3f).SetEase(Ease.OutBack);
-            trr.GetComponent<Image>().DOFade(1, 0.3f);
+            tr.GetComponent<Image>().DOFade(0, 0);
+            tr.DOScale(0, 0);
+            tr.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+            tr.GetComponent<Image>().DOFade(1, 0.3f);
         }
 
         if (checkIsOk())

@@ -118,7 +118,7 @@ public class putItem_op_combItem : baseGuizi
                     Transform ItemClone = Instantiate(a, a.position, a.rotation, uiManager.instance.transform);
                     ItemClone.SetParent(transform, true);
 
-                    timerManager.GetInstance().addTimer(0.5f, op11, itemRoot.Find(go.name));
+                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(go.name));
 
                     ItemClone.DOLocalMove(click_btn.localPosition, 0.5f).OnKill(() =>
                     {
@@ -173,16 +173,16 @@ public class putItem_op_combItem : baseGuizi
         }
     }
 
-    private void op11(int id, object tr1)
+    private void showPutItem(int id, object userData)
     {
-        Transform go = (Transform)tr1;
-        go.gameObject.SetActive(true);
-        if (animPut && go.GetComponent<Image>() != null)
+        Transform tr = (Transform)userData;
+        tr.gameObject.SetActive(true);
+        if (animPut && tr.GetComponent<Image>() != null)
         {//动态
-            go.GetComponent<Image>().DOFade(0, 0);
-            go.DOScale(0, 0);
-            go.DOScale(1, 0.3f).SetEase(Ease.OutBack);
-            go.GetComponent<Image>().DOFade(1, 0.3f);
+            tr.GetComponent<Image>().DOFade(0, 0);
+            tr.DOScale(0, 0);
+            tr.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+            tr.GetComponent<Image>().DOFade(1, 0.3f);
         }
 
         if (checkIsOk())

@@ -3,8 +3,8 @@
  * name is in useItems, and the matching child of "itemRoot" is shown. Each accepted item is saved
  * as a true flag under a key built by GetPutItemSaveKey. Start uses those flags to re-show placed
  * items and, through isPut, to mark the target finished. After a placement, either at once or
- * after the flying clone lands in op11, onOpen runs, delayed when animPut is set. Once isOver is
- * true, every click is ignored.
+ * after the flying clone lands in showPutItem, onOpen runs, delayed when animPut is set. Once
+ * isOver is true, every click is ignored.
  */
 using System.Collections;
 using UnityEngine;
@@ -151,12 +151,12 @@ public class putItem_op_event_s1_zz1 : baseGuizi
                 {
                     // The selected object must have a child named daoju. A copy of it keeps its
                     // world position under uiManager's transform, flies to click_btn over 0.5
-                    // seconds and is destroyed when its tween is killed. op11 reveals the slot
-                    // item at the same moment.
+                    // seconds and is destroyed when its tween is killed. showPutItem reveals the
+                    // slot item at the same moment.
                     Transform itemNeedToMove = item1.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
-                    timerManager.GetInstance().addTimer(0.5f, op11, itemRoot.Find(item1.name));
+                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(item1.name));
 
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => { DestroyObject(ItemClone.gameObject); });
                 }
@@ -176,8 +176,8 @@ public class putItem_op_event_s1_zz1 : baseGuizi
                     }
 
                 }
-                // With putFlyAnim, the completion check happens in op11 instead, after the item
-                // lands.
+                // With putFlyAnim, the completion check happens in showPutItem instead, after the
+                // item lands.
                 if (putFlyAnim == false && checkIsOk())
                 {
                     if (animPut)
@@ -218,20 +218,20 @@ public class putItem_op_event_s1_zz1 : baseGuizi
     /// Timer callback that receives the slot child as userData. It repeats the pop-in and
     /// completion steps that the non-flying path runs inline.
     /// </summary>
-    void op11(int id, object tr1)
+    void showPutItem(int id, object userData)
     {
-        Transform itemRoot1;
-        itemRoot1 = (Transform)tr1;
-        itemRoot1.gameObject.SetActive(true);
+        Transform tr;
+        tr = (Transform)userData;
+        tr.gameObject.SetActive(true);
 
         if (animPut)
         {
-            if (itemRoot1.GetComponent<Image>() != null)
+            if (tr.GetComponent<Image>() != null)
             {
-                itemRoot1.GetComponent<Image>().DOFade(0, 0);
-                itemRoot1.DOScale(0, 0);
-                itemRoot1.DOScale(1, 0.3f).SetEase(Ease.OutBack);
-                itemRoot1.GetComponent<Image>().DOFade(1, 0.3f);
+                tr.GetComponent<Image>().DOFade(0, 0);
+                tr.DOScale(0, 0);
+                tr.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                tr.GetComponent<Image>().DOFade(1, 0.3f);
             }
         }
 

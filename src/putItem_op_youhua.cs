@@ -118,7 +118,7 @@ public class putItem_op_youhua : baseGuizi
                     Transform tttr = seleOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(tttr, tttr.position, tttr.rotation, tttr.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
-                    timerManager.GetInstance().addTimer(0.5f, new Timer.TimerCallback(op11), itemRoot.Find(seleOBJ.name));
+                    timerManager.GetInstance().addTimer(0.5f, new Timer.TimerCallback(showPutItem), itemRoot.Find(seleOBJ.name));
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(delegate
                     {
                         DestroyObject(ItemClone.gameObject);
@@ -173,9 +173,9 @@ public class putItem_op_youhua : baseGuizi
     }
 
 
-    void op11(int id, object tr1)
+    void showPutItem(int id, object userData)
     {
-        Transform tr = (Transform)tr1;
+        Transform tr = (Transform)userData;
         tr.gameObject.SetActive(true);
         if (animPut == true && tr.GetComponent<Image>() != null)
         {
