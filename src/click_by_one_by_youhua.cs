@@ -8,7 +8,7 @@ public class click_by_one_by_youhua : baseGuizi
     private string nextNumb;
     private int index;
     public string Answerstr;
-    private string[] st;
+    private string[] answers;
 
     private bool isOver;
     private Transform click_btn;
@@ -26,7 +26,7 @@ public class click_by_one_by_youhua : baseGuizi
     {
         if (Answerstr != string.Empty)
         {
-            st = Answerstr.Split(',');
+            answers = Answerstr.Split(',');
             index = 0;
         }
 
@@ -91,14 +91,14 @@ public class click_by_one_by_youhua : baseGuizi
         {
             string name = obj.name;
             gameSceneManager.instance.getItem(null, "g1_s11_knnp", 1);
-            Transform tras = obj.transform.Find("daoju");
-            Transform go = Instantiate(tras, tras.position, tras.rotation, tras.parent);
-            go.SetParent(uiManager.instance.transform, true);
-            go.DOMove(click_btn.position, 0.5f).OnKill(() =>
+            Transform daoju = obj.transform.Find("daoju");
+            Transform ItemClone = Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
+            ItemClone.SetParent(uiManager.instance.transform, true);
+            ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() =>
             {
                 gameSceneManager.instance.useItem(obj.name, true);
-                DestroyObject(go.gameObject);
-                show1(name);
+                DestroyObject(ItemClone.gameObject);
+                showPutItem(name);
             });
             if (check(GetIndex(name)))
             {
@@ -108,32 +108,32 @@ public class click_by_one_by_youhua : baseGuizi
         }
     }
 
-    private void show1(string itemName)
+    private void showPutItem(string itemName)
     {
-        Transform go = itemShowRoot.Find(itemName);
-        Transform go1 = itemRoot.Find(itemName);
-        Transform go2 = Instantiate(go, transform.position, transform.rotation, transform);
-        Transform go3 = Instantiate(go1, transform.position, transform.rotation, transform);
-        go3.SetParent(itemC, false);
-        go2.SetParent(itemC, false);
-        go3.localPosition = go1.localPosition;
-        go2.localPosition = go.localPosition;
-        go2.gameObject.SetActive(true);
-        go3.gameObject.SetActive(true);
-        Image img = go2.GetComponent<Image>();
-        Image img1 = go3.GetComponent<Image>();
-        img1.DOFade(0, 0);
-        img1.DOFade(1, 1);
-        img.DOFade(0, 1).OnKill(() =>
+        Transform showOBJ = itemShowRoot.Find(itemName);
+        Transform itemOBJ = itemRoot.Find(itemName);
+        Transform showClone = Instantiate(showOBJ, transform.position, transform.rotation, transform);
+        Transform itemClone = Instantiate(itemOBJ, transform.position, transform.rotation, transform);
+        itemClone.SetParent(itemC, false);
+        showClone.SetParent(itemC, false);
+        itemClone.localPosition = itemOBJ.localPosition;
+        showClone.localPosition = showOBJ.localPosition;
+        showClone.gameObject.SetActive(true);
+        itemClone.gameObject.SetActive(true);
+        Image showImage = showClone.GetComponent<Image>();
+        Image itemImage = itemClone.GetComponent<Image>();
+        itemImage.DOFade(0, 0);
+        itemImage.DOFade(1, 1);
+        showImage.DOFade(0, 1).OnKill(() =>
         {
-            Object.Destroy(go2.gameObject);
+            Object.Destroy(showClone.gameObject);
         });
     }
     private bool check(string numb)
     {
-        if (int.Parse(st[index]) == int.Parse(numb))
+        if (int.Parse(answers[index]) == int.Parse(numb))
         {
-            if (index == st.Length - 1)
+            if (index == answers.Length - 1)
             {
                 print(11);
                 Debug.Log(GetCanOp());

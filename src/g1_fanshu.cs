@@ -70,30 +70,30 @@ public class g1_fanshu : baseGuizi
         }
         else
         {
-            var obj1 = gameSceneManager.instance.GetSelectOBJ();
-            if (obj1 != null && useItemName == obj1.name)
+            var selectOBJ = gameSceneManager.instance.GetSelectOBJ();
+            if (selectOBJ != null && useItemName == selectOBJ.name)
             {
-                var qiu = obj1.transform.Find("daoju");
+                var daoju = selectOBJ.transform.Find("daoju");
                 // The copy is created under uiManager at the source's pose, then reparented here
                 // keeping its world pose, and destroyed when its 0.5 s move to clickBtn ends.
-                Transform ItemClone = Instantiate(qiu, qiu.position, qiu.rotation, uiManager.instance.transform);
+                Transform ItemClone = Instantiate(daoju, daoju.position, daoju.rotation, uiManager.instance.transform);
                 ItemClone.SetParent(transform, true);
 
-                timerManager.GetInstance().addTimer(0.5f,showPutItem, itemRoot.Find(obj1.name));
+                timerManager.GetInstance().addTimer(0.5f,showPutItem, itemRoot.Find(selectOBJ.name));
                 ItemClone.DOLocalMove(clickBtn.localPosition, 0.5f).OnKill(() =>
                 {
                     DestroyObject(ItemClone.gameObject);
                 });
-                SQLManager.GetInstance().ChangePutItemState(obj1.name, LevelInGame, sceneInGame, true);
-                gameSceneManager.instance.useItem(obj1.name, true);
+                SQLManager.GetInstance().ChangePutItemState(selectOBJ.name, LevelInGame, sceneInGame, true);
+                gameSceneManager.instance.useItem(selectOBJ.name, true);
                 // Expects at least three comma-separated integers and reads only the first three.
                 // Fewer throws IndexOutOfRangeException, and non-numbers throw FormatException.
                 if (put_Over_change_string!=string.Empty)
                 {
-                    var a = put_Over_change_string.Split(',');
-                    for (int i = 0; i < a.Length; i++)
+                    var overInfo = put_Over_change_string.Split(',');
+                    for (int i = 0; i < overInfo.Length; i++)
                     {
-                        SQLManager.GetInstance().SaveOverGuiZi(int.Parse(a[0]), int.Parse(a[1]), int.Parse(a[2]),1);
+                        SQLManager.GetInstance().SaveOverGuiZi(int.Parse(overInfo[0]), int.Parse(overInfo[1]), int.Parse(overInfo[2]),1);
                     }
                 }
 
