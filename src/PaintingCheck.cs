@@ -4,9 +4,9 @@ using UnityEngine.UI;
 
 public class PaintingCheck : baseGuizi {
 
-  bool flag1 = false;
-  bool flag2 = false;
-  bool flag3 = false;
+  bool nanrenOk = false;
+  bool nvrenOk = false;
+  bool mianjuOk = false;
 
   public bool isOver;
 
@@ -16,39 +16,36 @@ public class PaintingCheck : baseGuizi {
   private void OnEnable() {
     time = .5f;
 
-    string ib = SQLManager.GetInstance().GetPutItemState_canGet(saveCanGetPutOpIndex1, LevelInGame, sceneInGame);
-    string[] inb = ib.Split(',');
-    if (inb[0] == "g1_s4_wuya" && inb[1] == "g1_s4_maBianCao") {
-      flag1 = true;
+    string[] nanren = SQLManager.GetInstance().GetPutItemState_canGet(saveCanGetPutOpIndex1, LevelInGame, sceneInGame).Split(',');
+    if (nanren[0] == "g1_s4_wuya" && nanren[1] == "g1_s4_maBianCao") {
+      nanrenOk = true;
     }
     else {
-      flag1 = false;
+      nanrenOk = false;
     }
-    print(flag1);
+    print(nanrenOk);
 
 
-    string isb = SQLManager.GetInstance().GetPutItemState_canGet(saveCanGetPutOpIndex2, LevelInGame, sceneInGame);
-    string[] isnb = isb.Split(',');
-    if (isnb[0] == "g1_s4_cross" && isnb[1] == "g1_s4_tooth") {
-      flag2 = true;
-    }
-    else {
-      flag2 = false;
-    }
-    print(flag2);
-
-    string YB = SQLManager.GetInstance().GetPutItemState_canGet(saveCanGetPutOpIndex3, LevelInGame, sceneInGame);
-    string[] YNB = YB.Split(',');
-    if (YNB[0] == "g1_s4_cat" && YNB[1] == "g1_s4_eye") {
-      flag3 = true;
+    string[] nvren = SQLManager.GetInstance().GetPutItemState_canGet(saveCanGetPutOpIndex2, LevelInGame, sceneInGame).Split(',');
+    if (nvren[0] == "g1_s4_cross" && nvren[1] == "g1_s4_tooth") {
+      nvrenOk = true;
     }
     else {
-      flag3 = false;
+      nvrenOk = false;
     }
-    print(flag3);
+    print(nvrenOk);
+
+    string[] mianju = SQLManager.GetInstance().GetPutItemState_canGet(saveCanGetPutOpIndex3, LevelInGame, sceneInGame).Split(',');
+    if (mianju[0] == "g1_s4_cat" && mianju[1] == "g1_s4_eye") {
+      mianjuOk = true;
+    }
+    else {
+      mianjuOk = false;
+    }
+    print(mianjuOk);
 
 
-    if (flag1 && flag2 && flag3) {
+    if (nanrenOk && nvrenOk && mianjuOk) {
       print("全部放置成功");
       if (GetCanOp()) {
         onOpen();
