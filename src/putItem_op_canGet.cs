@@ -45,8 +45,6 @@ public class putItem_op_canGet : baseGuizi {
       }
     }
 
-    var useItem = useItems.Split(',');
-
 
     switch (itemCount) {
       case 1:
@@ -96,25 +94,25 @@ public class putItem_op_canGet : baseGuizi {
     if (isOver) {
       return;
     }
-    int a = 0;
+    int index = 0;
     if (tr == click_btn1) {
-      a = 1;
+      index = 1;
     }
     else if (tr == click_btn2) {
-      a = 2;
+      index = 2;
     }
     else if (tr == click_btn3) {
-      a = 3;
+      index = 3;
     }
     else if (tr == click_btn4) {
-      a = 4;
+      index = 4;
     }
     else if (tr == click_btn5) {
-      a = 5;
+      index = 5;
     }
 
-    if (a != 0) {
-      useItem(a);
+    if (index != 0) {
+      useItem(index);
       checkObj.SetActive(true);
     }
   }

@@ -83,8 +83,7 @@ public class putItem_op_canGet1 : baseGuizi
             }
 
         }
-        string[] useStr = useItems.Split(new char[] { ',' });
-        itemCount = useStr.Length;
+        itemCount = useItems.Split(new char[] { ',' }).Length;
 
 
         // Buttons btn/1 to btn/N are hooked, where N is the useItems entry count; more than five
@@ -146,30 +145,30 @@ public class putItem_op_canGet1 : baseGuizi
         }
         // Maps the clicked button to its slot number, counting from 1; a result of 0 means the
         // click is ignored.
-        int num = 0;
+        int index = 0;
         if (tr == click_btn1)
         {
-            num = 1;
+            index = 1;
         }
         else if (tr == click_btn2)
         {
-            num = 2;
+            index = 2;
         }
         else if (tr == click_btn3)
         {
-            num = 3;
+            index = 3;
         }
         else if (tr == click_btn4)
         {
-            num = 4;
+            index = 4;
         }
         else if (tr == click_btn5)
         {
-            num = 5;
+            index = 5;
         }
-        if (num != 0)
+        if (index != 0)
         {
-            useItem(num);
+            useItem(index);
         }
 
     }

@@ -79,8 +79,7 @@ public class putItem_op_canGet2 : baseGuizi
             }
 
         }
-        string[] useStr = useItems.Split(new char[] { ',' });
-        itemCount = useStr.Length;
+        itemCount = useItems.Split(new char[] { ',' }).Length;
 
 
         // One button is hooked per useItems entry, up to five; with six or more entries no button
@@ -140,32 +139,32 @@ public class putItem_op_canGet2 : baseGuizi
         {
             return;
         }
-        // num is the slot number, counting from 1, of the clicked button; a value of 0 means no
+        // index is the slot number, counting from 1, of the clicked button; a value of 0 means no
         // hooked button matched and nothing happens.
-        int num = 0;
+        int index = 0;
         if (tr == click_btn1)
         {
-            num = 1;
+            index = 1;
         }
         else if (tr == click_btn2)
         {
-            num = 2;
+            index = 2;
         }
         else if (tr == click_btn3)
         {
-            num = 3;
+            index = 3;
         }
         else if (tr == click_btn4)
         {
-            num = 4;
+            index = 4;
         }
         else if (tr == click_btn5)
         {
-            num = 5;
+            index = 5;
         }
-        if (num != 0)
+        if (index != 0)
         {
-            useItem(num);
+            useItem(index);
         }
 
     }

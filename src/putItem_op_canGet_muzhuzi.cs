@@ -48,8 +48,7 @@ public class putItem_op_canGet_muzhuzi : baseGuizi {
                 showItems[ i ].gameObject.SetActive( true );
             }
         }
-        string[] tmp = useItems.Split( ',' );
-        itemCount = tmp.Length;
+        itemCount = useItems.Split( ',' ).Length;
         switch( itemCount ) {
             case 1:
                 click_btn1 = transform.Find( "btn/1" );
@@ -143,9 +142,9 @@ public class putItem_op_canGet_muzhuzi : baseGuizi {
         isCanNotOP = true;
         timerManager.GetInstance().addTimer( 0.3f, ( int timerID, object userData ) => { isCanNotOP = false; } );
 
-        Transform tmp = itemRoot.Find( itemRootIndex + string.Empty );
-        if( tmp.gameObject.activeSelf ) {
-            Transform itemShow = GetItemName( tmp );
+        Transform curItemRoot = itemRoot.Find( itemRootIndex + string.Empty );
+        if( curItemRoot.gameObject.activeSelf ) {
+            Transform itemShow = GetItemName( curItemRoot );
             if( itemShow == null ) {
                 print( "拾取道具为空！！！" );
                 return;
@@ -153,7 +152,7 @@ public class putItem_op_canGet_muzhuzi : baseGuizi {
 
             gameSceneManager.instance.getItem( itemShow, itemShow.name, 1 );
             itemShow.gameObject.SetActive( false );
-            tmp.gameObject.SetActive( false );
+            curItemRoot.gameObject.SetActive( false );
             showItems[ itemRootIndex - 1 ].gameObject.SetActive( false );
             checkIsOk();
             return;
@@ -170,7 +169,7 @@ public class putItem_op_canGet_muzhuzi : baseGuizi {
             }
             audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
             Transform fileUse = itemRoot.Find( itemRootIndex + "/" + useObj.name );
-            tmp.gameObject.SetActive( true );
+            curItemRoot.gameObject.SetActive( true );
             fileUse.gameObject.SetActive( true );
             showItems[ itemRootIndex - 1 ].gameObject.SetActive( true );
             if( animPut && fileUse.GetComponent<Image>() != null ) {

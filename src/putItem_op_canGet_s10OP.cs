@@ -69,8 +69,6 @@ public class putItem_op_canGet_s10OP : baseGuizi
 
 
 
-        string[] useItemsStr = useItems.Split(',');
-
         itemCount = click_btn.Length;
         // Button i passes i as its argument, so click_btn[i] drives itemRoots[i]. There must be no
         // more buttons than roots.
@@ -160,18 +158,18 @@ public class putItem_op_canGet_s10OP : baseGuizi
             if (item1 != null && System.Array.IndexOf(useItems.Split(','), item1.name) >= 0)
             {
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-                Transform itemClone = itemRoots[itemRootIndex].Find(item1.name);
+                Transform putObj = itemRoots[itemRootIndex].Find(item1.name);
                 itemROOT.gameObject.SetActive(true);
-                itemClone.gameObject.SetActive(true);
+                putObj.gameObject.SetActive(true);
 
                 if (animPut)
                 {
-                    if (itemClone.GetComponent<Image>() != null)
+                    if (putObj.GetComponent<Image>() != null)
                     {
-                        itemClone.GetComponent<Image>().DOFade(0, 0);
-                        itemClone.DOScale(0, 0);
-                        itemClone.DOScale(1, 0.3f).SetEase(Ease.OutBack);
-                        itemClone.GetComponent<Image>().DOFade(1, 0.3f);
+                        putObj.GetComponent<Image>().DOFade(0, 0);
+                        putObj.DOScale(0, 0);
+                        putObj.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                        putObj.GetComponent<Image>().DOFade(1, 0.3f);
                     }
                 }
 
