@@ -96,10 +96,9 @@ public class putItem_op_Event_s1_zz1_2 : baseGuizi
 
 
 
-            // This local hides the item1 field, which is why the branches below use this.item1.
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
-            if (item1 != null && useList.Contains(item1.name))
+            if (selectOBJ != null && useList.Contains(selectOBJ.name))
             {
                 //防止重复点击
                 if (GetCanOp() == false)
@@ -114,19 +113,19 @@ public class putItem_op_Event_s1_zz1_2 : baseGuizi
                 string key = string.Empty;
                 // The full and half variants of each container map to the same object. A name
                 // outside these cases leaves entry 0 unchanged.
-                if (item1.name == "g2_s10_300Can")
+                if (selectOBJ.name == "g2_s10_300Can")
                 {
                     完成后要打开的物体列表[0] = this.item1;
                 }
-                else if (item1.name == "g2_s10_300Shampoo")
+                else if (selectOBJ.name == "g2_s10_300Shampoo")
                 {
                     完成后要打开的物体列表[0] = this.item2;
                 }
-                else if (item1.name == "g2_s10_FullCan" || item1.name == "g2_s10_HalfCan")
+                else if (selectOBJ.name == "g2_s10_FullCan" || selectOBJ.name == "g2_s10_HalfCan")
                 {
                     完成后要打开的物体列表[0] = this.item3;
                 }
-                else if (item1.name == "g2_s10_FullShampooBottle" || item1.name == "g2_s10_HalfShampooBottle")
+                else if (selectOBJ.name == "g2_s10_FullShampooBottle" || selectOBJ.name == "g2_s10_HalfShampooBottle")
                 {
                     完成后要打开的物体列表[0] = this.item4;
                 }
@@ -140,7 +139,7 @@ public class putItem_op_Event_s1_zz1_2 : baseGuizi
                 // without it, at once.
                 if (putFlyAnim)
                 {
-                    Transform itemNeedToMove = item1.transform.Find("daoju");
+                    Transform itemNeedToMove = selectOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
 
@@ -159,7 +158,7 @@ public class putItem_op_Event_s1_zz1_2 : baseGuizi
                 // The item leaves the inventory unless 不销毁道具 is set.
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
             }

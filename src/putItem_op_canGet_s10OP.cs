@@ -151,14 +151,14 @@ public class putItem_op_canGet_s10OP : baseGuizi
         }
         else
         {
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
             // The name must be one of the entries of useItems. The accepted name must also exist
             // as a child under this root.
-            if (item1 != null && System.Array.IndexOf(useItems.Split(','), item1.name) >= 0)
+            if (selectOBJ != null && System.Array.IndexOf(useItems.Split(','), selectOBJ.name) >= 0)
             {
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-                Transform putObj = itemRoots[itemRootIndex].Find(item1.name);
+                Transform putObj = itemRoots[itemRootIndex].Find(selectOBJ.name);
                 itemROOT.gameObject.SetActive(true);
                 putObj.gameObject.SetActive(true);
 
@@ -203,7 +203,7 @@ public class putItem_op_canGet_s10OP : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
 

@@ -123,9 +123,9 @@ public class putItem_op_event_s1_zz1 : baseGuizi
 
 
 
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
-            if (item1 != null && useList.Contains(item1.name))
+            if (selectOBJ != null && useList.Contains(selectOBJ.name))
             {
                 //防止重复点击
                 if (GetCanOp() == false)
@@ -137,7 +137,7 @@ public class putItem_op_event_s1_zz1 : baseGuizi
                     return;
                 }
 
-                string key = GetPutItemSaveKey(item1.name);
+                string key = GetPutItemSaveKey(selectOBJ.name);
                 // An item already saved under this key is not placed again.
                 if (SQLManager.GetInstance().GetPutItemState(key, LevelInGame, sceneInGame))
                     return;
@@ -153,25 +153,25 @@ public class putItem_op_event_s1_zz1 : baseGuizi
                     // world position under uiManager's transform, flies to click_btn over 0.5
                     // seconds and is destroyed when its tween is killed. showPutItem reveals the
                     // slot item at the same moment.
-                    Transform itemNeedToMove = item1.transform.Find("daoju");
+                    Transform itemNeedToMove = selectOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
-                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(item1.name));
+                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(selectOBJ.name));
 
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => { DestroyObject(ItemClone.gameObject); });
                 }
                 else
                 {
-                    itemRoot.Find(item1.name).gameObject.SetActive(true);
+                    itemRoot.Find(selectOBJ.name).gameObject.SetActive(true);
 
                     if (animPut)
                     {
-                        if (itemRoot.Find(item1.name).GetComponent<Image>() != null)
+                        if (itemRoot.Find(selectOBJ.name).GetComponent<Image>() != null)
                         {
-                            itemRoot.Find(item1.name).GetComponent<Image>().DOFade(0, 0);
-                            itemRoot.Find(item1.name).DOScale(0, 0);
-                            itemRoot.Find(item1.name).DOScale(1, 0.3f).SetEase(Ease.OutBack);
-                            itemRoot.Find(item1.name).GetComponent<Image>().DOFade(1, 0.3f);
+                            itemRoot.Find(selectOBJ.name).GetComponent<Image>().DOFade(0, 0);
+                            itemRoot.Find(selectOBJ.name).DOScale(0, 0);
+                            itemRoot.Find(selectOBJ.name).DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                            itemRoot.Find(selectOBJ.name).GetComponent<Image>().DOFade(1, 0.3f);
                         }
                     }
 
@@ -194,7 +194,7 @@ public class putItem_op_event_s1_zz1 : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
                 // The flag is written at once, even while the clone is still flying.

@@ -123,11 +123,11 @@ public class putItem_op_fan_fm : baseGuizi
 
 
 
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
             // useList.Contains compares whole names, so the selected name must match a useItems
             // entry exactly.
-            if (item1 != null && useList.Contains(item1.name))
+            if (selectOBJ != null && useList.Contains(selectOBJ.name))
             {
                 //防止重复点击
                 if (GetCanOp() == false)
@@ -139,17 +139,17 @@ public class putItem_op_fan_fm : baseGuizi
                     return;
                 }
 
-                string key = GetPutItemSaveKey(item1.name);
+                string key = GetPutItemSaveKey(selectOBJ.name);
 
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
 
                 // Every name in useItems must be one of the four in GetIndexShow, since -1 is not
                 // a valid index into showOBJs.
-                完成后要打开的物体列表[0] = showOBJs[GetIndexShow(item1.name)];
+                完成后要打开的物体列表[0] = showOBJs[GetIndexShow(selectOBJ.name)];
 
                 if (putFlyAnim)
                 {
-                    Transform itemNeedToMove = item1.transform.Find("daoju");
+                    Transform itemNeedToMove = selectOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
                     // onOpen runs in OnKill, when the 0.5 second move ends. isOver is not set on
@@ -175,7 +175,7 @@ public class putItem_op_fan_fm : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
                 // The flag is saved immediately, before any delayed open.

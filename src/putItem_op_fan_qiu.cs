@@ -96,11 +96,11 @@ public class putItem_op_fan_qiu : baseGuizi
 
 
 
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
             // The selected object must be non-null and exactly match a useItems name. Anything
             // else falls through to clickEvent and noNothingToPutOBJ.
-            if (item1 != null && useList.Contains(item1.name))
+            if (selectOBJ != null && useList.Contains(selectOBJ.name))
             {
                 //防止重复点击
                 if (GetCanOp() == false)
@@ -114,7 +114,7 @@ public class putItem_op_fan_qiu : baseGuizi
                     return;
                 }
 
-                string key = GetPutItemSaveKey(item1.name);
+                string key = GetPutItemSaveKey(selectOBJ.name);
 
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
 
@@ -123,7 +123,7 @@ public class putItem_op_fan_qiu : baseGuizi
                 {
                     // Needs a child named daoju on the selected object. The copy keeps its world
                     // position under uiManager's transform while it moves to click_btn.
-                    Transform itemNeedToMove = item1.transform.Find("daoju");
+                    Transform itemNeedToMove = selectOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => { onOpen(); DestroyObject(ItemClone.gameObject); });
@@ -147,7 +147,7 @@ public class putItem_op_fan_qiu : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
                 // The flag is written even when the open is still waiting on a timer or tween.
