@@ -129,7 +129,7 @@ public class PutItemopMore : baseGuizi
                     // world position, and flown to the slot in 0.5 s, then destroyed. A 0.5 s
                     // timer reveals the slot through showPutItem as the copy lands.
                     Transform daoju = go.transform.Find("daoju");
-                    Transform ItemClone = (Transform)Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
+                    Transform ItemClone = Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
                     timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(go.name));
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => {

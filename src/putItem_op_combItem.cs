@@ -40,10 +40,10 @@ public class putItem_op_combItem : baseGuizi
         click_btn = transform.Find("click");
         NewEventInterface.AddOnEvent(click_btn, Click);
 
-        string[] a = useItems.Split(',');
-        for (int i = 0; i < a.Length; i++)
+        string[] useNames = useItems.Split(',');
+        for (int i = 0; i < useNames.Length; i++)
         {
-            useList.Add(a[i]);
+            useList.Add(useNames[i]);
         }
         initItem();
 
@@ -113,9 +113,9 @@ public class putItem_op_combItem : baseGuizi
 
                 if (putFlyAnim)
                 {//飞行动画
-                    Transform a = go.transform.Find("daoju");
+                    Transform daoju = go.transform.Find("daoju");
 
-                    Transform ItemClone = Instantiate(a, a.position, a.rotation, uiManager.instance.transform);
+                    Transform ItemClone = Instantiate(daoju, daoju.position, daoju.rotation, uiManager.instance.transform);
                     ItemClone.SetParent(transform, true);
 
                     timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(go.name));

@@ -122,8 +122,8 @@ public class putItem_op_yanmoItem : baseGuizi
                 if (putFlyAnim == true)
                 {
                     click_btn.gameObject.SetActive(false);
-                    Transform tttr = seleOBJ.transform.Find("daoju");
-                    Transform ItemClone = Instantiate(tttr, tttr.position, tttr.rotation, tttr.parent);
+                    Transform daoju = seleOBJ.transform.Find("daoju");
+                    Transform ItemClone = Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
                     timerManager.GetInstance().addTimer(0.5f, new Timer.TimerCallback(showPutItem), itemRoot.Find(seleOBJ.name));
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(delegate

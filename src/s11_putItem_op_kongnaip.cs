@@ -80,8 +80,8 @@ public class s11_putItem_op_kongnaip : baseGuizi
 
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
                 //飞的动画
-                Transform tttr = seleOBJ.transform.Find("daoju");
-                Transform ItemClone = Instantiate(tttr, tttr.position, tttr.rotation, tttr.parent);
+                Transform daoju = seleOBJ.transform.Find("daoju");
+                Transform ItemClone = Instantiate(daoju, daoju.position, daoju.rotation, daoju.parent);
                 ItemClone.SetParent(uiManager.instance.transform, true);
                 ItemClone.DOMove(click_btn.position, 0.5f).OnKill(delegate
                 {
