@@ -10,8 +10,7 @@ public class OpenHeidOBJ : baseGuizi {
 
 	void OnEnable () {
 		base.OnEnable();
-		int vv=PlayerPrefs.GetInt("valueKey"+theKey, 0);
-		if(vv==0)
+		if(PlayerPrefs.GetInt("valueKey"+theKey, 0)==0)
 			openItem.gameObject.SetActive(false);
 		else
 			openItem.gameObject.SetActive(true);

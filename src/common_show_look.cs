@@ -74,8 +74,7 @@ public class common_show_look : MonoBehaviour
 
     public void Click(GameObject go)
     {
-        Transform tr = go.transform;
-        if (tr == btn_return)
+        if (go.transform == btn_return)
         {
             // Hiding the button first prevents a second press while the image shrinks; over runs
             // when the shrink tween is killed.

@@ -58,9 +58,6 @@ public class putItem_op_fan_qiu : baseGuizi
         for (int i = 0; i < useItems.Length; i++)
         {
             useList.Add(useItems[i]);
-
-            string key = GetPutItemSaveKey(useItems[i]);
-
         }
     }
 

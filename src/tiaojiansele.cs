@@ -13,9 +13,7 @@ public class tiaojiansele : MonoBehaviour {
         int sc = int.Parse(tj[1]);
         int gz = int.Parse(tj[2]);
 
-        int a =SQLManager.GetInstance().GetOverGuiZi(lv, sc, gz);
-
-        if (a<1) {
+        if (SQLManager.GetInstance().GetOverGuiZi(lv, sc, gz)<1) {
             successTR.gameObject.SetActive(false);
             noTR.gameObject.SetActive(true);
         } else {

@@ -57,9 +57,7 @@ public class zhi1OBJCC : MonoBehaviour
 
     public void Click(GameObject go)
     {
-        Transform tr = go.transform;
-
-        if (tr == btn_return)
+        if (go.transform == btn_return)
         {
             audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
             if (GameManager.cur_level == 122)
