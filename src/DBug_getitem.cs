@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 public class DBug_getitem : MonoBehaviour {
 
-    Transform close_btn1;
+    Transform ok_btn;
     Transform root;
     InputField input;
     // Use this for initialization
@@ -15,9 +15,9 @@ public class DBug_getitem : MonoBehaviour {
     {
         root = transform.Find("root");
         root.DOScale(new Vector3(1, 1, 1), 0.4f).SetEase(Ease.OutBack);
-        close_btn1 = transform.Find("root/ok");
+        ok_btn = transform.Find("root/ok");
         input = root.Find("InputField").GetComponent<InputField>();
-        NewEventInterface.AddOnEvent(close_btn1, Click);
+        NewEventInterface.AddOnEvent(ok_btn, Click);
     }
       public  void Click(Transform tr)
         {

@@ -58,15 +58,15 @@ public class common_show_look : MonoBehaviour
         if (obj != null && obj.name.Contains("LookItem"))
         {
             string path = "item" + GameManager.cur_level + "/";
-            Sprite ss = Resources.Load(path + obj.name, typeof(Sprite)) as Sprite;
-            if (ss == null)
+            Sprite sprite = Resources.Load(path + obj.name, typeof(Sprite)) as Sprite;
+            if (sprite == null)
             {
                 print("没有找到资源" + obj.name);
                 return;
             }
             image = transform.Find("image");
 
-            image.GetComponent<Image>().sprite = ss;
+            image.GetComponent<Image>().sprite = sprite;
             image.GetComponent<Image>().SetNativeSize();
         }
 

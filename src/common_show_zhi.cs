@@ -92,17 +92,17 @@ public class common_show_zhi : MonoBehaviour
         if (zhiName != null)
         {
             string path = "item" + GameManager.cur_level + "/";
-            Sprite ss = Resources.Load(path + zhiName, typeof(Sprite)) as Sprite;
+            Sprite sprite = Resources.Load(path + zhiName, typeof(Sprite)) as Sprite;
             // A sprite missing from the current level's folder is looked up in item1. At level 3,
             // "item3/key" is tried before "item1/key".
-            if (ss == null)
+            if (sprite == null)
             {
                 path = "item" + 1 + "/";
-                ss = Resources.Load(path + zhiName, typeof(Sprite)) as Sprite;
+                sprite = Resources.Load(path + zhiName, typeof(Sprite)) as Sprite;
             }
             // With no sprite found in either folder, the name, description and image are left as
             // they were.
-            if (ss == null)
+            if (sprite == null)
             {
                 print("没有找到资源" + zhiName);
                 return;
@@ -110,7 +110,7 @@ public class common_show_zhi : MonoBehaviour
             selectedItem = ItemManager.Instance.GetItem(zhiName);
             Name.text = selectedItem.Name;
             Description.text = selectedItem.Description;
-            MainImage.GetComponent<Image>().sprite = ss;
+            MainImage.GetComponent<Image>().sprite = sprite;
             MainImage.GetComponent<Image>().SetNativeSize();
         }
 
@@ -198,8 +198,8 @@ public class common_show_zhi : MonoBehaviour
                         string oldItemName = selectedItem.Name;
                         string newItemName = combine.itemName;
 
-                        Sprite cus = Resources.Load<Sprite>("item" + GameManager.cur_level + "/" + combine.itemName);
-                        CombineEffect.GetComponent<Image>().sprite = cus;
+                        Sprite combineSprite = Resources.Load<Sprite>("item" + GameManager.cur_level + "/" + combine.itemName);
+                        CombineEffect.GetComponent<Image>().sprite = combineSprite;
                         CombineEffect.gameObject.SetActive(true);
 
                         show();

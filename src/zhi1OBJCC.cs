@@ -41,15 +41,15 @@ public class zhi1OBJCC : MonoBehaviour
                     break;
             }
 
-            Sprite t = Resources.Load("rj/" + go.name + str, typeof(Sprite)) as Sprite;
+            Sprite sprite = Resources.Load("rj/" + go.name + str, typeof(Sprite)) as Sprite;
 
-            if (t == null)
+            if (sprite == null)
             {
                 print("没有找到资源" + go.name);
                 return;
             }
             image = transform.Find("image");
-            image.GetComponent<Image>().sprite = t;
+            image.GetComponent<Image>().sprite = sprite;
 
             image.GetComponent<Image>().SetNativeSize();
         }
