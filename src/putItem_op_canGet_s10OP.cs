@@ -79,10 +79,10 @@ public class putItem_op_canGet_s10OP : baseGuizi
 
         for (int i = 0; i < mask.Length; i++)
         {
-            NewEventInterface.AddOnEvent(mask[i], Click1);
+            NewEventInterface.AddOnEvent(mask[i], maskClick);
         }
     }
-    void Click1(Transform tr)
+    void maskClick(Transform tr)
     {
     }
 

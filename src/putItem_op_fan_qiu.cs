@@ -69,17 +69,17 @@ public class putItem_op_fan_qiu : baseGuizi
     /// </summary>
     string GetPutItemSaveKey(string key)
     {
-        string temp = key;
+        string saveKey = key;
 
         if (putItem_itemKey == string.Empty)
         {
             if (saveOpenInfoKey != string.Empty)
-                temp += saveOpenInfoKey;
+                saveKey += saveOpenInfoKey;
         }
         else
-            temp += putItem_itemKey;
+            saveKey += putItem_itemKey;
 
-        return temp;
+        return saveKey;
     }
 
     void Click(Transform tr)
