@@ -69,8 +69,6 @@ public class putItem_op_canGet_s10OP : baseGuizi
 
 
 
-        string[] useItemsStr = useItems.Split(',');
-
         itemCount = click_btn.Length;
         // Button i passes i as its argument, so click_btn[i] drives itemRoots[i]. There must be no
         // more buttons than roots.
@@ -81,10 +79,10 @@ public class putItem_op_canGet_s10OP : baseGuizi
 
         for (int i = 0; i < mask.Length; i++)
         {
-            NewEventInterface.AddOnEvent(mask[i], Click1);
+            NewEventInterface.AddOnEvent(mask[i], maskClick);
         }
     }
-    void Click1(Transform tr)
+    void maskClick(Transform tr)
     {
     }
 
@@ -153,25 +151,25 @@ public class putItem_op_canGet_s10OP : baseGuizi
         }
         else
         {
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
             // The name must be one of the entries of useItems. The accepted name must also exist
             // as a child under this root.
-            if (item1 != null && System.Array.IndexOf(useItems.Split(','), item1.name) >= 0)
+            if (selectOBJ != null && System.Array.IndexOf(useItems.Split(','), selectOBJ.name) >= 0)
             {
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
-                Transform itemClone = itemRoots[itemRootIndex].Find(item1.name);
+                Transform putObj = itemRoots[itemRootIndex].Find(selectOBJ.name);
                 itemROOT.gameObject.SetActive(true);
-                itemClone.gameObject.SetActive(true);
+                putObj.gameObject.SetActive(true);
 
                 if (animPut)
                 {
-                    if (itemClone.GetComponent<Image>() != null)
+                    if (putObj.GetComponent<Image>() != null)
                     {
-                        itemClone.GetComponent<Image>().DOFade(0, 0);
-                        itemClone.DOScale(0, 0);
-                        itemClone.DOScale(1, 0.3f).SetEase(Ease.OutBack);
-                        itemClone.GetComponent<Image>().DOFade(1, 0.3f);
+                        putObj.GetComponent<Image>().DOFade(0, 0);
+                        putObj.DOScale(0, 0);
+                        putObj.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                        putObj.GetComponent<Image>().DOFade(1, 0.3f);
                     }
                 }
 
@@ -205,7 +203,7 @@ public class putItem_op_canGet_s10OP : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
 

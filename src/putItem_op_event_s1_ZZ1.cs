@@ -3,8 +3,8 @@
  * name is in useItems, and the matching child of "itemRoot" is shown. Each accepted item is saved
  * as a true flag under a key built by GetPutItemSaveKey. Start uses those flags to re-show placed
  * items and, through isPut, to mark the target finished. After a placement, either at once or
- * after the flying clone lands in op11, onOpen runs, delayed when animPut is set. Once isOver is
- * true, every click is ignored.
+ * after the flying clone lands in showPutItem, onOpen runs, delayed when animPut is set. Once
+ * isOver is true, every click is ignored.
  */
 using System.Collections;
 using UnityEngine;
@@ -86,17 +86,17 @@ public class putItem_op_event_s1_zz1 : baseGuizi
     /// </summary>
     string GetPutItemSaveKey(string key)
     {
-        string temp = key;
+        string saveKey = key;
 
         if (putItem_itemKey == string.Empty)
         {
             if (saveOpenInfoKey != string.Empty)
-                temp += saveOpenInfoKey;
+                saveKey += saveOpenInfoKey;
         }
         else
-            temp += putItem_itemKey;
+            saveKey += putItem_itemKey;
 
-        return temp;
+        return saveKey;
     }
 
     /// <summary>
@@ -123,9 +123,9 @@ public class putItem_op_event_s1_zz1 : baseGuizi
 
 
 
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
-            if (item1 != null && useList.Contains(item1.name))
+            if (selectOBJ != null && useList.Contains(selectOBJ.name))
             {
                 //防止重复点击
                 if (GetCanOp() == false)
@@ -137,7 +137,7 @@ public class putItem_op_event_s1_zz1 : baseGuizi
                     return;
                 }
 
-                string key = GetPutItemSaveKey(item1.name);
+                string key = GetPutItemSaveKey(selectOBJ.name);
                 // An item already saved under this key is not placed again.
                 if (SQLManager.GetInstance().GetPutItemState(key, LevelInGame, sceneInGame))
                     return;
@@ -151,33 +151,33 @@ public class putItem_op_event_s1_zz1 : baseGuizi
                 {
                     // The selected object must have a child named daoju. A copy of it keeps its
                     // world position under uiManager's transform, flies to click_btn over 0.5
-                    // seconds and is destroyed when its tween is killed. op11 reveals the slot
-                    // item at the same moment.
-                    Transform itemNeedToMove = item1.transform.Find("daoju");
+                    // seconds and is destroyed when its tween is killed. showPutItem reveals the
+                    // slot item at the same moment.
+                    Transform itemNeedToMove = selectOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
-                    timerManager.GetInstance().addTimer(0.5f, op11, itemRoot.Find(item1.name));
+                    timerManager.GetInstance().addTimer(0.5f, showPutItem, itemRoot.Find(selectOBJ.name));
 
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => { DestroyObject(ItemClone.gameObject); });
                 }
                 else
                 {
-                    itemRoot.Find(item1.name).gameObject.SetActive(true);
+                    itemRoot.Find(selectOBJ.name).gameObject.SetActive(true);
 
                     if (animPut)
                     {
-                        if (itemRoot.Find(item1.name).GetComponent<Image>() != null)
+                        if (itemRoot.Find(selectOBJ.name).GetComponent<Image>() != null)
                         {
-                            itemRoot.Find(item1.name).GetComponent<Image>().DOFade(0, 0);
-                            itemRoot.Find(item1.name).DOScale(0, 0);
-                            itemRoot.Find(item1.name).DOScale(1, 0.3f).SetEase(Ease.OutBack);
-                            itemRoot.Find(item1.name).GetComponent<Image>().DOFade(1, 0.3f);
+                            itemRoot.Find(selectOBJ.name).GetComponent<Image>().DOFade(0, 0);
+                            itemRoot.Find(selectOBJ.name).DOScale(0, 0);
+                            itemRoot.Find(selectOBJ.name).DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                            itemRoot.Find(selectOBJ.name).GetComponent<Image>().DOFade(1, 0.3f);
                         }
                     }
 
                 }
-                // With putFlyAnim, the completion check happens in op11 instead, after the item
-                // lands.
+                // With putFlyAnim, the completion check happens in showPutItem instead, after the
+                // item lands.
                 if (putFlyAnim == false && checkIsOk())
                 {
                     if (animPut)
@@ -194,7 +194,7 @@ public class putItem_op_event_s1_zz1 : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
                 // The flag is written at once, even while the clone is still flying.
@@ -218,20 +218,20 @@ public class putItem_op_event_s1_zz1 : baseGuizi
     /// Timer callback that receives the slot child as userData. It repeats the pop-in and
     /// completion steps that the non-flying path runs inline.
     /// </summary>
-    void op11(int id, object tr1)
+    void showPutItem(int id, object userData)
     {
-        Transform itemRoot1;
-        itemRoot1 = (Transform)tr1;
-        itemRoot1.gameObject.SetActive(true);
+        Transform tr;
+        tr = (Transform)userData;
+        tr.gameObject.SetActive(true);
 
         if (animPut)
         {
-            if (itemRoot1.GetComponent<Image>() != null)
+            if (tr.GetComponent<Image>() != null)
             {
-                itemRoot1.GetComponent<Image>().DOFade(0, 0);
-                itemRoot1.DOScale(0, 0);
-                itemRoot1.DOScale(1, 0.3f).SetEase(Ease.OutBack);
-                itemRoot1.GetComponent<Image>().DOFade(1, 0.3f);
+                tr.GetComponent<Image>().DOFade(0, 0);
+                tr.DOScale(0, 0);
+                tr.DOScale(1, 0.3f).SetEase(Ease.OutBack);
+                tr.GetComponent<Image>().DOFade(1, 0.3f);
             }
         }
 

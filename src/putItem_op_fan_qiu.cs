@@ -58,9 +58,6 @@ public class putItem_op_fan_qiu : baseGuizi
         for (int i = 0; i < useItems.Length; i++)
         {
             useList.Add(useItems[i]);
-
-            string key = GetPutItemSaveKey(useItems[i]);
-
         }
     }
 
@@ -72,17 +69,17 @@ public class putItem_op_fan_qiu : baseGuizi
     /// </summary>
     string GetPutItemSaveKey(string key)
     {
-        string temp = key;
+        string saveKey = key;
 
         if (putItem_itemKey == string.Empty)
         {
             if (saveOpenInfoKey != string.Empty)
-                temp += saveOpenInfoKey;
+                saveKey += saveOpenInfoKey;
         }
         else
-            temp += putItem_itemKey;
+            saveKey += putItem_itemKey;
 
-        return temp;
+        return saveKey;
     }
 
     void Click(Transform tr)
@@ -96,11 +93,11 @@ public class putItem_op_fan_qiu : baseGuizi
 
 
 
-            GameObject item1 = gameSceneManager.instance.GetSelectOBJ();
+            GameObject selectOBJ = gameSceneManager.instance.GetSelectOBJ();
 
             // The selected object must be non-null and exactly match a useItems name. Anything
             // else falls through to clickEvent and noNothingToPutOBJ.
-            if (item1 != null && useList.Contains(item1.name))
+            if (selectOBJ != null && useList.Contains(selectOBJ.name))
             {
                 //防止重复点击
                 if (GetCanOp() == false)
@@ -114,7 +111,7 @@ public class putItem_op_fan_qiu : baseGuizi
                     return;
                 }
 
-                string key = GetPutItemSaveKey(item1.name);
+                string key = GetPutItemSaveKey(selectOBJ.name);
 
                 audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
 
@@ -123,7 +120,7 @@ public class putItem_op_fan_qiu : baseGuizi
                 {
                     // Needs a child named daoju on the selected object. The copy keeps its world
                     // position under uiManager's transform while it moves to click_btn.
-                    Transform itemNeedToMove = item1.transform.Find("daoju");
+                    Transform itemNeedToMove = selectOBJ.transform.Find("daoju");
                     Transform ItemClone = Instantiate(itemNeedToMove, itemNeedToMove.position, itemNeedToMove.rotation, itemNeedToMove.parent);
                     ItemClone.SetParent(uiManager.instance.transform, true);
                     ItemClone.DOMove(click_btn.position, 0.5f).OnKill(() => { onOpen(); DestroyObject(ItemClone.gameObject); });
@@ -147,7 +144,7 @@ public class putItem_op_fan_qiu : baseGuizi
 
                 if (不销毁道具 == false)
                 {
-                    gameSceneManager.instance.useItem(item1.name, true);//自动使用并销毁
+                    gameSceneManager.instance.useItem(selectOBJ.name, true);//自动使用并销毁
                 }
 
                 // The flag is written even when the open is still waiting on a timer or tween.
