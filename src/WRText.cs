@@ -41,21 +41,21 @@ public class WRText : MonoBehaviour
     {
         DeleteFile(Application.persistentDataPath, "MyData.txt");
 
-        bool a = false;
-        bool b = false;
-        bool c = false;
-        bool d = false;
+        bool cj2 = false;
+        bool cj3 = false;
+        bool cj4 = false;
+        bool cj5 = false;
         infoall[index] = "1";
         for (int i = 0; i < 7; i++)
         {
             if (i == 2 && (string)infoall[2] == "1")
-                a = true;
+                cj2 = true;
             if (i == 3 && (string)infoall[3] == "1")
-                b = true;
+                cj3 = true;
             if (i == 4 && (string)infoall[4] == "1")
-                c = true;
+                cj4 = true;
             if (i == 5 && (string)infoall[5] == "1")
-                d = true;
+                cj5 = true;
 
             if (i == index)
             {
@@ -65,7 +65,7 @@ public class WRText : MonoBehaviour
             else if (i == 6)
             {
 
-                if (a && b && c && d)
+                if (cj2 && cj3 && cj4 && cj5)
                     CreateFile(Application.persistentDataPath, "MyData.txt", "1");
                 else
                     CreateFile(Application.persistentDataPath, "MyData.txt", "0");

@@ -51,7 +51,7 @@ public class helpPanel : MonoBehaviour
 	{
 		initMaxPage();
 		GameManager.GetInstance().hasOverPage[page - 1] = true;
-		MonoBehaviour.print("PageOpOver" + GameManager.cur_level + "_" + page);
+		print("PageOpOver" + GameManager.cur_level + "_" + page);
 		PlayerPrefs.SetInt("PageOpOver" + GameManager.cur_level + "_" + page, 1);
 	}
 
@@ -78,13 +78,13 @@ public class helpPanel : MonoBehaviour
 	{
 		instance = this;
 		// These children are found by path, so renaming them in the prefab breaks Start.
-		text1 = base.transform.Find("root/myGold/Image/myGold (1)").GetComponent<Text>();
+		text1 = transform.Find("root/myGold/Image/myGold (1)").GetComponent<Text>();
 		text1.text = otherInfo.getInfo(334);
-		pageInfoText = base.transform.Find("root/infoText").GetComponent<Text>();
-		EventInterface.AddOnEvent(return_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(lastBtn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(next_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, base.gameObject, "Click", "onClick");
+		pageInfoText = transform.Find("root/infoText").GetComponent<Text>();
+		EventInterface.AddOnEvent(return_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(lastBtn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(next_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, gameObject, "Click", "onClick");
 		cur_level = GameManager.cur_level;
 		maxPag = 0;
 		initMaxPage();
@@ -102,7 +102,7 @@ public class helpPanel : MonoBehaviour
 		// Opening the first page can spend a hint credit here.
 		if (!showPage(cur_page))
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			if (PlayerPrefs.GetInt("firstPay", 0) == 0)
 			{
 				PanelManager.GetInstance().LoadOther("Prefabs/public/FirstPayPanel", uiManager.instance.transform);
@@ -156,7 +156,7 @@ public class helpPanel : MonoBehaviour
 		Transform tr = go.transform;
 		if (tr == return_btn)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (tr == FreeGoldBtn)
 		{
@@ -250,7 +250,7 @@ public class helpPanel : MonoBehaviour
 		Sprite sprite = Resources.Load("help/" + level + "/" + page, typeof(Sprite)) as Sprite;
 		if (sprite == null)
 		{
-			MonoBehaviour.print("没有找到资源");
+			print("没有找到资源");
 			return;
 		}
 		item1.GetComponent<Image>().sprite = sprite;

@@ -59,11 +59,11 @@ public class helpPanel_buy : MonoBehaviour
 		// Restores the saved page, defaulting to 1.
 		cur_page = GetCurPage();
 		cur_level = GameManager.cur_level;
-		pageInfoText = base.transform.Find("root/infoText").GetComponent<Text>();
-		EventInterface.AddOnEvent(return_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(lastBtn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(next_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, base.gameObject, "Click", "onClick");
+		pageInfoText = transform.Find("root/infoText").GetComponent<Text>();
+		EventInterface.AddOnEvent(return_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(lastBtn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(next_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, gameObject, "Click", "onClick");
 		initMaxPage();
 		showPage(cur_page);
 		if (cur_page <= 1)
@@ -95,7 +95,7 @@ public class helpPanel_buy : MonoBehaviour
 		Transform tr = go.transform;
 		if (tr == return_btn)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (tr == FreeGoldBtn)
 		{
@@ -155,7 +155,7 @@ public class helpPanel_buy : MonoBehaviour
 		Sprite sprite = Resources.Load("help/" + level + "/" + hint, typeof(Sprite)) as Sprite;
 		if (sprite == null)
 		{
-			MonoBehaviour.print("没有找到资源");
+			print("没有找到资源");
 			return;
 		}
 		item1.GetComponent<Image>().sprite = sprite;

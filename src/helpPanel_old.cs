@@ -45,11 +45,11 @@ public class helpPanel_old : MonoBehaviour
 		PanelManager.isUiShow = true;
 		instance = this;
 		cur_page = PlayerPrefs.GetInt("new_showPage" + GameManager.cur_level, 1);
-		pageInfoText = base.transform.Find("root/infoText").GetComponent<Text>();
-		EventInterface.AddOnEvent(return_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(lastBtn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(next_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, base.gameObject, "Click", "onClick");
+		pageInfoText = transform.Find("root/infoText").GetComponent<Text>();
+		EventInterface.AddOnEvent(return_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(lastBtn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(next_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(FreeGoldBtn.gameObject, gameObject, "Click", "onClick");
 		cur_level = GameManager.cur_level;
 		upDataGoldShow();
 		// The page is drawn once, clamped to the 1..maxPag range below, then drawn again.
@@ -99,7 +99,7 @@ public class helpPanel_old : MonoBehaviour
 		Transform tr = go.transform;
 		if (tr == return_btn)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (tr == FreeGoldBtn)
 		{
@@ -195,7 +195,7 @@ public class helpPanel_old : MonoBehaviour
 		Sprite sprite = Resources.Load("help/" + level + "/" + page, typeof(Sprite)) as Sprite;
 		if (sprite == null)
 		{
-			MonoBehaviour.print("没有找到资源");
+			print("没有找到资源");
 			return;
 		}
 		item1.GetComponent<Image>().sprite = sprite;
