@@ -106,8 +106,8 @@ public class changePosOP_shudu : baseGuizi
 			numbAns.Add(numb[i]);
 		}
 		numb = ListRandom(numb);
-		btnRoot = base.transform.Find("btn");
-		SeleTransform = base.transform.Find("seleRoot");
+		btnRoot = transform.Find("btn");
+		SeleTransform = transform.Find("seleRoot");
 		btn1 = btnRoot.Find("1");
 		btn2 = btnRoot.Find("2");
 		btn3 = btnRoot.Find("3");
@@ -203,7 +203,7 @@ public class changePosOP_shudu : baseGuizi
 	/// </summary>
 	private void OpenBox()
 	{
-		base.transform.parent.parent.SendMessage("open");
+		transform.parent.parent.SendMessage("open");
 	}
 
 	/// <summary>
@@ -298,12 +298,12 @@ public class changePosOP_shudu : baseGuizi
 	/// </summary>
 	private void hideOutLine(GameObject go)
 	{
-		SeleTransform.Find(go.name).gameObject.SetActive(value: false);
+		SeleTransform.Find(go.name).gameObject.SetActive(false);
 	}
 
 	private void showOutLin(GameObject go)
 	{
-		SeleTransform.Find(go.name).gameObject.SetActive(value: true);
+		SeleTransform.Find(go.name).gameObject.SetActive(true);
 	}
 
 	/// <summary>
@@ -318,18 +318,18 @@ public class changePosOP_shudu : baseGuizi
 			return;
 		}
 		init(go);
-		go.transform.Find(numb[int.Parse(go.name) - 1] + string.Empty).gameObject.SetActive(value: true);
+		go.transform.Find(numb[int.Parse(go.name) - 1] + string.Empty).gameObject.SetActive(true);
 	}
 
 	private void init(GameObject go)
 	{
 		for (int i = 0; i < go.transform.childCount; i++)
 		{
-			go.transform.GetChild(i).gameObject.SetActive(value: false);
+			go.transform.GetChild(i).gameObject.SetActive(false);
 		}
 		for (int j = 0; j < SeleTransform.childCount; j++)
 		{
-			SeleTransform.GetChild(j).gameObject.SetActive(value: false);
+			SeleTransform.GetChild(j).gameObject.SetActive(false);
 		}
 	}
 
