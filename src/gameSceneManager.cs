@@ -116,7 +116,7 @@ public class gameSceneManager : MonoBehaviour
 	{
 		if (GlobalOBJ.ContainsKey(keyName))
 		{
-			MonoBehaviour.print("已经存在相同KEY,已经替换");
+			print("已经存在相同KEY,已经替换");
 			GlobalOBJ[keyName] = obj;
 		}
 		else
@@ -146,7 +146,7 @@ public class gameSceneManager : MonoBehaviour
 	{
 		if (GlobalOP.ContainsKey(keyName))
 		{
-			MonoBehaviour.print("已经存在相同KEY,已经替换");
+			print("已经存在相同KEY,已经替换");
 			GlobalOP[keyName] = obj;
 		}
 		else
@@ -171,7 +171,7 @@ public class gameSceneManager : MonoBehaviour
 	private void OnDestroy()
 	{
 		GameManager.GetInstance().levelGameScene();
-		UnityEngine.Object.Destroy(resoursesPool.GetInstance().gameObject);
+		Destroy(resoursesPool.GetInstance().gameObject);
 	}
 
 	/// <summary>
@@ -202,7 +202,7 @@ public class gameSceneManager : MonoBehaviour
 	{
 		if (!uiManager.instance)
 		{
-			MonoBehaviour.print("请初始化uiManager！");
+			print("请初始化uiManager！");
 		}
 		else
 		{

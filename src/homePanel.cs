@@ -58,21 +58,21 @@ public class homePanel : MonoBehaviour
 		DS_btn.Find("Text").GetComponent<Text> ().text = otherInfo.getInfo (24);
 		// Each registration names Click as the handler, so Click receives the button's GameObject
 		// and tells the buttons apart by transform.
-		EventInterface.AddOnEvent(reData_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(start_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(removeAd_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(reBuy_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(MoreGame_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(dianZan_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(voice_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(shop_Btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(jieshao_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(addGold_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(about_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(DS_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(feaceBook_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(wb_btn.gameObject, base.gameObject, "Click", "onClick");
-		EventInterface.AddOnEvent(shareBtn.gameObject, base.gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(reData_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(start_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(removeAd_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(reBuy_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(MoreGame_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(dianZan_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(voice_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(shop_Btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(jieshao_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(addGold_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(about_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(DS_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(feaceBook_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(wb_btn.gameObject, gameObject, "Click", "onClick");
+		EventInterface.AddOnEvent(shareBtn.gameObject, gameObject, "Click", "onClick");
 		if (!GameManager.isChinaAPP) {
 			MoreGameManager.GetInstance().DownLoadConfig (callbc);
 			StartCoroutine(UploadConfig());
