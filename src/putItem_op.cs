@@ -3,8 +3,8 @@
  * of those children are shown. Start restores the children already saved as placed and hooks the
  * click child to Click. Clicking while a listed item is selected shows its child, either at once
  * or after a flying copy lands through showPutItem. It then consumes the item unless 不销毁道具 is
- * set and saves it as placed. When checkIsOk finds every child active, onOpen runs, delayed if animPut is
- * set, and isOver then blocks further clicks.
+ * set and saves it as placed. When checkIsOk finds every child active, onOpen runs, delayed if
+ * animPut is set, and isOver then blocks further clicks.
  */
 using DG.Tweening;
 using System;
